@@ -7,7 +7,6 @@ using System.Security;
 using System.Security.Cryptography;
 using System.Text;
 using IxveZo;
-using FreeImageAPI;
 using System.Data;
 using System.Threading;
 using System.Net.Mail;

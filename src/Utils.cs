@@ -182,3 +182,84 @@ namespace IxveZo.PhotoSideBySide
         }
     }
 }
+
+namespace IxveZo.PhotoSideBySide
+{
+    public static class Utils
+    {
+        /// <summary>
+        /// The high 16 bits of a message parameter, such as the wheel delta of WM_MOUSEWHEEL.
+        /// </summary>
+        public static int HIWORD(IntPtr ptr)
+        {
+            return (int)((ptr.ToInt64() >> 16) & 0xFFFF);
+        }
+    }
+
+    /// <summary>
+    /// Edit distance between two strings.
+    /// </summary>
+    public class Levenshtein
+    {
+        /// <summary>
+        /// The number of single character insertions, deletions and substitutions that turn s into t.
+        /// </summary>
+        public int iLD(string s, string t)
+        {
+            int[,] d = new int[s.Length + 1, t.Length + 1];
+            for (int i = 0; i <= s.Length; i++) d[i, 0] = i;
+            for (int j = 0; j <= t.Length; j++) d[0, j] = j;
+            for (int i = 1; i <= s.Length; i++)
+            {
+                for (int j = 1; j <= t.Length; j++)
+                {
+                    int cost = s[i - 1] == t[j - 1] ? 0 : 1;
+                    d[i, j] = Math.Min(Math.Min(d[i - 1, j] + 1, d[i, j - 1] + 1), d[i - 1, j - 1] + cost);
+                }
+            }
+            return d[s.Length, t.Length];
+        }
+    }
+
+    public enum DisplayMessageType1
+    {
+        License_Expired,
+        License_N_Days_Remaining
+    }
+
+    public class StringArrayList : System.Collections.Generic.List<string>
+    {
+    }
+
+    public class NotValidImageTypeException : Exception
+    {
+        public NotValidImageTypeException() : base("Invalid Image File Type !")
+        {
+        }
+    }
+
+    public static class ArgsHelper
+    {
+        /// <summary>
+        /// Keeps the arguments a start or a second launch hands over in Module.args.
+        /// </summary>
+        public static void ExamineArgsForAlreadyRunning(string[] args)
+        {
+            Module.args = args;
+        }
+    }
+
+    public static class MessageHelper
+    {
+        public const int WM_ACTIVATEAPP = 0x001C;
+
+        [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+        public struct COPYDATASTRUCT
+        {
+            public IntPtr dwData;
+            public int cbData;
+            [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)]
+            public string lpData;
+        }
+    }
+}

@@ -1,10 +1,5 @@
 namespace IxveZo.PhotoSideBySide
 {
-    using AForge;
-    using AForge.Imaging;
-    using AForge.Imaging.Filters;
-    using com.softpcapps.download_software;
-    using FreeImageNET;
     using System;
     using System.Diagnostics;
     using System.Drawing;

@@ -4,10 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using IxveZo.Core;
-using com.brimevio.utils;
-using Lyquidity.UtilityLibrary.Controls;
-using FreeImageAPI;
 using System.IO;
 
 namespace IxveZo.PhotoSideBySide

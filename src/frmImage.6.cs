@@ -5,17 +5,13 @@ using System.Windows.Forms;
 
 using System.Security;
 using System.Security.Permissions;
-using ClipboardManagement;
 using Microsoft.Win32;
 using Lyquidity.UtilityLibrary.Controls;
 using System.Web;
 using System.Runtime.CompilerServices;
-using ColorPicker;
-using IxveZo.PhotoSideBySide.WebServices;
 using System.Threading;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
-using FreeImageAPI;
 
 namespace IxveZo.PhotoSideBySide
 {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Reflection;
 using System.Data;
 
-using FreeImageAPI;
 
 
 namespace IxveZo.PhotoSideBySide

@@ -4,8 +4,6 @@ using System.Drawing.Drawing2D;
 using IxveZo.PhotoSideBySide;
 using System.Drawing.Imaging;
 using Microsoft.Win32;
-using FreeImageAPI;
-using AForge.Imaging.Filters;
 
 namespace IxveZo.PhotoSideBySide
 {

@@ -1,4 +1,3 @@
-using FreeImageAPI;
 using Lyquidity.UtilityLibrary.Controls;
 using System;
 using System.ComponentModel;
@@ -203,12 +202,12 @@ namespace IxveZo.PhotoSideBySide
         private ToolStripMenuItem languages1ToolStripMenuItem;
         private ToolStripMenuItem languages2ToolStripMenuItem;
         private ToolStripMenuItem helpGuideToolStripMenuItem;
-        private ToolStripMenuItem dordeRoPRODUCTCATALOGToolStripMenuItem;
+        private ToolStripMenuItem dotsSoftwarePRODUCTCATALOGToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
         private ToolStripMenuItem tiHelpFeedback;
         private ToolStripSeparator toolStripSeparator7;
         private ToolStripMenuItem followUsOnTwitterToolStripMenuItem;
-        private ToolStripMenuItem visit4dordeRoWebsiteToolStripMenuItem;
+        private ToolStripMenuItem visit4dotsSoftwareWebsiteToolStripMenuItem;
         private ComboBox cmbZoomMain;
         private ComboBox cmbZoomCompare;
         private CustomMainMenuItem tiMainExploreFile;

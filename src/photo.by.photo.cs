@@ -1,16 +1,6 @@
 namespace IxveZo.PhotoSideBySide
 {
-    using AForge.Imaging;
-    using com.softpcapps.download_software;
-    using IxveZo.CommonClasses.General;
-    using IxveZo.CroppingImages;
-    using IxveZo.PhotoSideBySide.Classes;
-    using IxveZo.PhotoSideBySide.Models;
-    using FreeImageAPI;
-    using FreeImageAPI.Metadata;
-    using Lyquidity.UtilityLibrary.Controls;
     using Microsoft.Win32;
-    using PhotoSideBySide.Classes;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

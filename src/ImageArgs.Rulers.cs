@@ -1,0 +1,9 @@
+using System;
+
+namespace IxveZo.PhotoSideBySide
+{
+    public partial class ImageArgs
+    {
+        public void SetRulerZoomFactor() { throw new NotImplementedException(); }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Xunit;
+
+namespace PhotoSideBySide.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void MainWindowOpensAndCloses()
+        {
+            frmImage form = TestSupport.OpenMainWindow();
+            Assert.True(form.Visible);
+            form.Close();
+        }
+
+        [Fact]
+        public void DialogsAreSeenAndClosed()
+        {
+            var seen = TestSupport.WithDialogs(() => Module.ShowMessage("hello there"));
+            Assert.Contains(seen, s => s.Contains("hello there"));
+        }
+    }
+}
