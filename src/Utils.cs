@@ -241,11 +241,21 @@ namespace IxveZo.PhotoSideBySide
     public static class ArgsHelper
     {
         /// <summary>
-        /// Keeps the arguments a start or a second launch hands over in Module.args.
+        /// Keeps the arguments a start or a second launch hands over in Module.args. A second
+        /// launch sends its paths as one string, each path in quotes; they are split apart.
         /// </summary>
         public static void ExamineArgsForAlreadyRunning(string[] args)
         {
-            Module.args = args;
+            System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
+            foreach (string arg in args)
+            {
+                if (!arg.Contains("\""))
+                    list.Add(arg);
+                else
+                    foreach (string part in arg.Split('"'))
+                        if (part.Trim() != "") list.Add(part.Trim());
+            }
+            Module.args = list.ToArray();
         }
     }
 

@@ -1,9 +1,25 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace IxveZo.PhotoSideBySide
 {
-    public class frmAbout : CustomForm { public static string LDT = ""; }
+    /// <summary>
+    /// Help → About: the program's title, version, licence and the vendor's web address.
+    /// </summary>
+    public partial class frmAbout : CustomForm
+    {
+        /// <summary>
+        /// The licence date the licence check read; "" when the program is unlicensed.
+        /// </summary>
+        public static string LDT = "";
+
+        public frmAbout()
+        {
+            InitializeComponent();
+            this.Text = "About " + Module.ApplicationTitle;
+            this.lblTitle.Text = Module.ApplicationTitle;
+            this.lblVersion.Text = "Version " + Application.ProductVersion;
+            this.lblLicence.Text = "Licence : " + (LDT == string.Empty ? "unlicensed" : LDT);
+        }
+    }
 }

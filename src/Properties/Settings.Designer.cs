@@ -55,5 +55,11 @@ namespace IxveZo.PhotoSideBySide.Properties
 
         [UserScopedSetting, DefaultSettingValue("20")]
         public int MaxRecentImages { get { return (int)this["MaxRecentImages"]; } set { this["MaxRecentImages"] = value; } }
+
+        [UserScopedSetting, DefaultSettingValue("https://vendor-apps.example/photo-side-by-side/version.txt")]
+        public string VersionURL { get { return (string)this["VersionURL"]; } set { this["VersionURL"] = value; } }
+
+        [UserScopedSetting, DefaultSettingValue("2000-01-01")]
+        public System.DateTime LastCheckVersion { get { return (System.DateTime)this["LastCheckVersion"]; } set { this["LastCheckVersion"] = value; } }
     }
 }

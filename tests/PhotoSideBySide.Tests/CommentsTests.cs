@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Xunit;
+
+namespace PhotoSideBySide.Tests
+{
+    /// <summary>
+    /// Comments and ruler scales kept per photo in the piccomments table, through frmImage's own handlers.
+    /// </summary>
+    public class CommentsTests : IDisposable
+    {
+        readonly string folder = TestSupport.NewFolder();
+        readonly List<Form> forms = new List<Form>();
+
+        public CommentsTests()
+        {
+            Application.ThreadException += (s, e) => Console.WriteLine("THREADEX " + e.Exception);
+            // The connection is static: start each test on the database of its own data folder.
+            MDBAdapter.CloseConnection();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in this.forms) f.Close();
+            MDBAdapter.CloseConnection();
+        }
+
+        frmImage Open(string photo)
+        {
+            frmImage form = TEMPOpenMainWindow(photo);
+            this.forms.Add(form);
+            return form;
+        }
+
+        static frmImage TEMPOpenMainWindow(string first)
+        {
+            string data = TestSupport.NewFolder();
+            SettingsHelper.DBDirectory = data;
+            SettingsHelper.DBFilepath = Path.Combine(data, "Photo Side-by-Side.mdb");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo Side-by-Side.mdb"), SettingsHelper.DBFilepath);
+            File.WriteAllText(Path.Combine(data, "settings.xml"),
+                "<Settings><ShowMessageOnZoomInZoomOut>false</ShowMessageOnZoomInZoomOut><ShowMessageOnCrop>false</ShowMessageOnCrop><PersonalDetails></PersonalDetails></Settings>");
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.CheckWeek = false;
+            frmImage.SELECTED_FIRST_IMAGE_FILEPATH = first;
+            frmImage.SELECTED_SECOND_IMAGE_FILEPATH = "";
+            frmImage form = new frmImage();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static TextBox Comments(frmImage form)
+        {
+            return (TextBox)typeof(frmImage).GetField("txtMainComments", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Types the text under the main photo and leaves the box.
+        /// </summary>
+        static void Type(frmImage form, string text)
+        {
+            Comments(form).Text = text;
+            form.txtMainComments_Leave(null, EventArgs.Empty);
+        }
+
+        static void Run(frmImage form, string handler, object sender = null)
+        {
+            typeof(frmImage).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(form, new object[] { sender, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        static DataTable Rows(string photo)
+        {
+            return MDBAdapter.GetDataTableQuery("select * from [piccomments] where RelativePath='" + MDBAdapter.FixQuotes(IxveZo.PhotoSideBySide.Module.GetRelativePath(photo)) + "'");
+        }
+
+        static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control child in c.Controls)
+            {
+                yield return child;
+                foreach (Control grandchild in All(child)) yield return grandchild;
+            }
+        }
+
+        [Fact]
+        public void CommentsComeBackAfterARestartAndEachPhotoKeepsItsOwn()
+        {
+            string a = TestSupport.Photo(this.folder, "a.png", 40, 30, Color.Red);
+            string b = TestSupport.Photo(this.folder, "b.png", 40, 30, Color.Blue);
+            frmImage form = Open(a);
+            Type(form, "mole on the left arm");
+            form.Close();
+
+            // Start again on the same data folder, as the next run of the program does.
+            MDBAdapter.CloseConnection();
+            frmImage.SELECTED_FIRST_IMAGE_FILEPATH = a;
+            frmImage again = new frmImage();
+            this.forms.Add(again);
+            again.Show();
+            Application.DoEvents();
+            Assert.Equal("mole on the left arm", Comments(again).Text);
+            Assert.Equal("mole on the left arm", again.MainImageArgs.MoleImage.Comments);
+
+            again.LoadPhoto(b, true);
+            Assert.Equal("", Comments(again).Text);
+        }
+
+        [Fact]
+        public void FirstSaveInsertsTheRowAndLaterSavesUpdateIt()
+        {
+            string a = TestSupport.Photo(this.folder, "a.png", 40, 30, Color.Red);
+            frmImage form = Open(a);
+            Type(form, "first");
+            Assert.Equal("first", Rows(a).Rows[0]["comments"]);
+
+            Type(form, "second");
+            Type(form, "");
+            DataTable rows = Rows(a);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal("", rows.Rows[0]["comments"]);
+        }
+
+        [Fact]
+        public void APathWithAQuoteKeepsItsComments()
+        {
+            string a = TestSupport.Photo(this.folder, "o'brien's mole.png", 40, 30, Color.Red);
+            frmImage form = Open(a);
+            Type(form, "it's healing");
+            Comments(form).Text = "";
+
+            form.LoadPhoto(a, true);
+            Assert.Equal("it's healing", Comments(form).Text);
+        }
+
+        [Fact]
+        public void ASetRulerScaleIsSavedOnLeaveAndComesBackWhenOpened()
+        {
+            string a = TestSupport.Photo(this.folder, "a.png", 40, 30, Color.Red);
+            frmImage form = Open(a);
+            form.MainImageArgs.RulerScale = 2.5m;
+            form.MainImageArgs.RulerScaleWasSet = true;
+            // The comments did not change: the set scale alone makes the row be written.
+            form.txtMainComments_Leave(null, EventArgs.Empty);
+
+            form.LoadPhoto(a, true);
+            Assert.True(form.MainImageArgs.RulerScaleWasSet);
+            Assert.Equal(2.5m, form.MainImageArgs.RulerScale);
+        }
+
+        [Fact]
+        public void ImportActualSizeScaleCopiesTheScaleOfAnotherPhoto()
+        {
+            string a = TestSupport.Photo(this.folder, "a.png", 40, 30, Color.Red);
+            string b = TestSupport.Photo(this.folder, "b.png", 40, 30, Color.Blue);
+            frmImage form = Open(b);
+            form.MainImageArgs.RulerScale = 3.25m;
+            form.MainImageArgs.RulerScaleWasSet = true;
+            form.txtMainComments_Leave(null, EventArgs.Empty);
+
+            form.LoadPhoto(a, true);
+            Assert.False(form.MainImageArgs.RulerScaleWasSet);
+            object item = typeof(frmImage).GetField("tiImportActualSizeScaleMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            TestSupport.WithDialogs(() => Run(form, "tiImportActualSizeScaleMain_Click", item), f =>
+            {
+                // Mono's file dialog: type the name of the other photo and press Open.
+                foreach (Control c in All(f)) if (c.GetType() == typeof(ComboBox)) c.Text = b;
+                foreach (Control c in All(f)) if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
+                return DialogResult.OK;
+            });
+            Assert.True(form.MainImageArgs.RulerScaleWasSet);
+            Assert.Equal(3.25m, form.MainImageArgs.RulerScale);
+        }
+
+        [Fact]
+        public void InfoAndCommentsShowsThePhotoAndHandsTheEditedCommentsBack()
+        {
+            string a = TestSupport.Photo(this.folder, "a.png", 40, 30, Color.Red);
+            frmImage form = Open(a);
+            Type(form, "before");
+
+            string shown = null;
+            List<string> seen = TestSupport.WithDialogs(() => Run(form, "tiMainInfoComments_Click"), f =>
+            {
+                if (!(f is frmImageInfo)) return DialogResult.OK;
+                shown = f.Controls["txtComments"].Text;
+                f.Controls["txtComments"].Text = "after";
+                return DialogResult.OK;
+            });
+            Assert.Equal("before", shown);
+            Assert.Contains(seen, s => s.Contains(a) && s.Contains("40 x 30") && s.Contains(new FileInfo(a).Length + " bytes"));
+            Assert.Equal("after", Comments(form).Text);
+            Assert.Equal("after", Rows(a).Rows[0]["comments"]);
+        }
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Lyquidity.UtilityLibrary.Controls;
+using Xunit;
+
+namespace PhotoSideBySide.Tests
+{
+    /// <summary>
+    /// Rulers, the actual size scale and distance measuring, through frmImage's own menu and mouse handlers.
+    /// </summary>
+    public class RulerTests : IDisposable
+    {
+        readonly string folder = TestSupport.NewFolder();
+        frmImage form;
+
+        public void Dispose()
+        {
+            if (this.form != null) this.form.Close();
+            frmActualSizeScale.IsVisible = false;
+        }
+
+        /// <summary>Opens a 1600 x 1200 photo with the rulers on in the given unit, at the given zoom.</summary>
+        frmImage Open(string unitHandler, float zoom)
+        {
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.MsgActualSizeScale = false;
+            this.form = TestSupport.OpenMainWindow(TestSupport.Photo(this.folder, "marks.png", 1600, 1200, Color.White));
+            Run("tiViewRuler_Click", null, null);
+            Run(unitHandler, null, null);
+            Run("ZoomMain", zoom);
+            return this.form;
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(frmImage).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.form);
+        }
+
+        /// <summary>Scrolls the main photo with its horizontal bar and lets it repaint.</summary>
+        void Scroll(int value)
+        {
+            Run("hsbMain_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, value));
+            Field<PictureBox>("picMain").Refresh();
+        }
+
+        void Run(string method, params object[] args)
+        {
+            typeof(frmImage).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(this.form, args);
+            Application.DoEvents();
+        }
+
+        /// <summary>Two clicks on the main photo, as the user makes them after a ruler menu item.</summary>
+        void Click(Point p1, Point p2)
+        {
+            this.form.picMain_MouseUp(null, new MouseEventArgs(MouseButtons.Left, 1, p1.X, p1.Y, 0));
+            this.form.picMain_MouseUp(null, new MouseEventArgs(MouseButtons.Left, 1, p2.X, p2.Y, 0));
+        }
+
+        /// <summary>Measures between two points and returns the message the program shows.</summary>
+        string Measure(Point p1, Point p2)
+        {
+            List<string> texts = TestSupport.WithDialogs(() =>
+            {
+                Run("tiViewRulerMeasureDistance_Click", null, null);
+                Click(p1, p2);
+            });
+            Assert.Single(texts);
+            return texts[0];
+        }
+
+        /// <summary>Sets the actual size scale from two points, typing the distance into the scale window.</summary>
+        void SetScale(Point p1, Point p2, decimal distance)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!(f is frmActualSizeScale) || !f.Visible) continue;
+                    timer.Stop();
+                    Assert.True(frmActualSizeScale.IsVisible);
+                    ((NumericUpDown)f.Controls["nudDistance"]).Value = distance;
+                    ((Button)f.Controls["btnOK"]).PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+            Run("tiViewRulerActualSizeScale_Click", null, null);
+            Click(p1, p2);
+            timer.Dispose();
+        }
+
+        [Fact]
+        public void ScaleSetOnTwoMarksGivesTheirDistanceBackAndOthersInProportion()
+        {
+            Open("tiViewRulerCm_Click", 1f);
+            SetScale(new Point(20, 30), new Point(120, 30), 10m);
+
+            Assert.True(this.form.MainImageArgs.RulerScaleWasSet);
+            Assert.False(frmActualSizeScale.IsVisible);
+            Assert.Contains("10.00 Cm - Actual Scale", Measure(new Point(20, 30), new Point(120, 30)));
+            // At 200% the same 100 photo pixels span 200 screen pixels; 60 by 80 of them are 5 cm.
+            Run("ZoomMain", 2f);
+            Assert.Contains("10.00 Cm", Measure(new Point(10, 10), new Point(210, 10)));
+            Assert.Contains("5.00 Cm", Measure(new Point(10, 10), new Point(70, 90)));
+            // The rulers now read real centimetres: 100 screen pixels = 50 photo pixels = 5 cm.
+            Assert.Equal(5, 100 / (this.form.rlMainHorizontal.PixelsPerUnit * this.form.rlMainHorizontal.ZoomFactor), 6);
+        }
+
+        [Fact]
+        public void UnitChangesMeasureAndKeepTheRulersStart()
+        {
+            Open("tiViewRulerPixels_Click", 2f);
+            Scroll(300);
+            Assert.Equal(150, this.form.rlMainHorizontal.StartValue, 6);
+            Assert.Contains("100.00 Pixels", Measure(new Point(0, 0), new Point(200, 0)));
+
+            Run("tiViewRulerInches_Click", null, null);
+            double inch = 96 / this.form.rlMainHorizontal.PixelsPerUnit;
+            Assert.Contains((100 / 96.0 * inch).ToString("0.00") + " Inches", Measure(new Point(0, 0), new Point(200, 0)));
+            Assert.Equal(150 / 96.0 * inch, this.form.rlMainHorizontal.StartValue, 6);
+
+            Run("tiViewRulerMillimeters_Click", null, null);
+            Assert.Contains((100 / 96.0 * inch * 25.4).ToString("0.00") + " Millimeters", Measure(new Point(0, 0), new Point(200, 0)));
+        }
+
+        [Fact]
+        public void InfoLineShowsTheRulerValueUnderThePointer()
+        {
+            Open("tiViewRulerPixels_Click", 2f);
+            Scroll(100);
+
+            // The pointer moves to (60, 40) over the photo: the rulers see the move first, as Mono's
+            // message loop hands it to the message filters, then the photo's own handler runs.
+            Message m = Message.Create(Field<PictureBox>("picMain").Handle, 0x200, IntPtr.Zero, (IntPtr)((40 << 16) | 60));
+            typeof(Application).GetMethod("FilterMessage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { m });
+            Run("picMain_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, 60, 40, 0));
+
+            Assert.EndsWith("Current Position : 80.0 - 20.0 Pixels", this.form.txtMainInfo.Text);
+        }
+    }
+}
