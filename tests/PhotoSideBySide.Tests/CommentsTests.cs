@@ -20,7 +20,6 @@ namespace PhotoSideBySide.Tests
 
         public CommentsTests()
         {
-            Application.ThreadException += (s, e) => Console.WriteLine("THREADEX " + e.Exception);
             // The connection is static: start each test on the database of its own data folder.
             MDBAdapter.CloseConnection();
         }
@@ -33,25 +32,9 @@ namespace PhotoSideBySide.Tests
 
         frmImage Open(string photo)
         {
-            frmImage form = TEMPOpenMainWindow(photo);
+            frmImage form = null;
+            Quiet(() => form = TestSupport.OpenMainWindow(photo));
             this.forms.Add(form);
-            return form;
-        }
-
-        static frmImage TEMPOpenMainWindow(string first)
-        {
-            string data = TestSupport.NewFolder();
-            SettingsHelper.DBDirectory = data;
-            SettingsHelper.DBFilepath = Path.Combine(data, "Photo Side-by-Side.mdb");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo Side-by-Side.mdb"), SettingsHelper.DBFilepath);
-            File.WriteAllText(Path.Combine(data, "settings.xml"),
-                "<Settings><ShowMessageOnZoomInZoomOut>false</ShowMessageOnZoomInZoomOut><ShowMessageOnCrop>false</ShowMessageOnCrop><PersonalDetails></PersonalDetails></Settings>");
-            IxveZo.PhotoSideBySide.Properties.Settings.Default.CheckWeek = false;
-            frmImage.SELECTED_FIRST_IMAGE_FILEPATH = first;
-            frmImage.SELECTED_SECOND_IMAGE_FILEPATH = "";
-            frmImage form = new frmImage();
-            form.Show();
-            Application.DoEvents();
             return form;
         }
 
@@ -61,12 +44,20 @@ namespace PhotoSideBySide.Tests
         }
 
         /// <summary>
+        /// Runs the action and checks that it showed no error.
+        /// </summary>
+        static void Quiet(Action action)
+        {
+            Assert.Empty(TestSupport.WithDialogs(action));
+        }
+
+        /// <summary>
         /// Types the text under the main photo and leaves the box.
         /// </summary>
         static void Type(frmImage form, string text)
         {
             Comments(form).Text = text;
-            form.txtMainComments_Leave(null, EventArgs.Empty);
+            Quiet(() => form.txtMainComments_Leave(null, EventArgs.Empty));
         }
 
         static void Run(frmImage form, string handler, object sender = null)
@@ -97,19 +88,18 @@ namespace PhotoSideBySide.Tests
             string b = TestSupport.Photo(this.folder, "b.png", 40, 30, Color.Blue);
             frmImage form = Open(a);
             Type(form, "mole on the left arm");
-            form.Close();
+            Quiet(form.Close);
 
             // Start again on the same data folder, as the next run of the program does.
             MDBAdapter.CloseConnection();
             frmImage.SELECTED_FIRST_IMAGE_FILEPATH = a;
             frmImage again = new frmImage();
             this.forms.Add(again);
-            again.Show();
-            Application.DoEvents();
+            Quiet(() => { again.Show(); Application.DoEvents(); });
             Assert.Equal("mole on the left arm", Comments(again).Text);
             Assert.Equal("mole on the left arm", again.MainImageArgs.MoleImage.Comments);
 
-            again.LoadPhoto(b, true);
+            Quiet(() => again.LoadPhoto(b, true));
             Assert.Equal("", Comments(again).Text);
         }
 
@@ -136,7 +126,7 @@ namespace PhotoSideBySide.Tests
             Type(form, "it's healing");
             Comments(form).Text = "";
 
-            form.LoadPhoto(a, true);
+            Quiet(() => form.LoadPhoto(a, true));
             Assert.Equal("it's healing", Comments(form).Text);
         }
 
@@ -148,9 +138,9 @@ namespace PhotoSideBySide.Tests
             form.MainImageArgs.RulerScale = 2.5m;
             form.MainImageArgs.RulerScaleWasSet = true;
             // The comments did not change: the set scale alone makes the row be written.
-            form.txtMainComments_Leave(null, EventArgs.Empty);
+            Quiet(() => form.txtMainComments_Leave(null, EventArgs.Empty));
 
-            form.LoadPhoto(a, true);
+            Quiet(() => form.LoadPhoto(a, true));
             Assert.True(form.MainImageArgs.RulerScaleWasSet);
             Assert.Equal(2.5m, form.MainImageArgs.RulerScale);
         }
@@ -163,18 +153,18 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(b);
             form.MainImageArgs.RulerScale = 3.25m;
             form.MainImageArgs.RulerScaleWasSet = true;
-            form.txtMainComments_Leave(null, EventArgs.Empty);
+            Quiet(() => form.txtMainComments_Leave(null, EventArgs.Empty));
 
-            form.LoadPhoto(a, true);
+            Quiet(() => form.LoadPhoto(a, true));
             Assert.False(form.MainImageArgs.RulerScaleWasSet);
-            object item = typeof(frmImage).GetField("tiImportActualSizeScaleMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-            TestSupport.WithDialogs(() => Run(form, "tiImportActualSizeScaleMain_Click", item), f =>
+            List<string> seen = TestSupport.WithDialogs(() => Run(form, "tiImportActualSizeScaleMain_Click", form.tiImportActualSizeScaleMain), f =>
             {
                 // Mono's file dialog: type the name of the other photo and press Open.
                 foreach (Control c in All(f)) if (c.GetType() == typeof(ComboBox)) c.Text = b;
                 foreach (Control c in All(f)) if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
                 return DialogResult.OK;
             });
+            Assert.Single(seen);
             Assert.True(form.MainImageArgs.RulerScaleWasSet);
             Assert.Equal(3.25m, form.MainImageArgs.RulerScale);
         }
@@ -195,7 +185,10 @@ namespace PhotoSideBySide.Tests
                 return DialogResult.OK;
             });
             Assert.Equal("before", shown);
-            Assert.Contains(seen, s => s.Contains(a) && s.Contains("40 x 30") && s.Contains(new FileInfo(a).Length + " bytes"));
+            string text = Assert.Single(seen);
+            Assert.Contains(a, text);
+            Assert.Contains("40 x 30", text);
+            Assert.Contains(new FileInfo(a).Length + " bytes", text);
             Assert.Equal("after", Comments(form).Text);
             Assert.Equal("after", Rows(a).Rows[0]["comments"]);
         }

@@ -27,6 +27,7 @@ namespace PhotoSideBySide.Tests
         public void EachDialogOpensPlacedAndLabelled()
         {
             string dir = TestSupport.NewFolder();
+            Application.ThreadException += (s, e) => System.IO.File.AppendAllText("/tmp/psbs-res/exc.txt", e.Exception + "\n----\n"); // TEMP
             frmImage main = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 400, 300, Color.Red),
                 TestSupport.Photo(dir, "b.png", 300, 400, Color.Blue));
             List<string> bad = new List<string>();
@@ -72,7 +73,7 @@ namespace PhotoSideBySide.Tests
             {
                 main.Close();
             }
-            Assert.Empty(bad);
+            Assert.True(bad.Count == 0, string.Join("; ", bad));
             string all = string.Join("\n", texts);
             foreach (string text in new[] { "Brightness / Contrast", "OK", "Cancel", "Esc: back to the photos", "Slideshow - ",
                 "Close", "Transparency", "Grayscale", "Open in left pane", "Open in right pane", "Clear list" })

@@ -289,6 +289,9 @@ namespace PhotoSideBySide.Tests
         {
             return TestSupport.WithDialogs(() => Run(form, handler), f =>
             {
+                // Mono's dialog makes thumbnails of the folder's photos on a thread that deadlocks with
+                // a close while it runs, so they are given time to finish, as they have for a user.
+                for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 Find(f, c => c is ComboBox && c.Text == stem).Text = path;
                 ((Button)Find(f, c => c is Button && c.Text == "Save")).PerformClick();
                 return DialogResult.OK;

@@ -27,7 +27,7 @@ namespace PhotoSideBySide.Tests
         frmImage Open(string unitHandler, float zoom)
         {
             IxveZo.PhotoSideBySide.Properties.Settings.Default.MsgActualSizeScale = false;
-            this.form = TestSupport.OpenMainWindow(TestSupport.Photo(this.folder, "marks.png", 1600, 1200, Color.White));
+            this.form = TEMPOpen(TestSupport.Photo(this.folder, "marks.png", 1600, 1200, Color.White));
             Run("tiViewRuler_Click", null, null);
             Run(unitHandler, null, null);
             Run("ZoomMain", zoom);
@@ -44,6 +44,23 @@ namespace PhotoSideBySide.Tests
         {
             Run("hsbMain_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, value));
             Field<PictureBox>("picMain").Refresh();
+        }
+
+        static frmImage TEMPOpen(string first)
+        {
+            string data = TestSupport.NewFolder();
+            SettingsHelper.DBDirectory = data;
+            SettingsHelper.DBFilepath = System.IO.Path.Combine(data, "Photo Side-by-Side.mdb");
+            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo Side-by-Side.mdb"), SettingsHelper.DBFilepath);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(data, "settings.xml"),
+                "<Settings><ShowMessageOnZoomInZoomOut>false</ShowMessageOnZoomInZoomOut><ShowMessageOnCrop>false</ShowMessageOnCrop><PersonalDetails></PersonalDetails></Settings>");
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.CheckWeek = false;
+            frmImage.SELECTED_FIRST_IMAGE_FILEPATH = first;
+            frmImage.SELECTED_SECOND_IMAGE_FILEPATH = "";
+            frmImage form = new frmImage();
+            form.Show();
+            Application.DoEvents();
+            return form;
         }
 
         void Run(string method, params object[] args)
@@ -116,15 +133,15 @@ namespace PhotoSideBySide.Tests
             Open("tiViewRulerPixels_Click", 2f);
             Scroll(300);
             Assert.Equal(150, this.form.rlMainHorizontal.StartValue, 6);
-            Assert.Contains("100.00 Pixels", Measure(new Point(0, 0), new Point(200, 0)));
+            Assert.Contains("100.00 Pixels", Measure(new Point(5, 5), new Point(205, 5)));
 
             Run("tiViewRulerInches_Click", null, null);
             double inch = 96 / this.form.rlMainHorizontal.PixelsPerUnit;
-            Assert.Contains((100 / 96.0 * inch).ToString("0.00") + " Inches", Measure(new Point(0, 0), new Point(200, 0)));
+            Assert.Contains((100 / 96.0 * inch).ToString("0.00") + " Inches", Measure(new Point(5, 5), new Point(205, 5)));
             Assert.Equal(150 / 96.0 * inch, this.form.rlMainHorizontal.StartValue, 6);
 
             Run("tiViewRulerMillimeters_Click", null, null);
-            Assert.Contains((100 / 96.0 * inch * 25.4).ToString("0.00") + " Millimeters", Measure(new Point(0, 0), new Point(200, 0)));
+            Assert.Contains((100 / 96.0 * inch * 25.4).ToString("0.00") + " Millimeters", Measure(new Point(5, 5), new Point(205, 5)));
         }
 
         [Fact]
@@ -136,7 +153,7 @@ namespace PhotoSideBySide.Tests
             // The pointer moves to (60, 40) over the photo: the rulers see the move first, as Mono's
             // message loop hands it to the message filters, then the photo's own handler runs.
             Message m = Message.Create(Field<PictureBox>("picMain").Handle, 0x200, IntPtr.Zero, (IntPtr)((40 << 16) | 60));
-            typeof(Application).GetMethod("FilterMessage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { m });
+            typeof(Application).GetMethod("FilterMessage", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { m });
             Run("picMain_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, 60, 40, 0));
 
             Assert.EndsWith("Current Position : 80.0 - 20.0 Pixels", this.form.txtMainInfo.Text);

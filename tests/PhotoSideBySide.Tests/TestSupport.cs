@@ -93,6 +93,17 @@ namespace PhotoSideBySide.Tests
             return seen;
         }
 
+        /// <summary>
+        /// Runs one of the form's own event handlers, as a click on its control does.
+        /// </summary>
+        public static object Handler(object target, string name, object sender = null, EventArgs e = null)
+        {
+            object result = target.GetType().GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance)
+                .Invoke(target, new object[] { sender, e ?? EventArgs.Empty });
+            Application.DoEvents();
+            return result;
+        }
+
         private static IEnumerable<Form> CollectionOf(FormCollection forms)
         {
             foreach (Form f in forms) yield return f;

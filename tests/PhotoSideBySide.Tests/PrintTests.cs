@@ -1,0 +1,114 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Xunit;
+
+namespace PhotoSideBySide.Tests
+{
+    /// <summary>
+    /// Printing through docMain and docBoth as frmImage sets them up. The printer is CUPS' PDF
+    /// printer, which writes each job to $HOME/PDF.
+    /// </summary>
+    public class PrintTests
+    {
+        static frmImage Open()
+        {
+            string dir = TestSupport.NewFolder();
+            frmImage form = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "red.png", 300, 200, Color.Red),
+                                                       TestSupport.Photo(dir, "blue.png", 200, 300, Color.Blue));
+            SettingsHelper.PersonalDetails = "Dr Anna Weber";
+            form.MainImageArgs.TxtComments.Text = "left mole";
+            form.CompareImageArgs.TxtComments.Text = "right mole";
+            return form;
+        }
+
+        // Runs a menu item whose print dialog is answered with OK, and returns the text of the PDF it printed.
+        static string PrintToPdf(frmImage form, string handler, out int pages)
+        {
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            TestSupport.WithDialogs(() => TestSupport.Handler(form, handler));
+            string pdf = null;
+            for (int i = 0; i < 100 && pdf == null; i++)
+            {
+                Thread.Sleep(200);
+                if (Directory.Exists(folder))
+                    pdf = new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start && f.Length > 0)
+                        .Select(f => f.FullName).FirstOrDefault();
+            }
+            Assert.NotNull(pdf);
+            Thread.Sleep(500);
+            string info = Run("pdfinfo", pdf);
+            pages = int.Parse(info.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
+            return Run("pdftotext", "\"" + pdf + "\" -");
+        }
+
+        static string Run(string program, string args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo(program, args) { RedirectStandardOutput = true, UseShellExecute = false };
+            using (Process p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        [Fact]
+        public void PrintWritesOnePageWithDetailsAndComments()
+        {
+            frmImage form = Open();
+            try
+            {
+                int pages;
+                string text = PrintToPdf(form, "tiMainPrint_Click", out pages);
+                Assert.Equal(1, pages);
+                Assert.Contains("Dr Anna Weber", text);
+                Assert.Contains("left mole", text);
+                Assert.Contains(DateTime.Now.ToShortDateString(), text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void PrintBothWritesMainThenCompare()
+        {
+            frmImage form = Open();
+            try
+            {
+                int pages;
+                string text = PrintToPdf(form, "tiMainPrintBoth_Click", out pages);
+                Assert.Equal(2, pages);
+                Assert.True(text.IndexOf("left mole") < text.IndexOf("right mole"));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void PagesDrawThePhotoFittedAndTheComments()
+        {
+            frmImage form = Open();
+            try
+            {
+                PreviewPrintController preview = new PreviewPrintController();
+                form.docBoth.PrintController = preview;
+                typeof(frmImage).GetField("PrintImagePageForBoth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, true);
+                form.docBoth.Print();
+                PreviewPageInfo[] pages = preview.GetPreviewPageInfo();
+                Assert.Equal(2, pages.Length);
+                Bitmap first = new Bitmap(pages[0].Image), second = new Bitmap(pages[1].Image);
+                // The photo starts five lines below the top margin, in the middle of the page width.
+                Color c1 = first.GetPixel(first.Width / 2, first.Height / 4), c2 = second.GetPixel(second.Width / 3, second.Height / 3);
+                Assert.True(c1.R > 200 && c1.G < 60 && c1.B < 60, c1.ToString());
+                Assert.True(c2.B > 200 && c2.R < 60 && c2.G < 60, c2.ToString());
+            }
+            finally { form.Close(); }
+        }
+    }
+}
