@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Lyquidity.UtilityLibrary.Controls;
 
@@ -16,8 +17,8 @@ namespace IxveZo.PhotoSideBySide
         }
 
         /// <summary>
-        /// Whether the photo shows in the main pane: IsMainImgArgs, followed by its picture box
-        /// when the photos were switched.
+        /// Whether the photo shows in the main pane: told by its picture box, which the Switch
+        /// button swaps while IsMainImgArgs stays.
         /// </summary>
         private bool InMainPane
         {
@@ -36,6 +37,12 @@ namespace IxveZo.PhotoSideBySide
             get { return this.InMainPane ? frmImage.Instance.rlMainVertical : frmImage.Instance.rlCompareVertical; }
         }
 
+        /// <summary>Screen pixels per photo pixel across or down, as the photo is drawn (Width x Height).</summary>
+        private double DrawnScale(bool horizontal)
+        {
+            return horizontal ? (double)this.Width / this.bmp.Width : (double)this.Height / this.bmp.Height;
+        }
+
         /// <summary>
         /// Sets the pane's rulers to read the photo at its zoom and scroll: the photo's pixels at
         /// the screen's DPI, or real units once a scale was set. Every later repaint of the pane
@@ -45,13 +52,11 @@ namespace IxveZo.PhotoSideBySide
         {
             RulerControl h = this.RulerHorizontal;
             RulerControl v = this.RulerVertical;
-            double zoom = this.Scale / this.RulerRealFactor;
-
-            h.ZoomFactor = zoom;
-            v.ZoomFactor = zoom;
+            h.ZoomFactor = this.DrawnScale(true) / this.RulerRealFactor;
+            v.ZoomFactor = this.DrawnScale(false) / this.RulerRealFactor;
             // The ruler's start lies over this picture box pixel, which shows scaled pixel Left + it.
-            h.StartValue = (this.Left + h.Left - this.PictureBox.Left) / (h.PixelsPerUnit * zoom);
-            v.StartValue = (this.Top + v.Top - this.PictureBox.Top) / (v.PixelsPerUnit * zoom);
+            h.StartValue = (this.Left + h.Left - this.PictureBox.Left) / (h.PixelsPerUnit * h.ZoomFactor);
+            v.StartValue = (this.Top + v.Top - this.PictureBox.Top) / (v.PixelsPerUnit * v.ZoomFactor);
 
             this.PictureBox.Paint -= PictureBox_PaintSetRulers;
             this.PictureBox.Paint += PictureBox_PaintSetRulers;
@@ -69,11 +74,19 @@ namespace IxveZo.PhotoSideBySide
             }
         }
 
-        /// <summary>A picture box point's position in the pane's ruler unit.</summary>
+        /// <summary>A picture box coordinate's position on the photo, in the rulers' unit.</summary>
         internal double RulerUnitsAt(int pos, bool horizontal)
         {
-            RulerControl r = horizontal ? this.RulerHorizontal : this.RulerVertical;
-            return (pos + (horizontal ? this.Left : this.Top)) / (r.PixelsPerUnit * this.Scale / this.RulerRealFactor);
+            double photoPixels = (pos + (horizontal ? this.Left : this.Top)) / this.DrawnScale(horizontal);
+            return photoPixels * this.RulerRealFactor / this.RulerHorizontal.PixelsPerUnit;
+        }
+
+        /// <summary>The distance between two picture box points, in photo pixels.</summary>
+        internal double PhotoPixelsBetween(Point p1, Point p2)
+        {
+            double dx = (p2.X - p1.X) / this.DrawnScale(true);
+            double dy = (p2.Y - p1.Y) / this.DrawnScale(false);
+            return Math.Sqrt(dx * dx + dy * dy);
         }
     }
 }

@@ -57,7 +57,10 @@ namespace IxveZo.PhotoSideBySide
         public float OverlayOpacity;
 
         public bool InSetBrightnessContrastGamma;
-        public float Brightness, Contrast, Gamma;
+        /// <summary>
+        /// The brightness dialog's preview; neutral until its sliders move.
+        /// </summary>
+        public float Brightness = 0f, Contrast = 1f, Gamma = 1f;
 
         public bool RulerScaleWasSet;
         public decimal RulerScale = 1;

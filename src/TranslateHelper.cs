@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Threading;
-using System.Windows.Forms;
 
 namespace IxveZo.PhotoSideBySide
 {
     /// <summary>
-    /// Translates UI texts into the current UI language from the file &lt;culture&gt;.lng next to the exe:
+    /// Translates UI texts into the current UI language from the file &lt;culture&gt;.lng next to the exe
+    /// (the application's base folder):
     /// one "text TAB translation" a line, a line break inside a text written as \n.
     /// </summary>
     public static class TranslateHelper
@@ -24,7 +24,7 @@ namespace IxveZo.PhotoSideBySide
             string culture = Thread.CurrentThread.CurrentUICulture.Name;
             if (culture != loadedCulture)
             {
-                translations = Load(Path.Combine(Application.StartupPath, culture + ".lng"));
+                translations = Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, culture + ".lng"));
                 loadedCulture = culture;
             }
             string translation;

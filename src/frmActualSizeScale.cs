@@ -22,7 +22,7 @@ namespace IxveZo.PhotoSideBySide
         {
             InitializeComponent();
             this.imgargs = PaneImageArgs(isMain);
-            this.ownDistance = Distance(p1, p2) / (this.imgargs.RulerHorizontal.PixelsPerUnit * this.imgargs.Scale);
+            this.ownDistance = this.imgargs.PhotoPixelsBetween(p1, p2) / this.imgargs.RulerHorizontal.PixelsPerUnit;
 
             this.Text = TranslateHelper.Translate("Set Actual Size Scale");
             this.lblDistance.Text = TranslateHelper.Translate("Enter the actual distance between the two points :");
@@ -32,6 +32,13 @@ namespace IxveZo.PhotoSideBySide
                 Math.Round((decimal)(this.ownDistance * this.imgargs.RulerRealFactor), 2)));
             // Two clicks on the same point give no distance to scale.
             this.btnOK.Enabled = this.ownDistance > 0;
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            // It opens from the picture box's MouseUp, which under Mono still holds the mouse.
+            this.imgargs.PictureBox.Capture = false;
+            base.OnShown(e);
         }
 
         protected override void OnVisibleChanged(EventArgs e)
@@ -70,7 +77,7 @@ namespace IxveZo.PhotoSideBySide
         public static void MeasureDistance(bool isMain, Point p1, Point p2)
         {
             ImageArgs ia = PaneImageArgs(isMain);
-            double d = Distance(p1, p2) / (ia.RulerHorizontal.PixelsPerUnit * ia.Scale / ia.RulerRealFactor);
+            double d = ia.PhotoPixelsBetween(p1, p2) * ia.RulerRealFactor / ia.RulerHorizontal.PixelsPerUnit;
             Module.ShowMessage(TranslateHelper.Translate("Distance") + " : " + d.ToString("0.00") + " " + UnitName()
                 + (ia.RulerScaleWasSet ? " - " + TranslateHelper.Translate("Actual Scale") : ""));
         }
@@ -78,11 +85,6 @@ namespace IxveZo.PhotoSideBySide
         private static ImageArgs PaneImageArgs(bool isMain)
         {
             return isMain ? frmImage.Instance.MainImageArgs : frmImage.Instance.CompareImageArgs;
-        }
-
-        private static double Distance(Point p1, Point p2)
-        {
-            return Math.Sqrt((double)(p2.X - p1.X) * (p2.X - p1.X) + (double)(p2.Y - p1.Y) * (p2.Y - p1.Y));
         }
 
         /// <summary>The unit the View > Ruler menu set on the rulers.</summary>

@@ -151,7 +151,8 @@ namespace IxveZo.PhotoSideBySide
         private void FlipHorizontal(ImageArgs imgargs)
         {
             imgargs.SetUndo();
-            imgargs.bmp.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            // A transpose then a quarter turn right; libgdiplus ignores a plain flip of 32 bpp bitmaps.
+            imgargs.bmp.RotateFlip(RotateFlipType.Rotate90FlipX); imgargs.bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
             imgargs.SetDimensions();
             imgargs.PictureBox.Invalidate();
             imgargs.PicOverview.LoadImageArgs(imgargs);
@@ -165,8 +166,8 @@ namespace IxveZo.PhotoSideBySide
         private void FlipVertical(ImageArgs imgargs)
         {
             imgargs.SetUndo();
-            // Rotating 180 degrees and then flipping on X is the same as flipping vertically.
-            imgargs.bmp.RotateFlip(RotateFlipType.Rotate180FlipX);
+            // A transpose then a quarter turn left is the same as flipping vertically.
+            imgargs.bmp.RotateFlip(RotateFlipType.Rotate90FlipX); imgargs.bmp.RotateFlip(RotateFlipType.Rotate270FlipNone);
             imgargs.SetDimensions();
             imgargs.PictureBox.Invalidate();
             imgargs.PicOverview.LoadImageArgs(imgargs);

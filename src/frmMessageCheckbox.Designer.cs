@@ -28,18 +28,18 @@ namespace IxveZo.PhotoSideBySide
             this.lblMessage.BackColor = System.Drawing.Color.Transparent;
             this.lblMessage.Location = new System.Drawing.Point(12, 12);
             this.lblMessage.Name = "lblMessage";
-            this.lblMessage.Size = new System.Drawing.Size(400, 120);
+            this.lblMessage.Size = new System.Drawing.Size(400, 100);
             // 
             // chkDontShow
             // 
             this.chkDontShow.BackColor = System.Drawing.Color.Transparent;
-            this.chkDontShow.Location = new System.Drawing.Point(12, 142);
+            this.chkDontShow.Location = new System.Drawing.Point(12, 122);
             this.chkDontShow.Name = "chkDontShow";
             this.chkDontShow.Size = new System.Drawing.Size(300, 24);
             // 
             // btnOK
             // 
-            this.btnOK.Location = new System.Drawing.Point(332, 140);
+            this.btnOK.Location = new System.Drawing.Point(332, 120);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(80, 28);
             this.btnOK.Text = "OK";
@@ -49,7 +49,7 @@ namespace IxveZo.PhotoSideBySide
             // frmMessageCheckbox
             // 
             this.AcceptButton = this.btnOK;
-            this.ClientSize = new System.Drawing.Size(424, 180);
+            this.ClientSize = new System.Drawing.Size(424, 160);
             this.Controls.Add(this.lblMessage);
             this.Controls.Add(this.chkDontShow);
             this.Controls.Add(this.btnOK);
@@ -57,7 +57,7 @@ namespace IxveZo.PhotoSideBySide
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frmMessageCheckbox";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.ResumeLayout(false);
         }
     }

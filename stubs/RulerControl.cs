@@ -118,15 +118,13 @@ namespace Lyquidity.UtilityLibrary.Controls
             return this.startValue + offset / (this.PixelsPerUnit * this.zoomFactor);
         }
 
-        /// <summary>Follows every mouse move of the application; never swallows the message.</summary>
+        /// <summary>On every mouse move of the application, follows the pointer; never swallows the message.</summary>
         public bool PreFilterMessage(ref Message m)
         {
             const int WM_MOUSEMOVE = 0x200;
             if (m.Msg != WM_MOUSEMOVE || !this.Visible || !this.IsHandleCreated) return false;
-            Control over = Control.FromHandle(m.HWnd);
-            if (over == null) return false;
-            long lp = m.LParam.ToInt64();
-            Point p = this.PointToClient(over.PointToScreen(new Point((short)(lp & 0xFFFF), (short)((lp >> 16) & 0xFFFF))));
+            // The pointer itself: Mono also sends moves whose coordinates belong to another window.
+            Point p = this.PointToClient(Control.MousePosition);
             bool horizontal = this.Orientation == enumOrientation.orHorizontal;
             int offset = horizontal ? p.X : p.Y;
             int length = horizontal ? this.Width : this.Height;

@@ -34,7 +34,7 @@ namespace PhotoSideBySide.Tests
             List<string> texts = new List<string>();
             Func<Form, DialogResult> look = f =>
             {
-                bad.AddRange(Misplaced(f));
+                bad.AddRange(Misplaced(f)); Snap(f); // TEMP
                 if (f is frmImageFullscreen && !(f.Width == Screen.PrimaryScreen.Bounds.Width && f.Controls["picCompare"].Visible
                     && f.Controls["picImage"].Right < f.Controls["picCompare"].Left))
                     bad.Add("fullscreen does not show both photos across the screen");
@@ -52,17 +52,20 @@ namespace PhotoSideBySide.Tests
                 Run(main, "btnOverlay_Click");
                 Form overlay = frmOverlayProperties.Instance;
                 Application.DoEvents();
-                bad.AddRange(Misplaced(overlay));
+                bad.AddRange(Misplaced(overlay)); Snap(overlay); Snap(main); // TEMP
                 texts.Add(TestSupport.AllText(overlay));
                 Control picCompare = main.Controls.Find("picCompare", true)[0];
                 if (overlay.Bounds.Right != picCompare.PointToScreen(new Point(picCompare.Width, 0)).X)
                     bad.Add("overlay window is not at the right edge of the compare photo " + overlay.Bounds);
                 Run(overlay, "btnClose_Click");
 
+                // The pointer rests on the label, as when the user hovers it (off the photo, which hides the window).
+                Control label = main.Controls.Find("lblOpenedImages", true)[0];
+                Cursor.Position = label.PointToScreen(new Point(label.Width / 2, label.Height / 2));
                 Run(main, "lblOpenedImages_MouseEnter");
                 Form opened = frmOpenedImages.Instance;
                 Application.DoEvents();
-                bad.AddRange(Misplaced(opened));
+                bad.AddRange(Misplaced(opened)); TestSupport.WithDialogs(() => Run(opened, "frmOpenedImages_Activated")); Snap(opened); System.IO.File.AppendAllText("/tmp/psbs-res/snap.txt", "paths " + frmImage.OpenedImageFilepaths.Count + " thumbs " + opened.Controls["fplImages"].Controls.Count + "\n"); // TEMP
                 texts.Add(TestSupport.AllText(opened));
                 Control strip = main.Controls.Find("plMainControls", true)[0];
                 if (opened.Width != strip.Width || opened.Bottom != main.PointToScreen(new Point(0, strip.Top)).Y)
@@ -80,6 +83,18 @@ namespace PhotoSideBySide.Tests
                 Assert.Contains(text, all);
         }
 
+        static void Draw(Control c, Bitmap b, int x, int y) // TEMP
+        {
+            var cb = new Bitmap(Math.Max(1, c.Width), Math.Max(1, c.Height)); c.DrawToBitmap(cb, new Rectangle(0, 0, c.Width, c.Height));
+            using (var g = Graphics.FromImage(b)) { if (c is Form) { var o = c.PointToScreen(Point.Empty); g.DrawImage(cb, c.Left - o.X, c.Top - o.Y); } else g.DrawImage(cb, x, y); }
+            for (int i = c.Controls.Count - 1; i >= 0; i--) { var k = c.Controls[i]; if (k.Visible) Draw(k, b, x + k.Left, y + k.Top); }
+        }
+        static void Snap(Form f) // TEMP
+        {
+            Application.DoEvents(); var b = new Bitmap(f.ClientSize.Width, f.ClientSize.Height); Draw(f, b, 0, 0); b.Save("/tmp/psbs-res/snap-" + f.Name + ".png");
+            System.IO.File.AppendAllText("/tmp/psbs-res/snap.txt", f.Name + " " + f.Bounds + " '" + f.Text + "'\n");
+        }
+
         private static void Run(object target, string handler)
         {
             target.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
@@ -93,7 +108,7 @@ namespace PhotoSideBySide.Tests
         private static List<string> Misplaced(Form f)
         {
             List<string> bad = new List<string>();
-            if (f.Text == "") bad.Add(f.Name + " has no title");
+            if (!f.Visible || f.Text == "") bad.Add(f.Name + " is not shown with a title");
             foreach (Control c in f.Controls)
             {
                 if (!c.Visible) continue;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
 using Xunit;
@@ -15,11 +14,6 @@ namespace PhotoSideBySide.Tests
     /// </summary>
     public class LicenceTests
     {
-        private static void Click(frmImage form, string handler)
-        {
-            typeof(frmImage).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-        }
-
         /// <summary>
         /// Shows the screen and returns the texts of its visible buttons, closing it with the button named.
         /// </summary>
@@ -60,7 +54,7 @@ namespace PhotoSideBySide.Tests
         {
             frmImage form = TestSupport.OpenMainWindow();
             DialogResult result = DialogResult.None;
-            List<string> seen = TestSupport.WithDialogs(() => Click(form, "enterLicenseKeyToolStripMenuItem_Click"), f =>
+            List<string> seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "enterLicenseKeyToolStripMenuItem_Click"), f =>
             {
                 if (!(f is frmAdeia)) return DialogResult.OK;
                 f.Controls.Find("txtKey", true)[0].Text = "PSBS-1234-5678-9ABC";
@@ -82,7 +76,7 @@ namespace PhotoSideBySide.Tests
             File.Delete(record);
             string photo = TestSupport.Photo(TestSupport.NewFolder(), "a b.jpg", 60, 40, Color.Red);
             frmImage form = TestSupport.OpenMainWindow(photo);
-            Click(form, "tiMainExploreFile_Click");
+            TestSupport.Handler(form, "tiMainExploreFile_Click");
             form.Close();
             for (int i = 0; i < 100 && !File.Exists(record); i++) System.Threading.Thread.Sleep(50);
             Assert.Equal("/e, /select, " + photo + "\n", File.ReadAllText(record));
@@ -93,9 +87,13 @@ namespace PhotoSideBySide.Tests
         {
             string record = Path.Combine(Path.GetTempPath(), "belbenexLanguageDownloader-stand-in.txt");
             File.Delete(record);
+            // The item starts the downloader next to the running program, which in a test is the test host.
+            string downloader = Path.Combine(Application.StartupPath, "belbenexLanguageDownloader.exe");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belbenexLanguageDownloader.exe"), downloader, true);
             frmImage form = TestSupport.OpenMainWindow();
-            List<string> seen = TestSupport.WithDialogs(() => Click(form, "setProxyForDownloadingUpdatesAndLanguagesToolStripMenuItem_Click"));
-            form.Close();
+            List<string> seen;
+            try { seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "setProxyForDownloadingUpdatesAndLanguagesToolStripMenuItem_Click")); }
+            finally { form.Close(); File.Delete(downloader); }
             Assert.Empty(seen);
             Assert.Equal("-setproxy\n", File.ReadAllText(record));
         }

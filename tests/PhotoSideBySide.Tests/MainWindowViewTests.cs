@@ -12,18 +12,6 @@ namespace PhotoSideBySide.Tests
     public class MainWindowViewTests
     {
         [Fact]
-        public void Debug()
-        {
-            string st = null;
-            Application.ThreadException += (o, e) => { st = e.Exception.ToString(); };
-            frmImage f = new frmImage();
-            
-            f.Load += delegate { st = st ?? "loaded"; };
-            try { f.Show(); } catch (System.Exception e) { Assert.True(false, st + "\n----\n" + e); }
-            f.Close();
-        }
-
-        [Fact]
         public void MenusPanesAndButtonsArePlacedAndLabelled()
         {
             frmImage form = TestSupport.OpenMainWindow();

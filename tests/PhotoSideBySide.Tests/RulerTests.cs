@@ -150,11 +150,14 @@ namespace PhotoSideBySide.Tests
             Open("tiViewRulerPixels_Click", 2f);
             Scroll(100);
 
-            // The pointer moves to (60, 40) over the photo: the rulers see the move first, as Mono's
-            // message loop hands it to the message filters, then the photo's own handler runs.
-            Message m = Message.Create(Field<PictureBox>("picMain").Handle, 0x200, IntPtr.Zero, (IntPtr)((40 << 16) | 60));
-            typeof(Application).GetMethod("FilterMessage", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { m });
-            Run("picMain_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, 60, 40, 0));
+            // The pointer moves to (60, 40) over the photo: the rulers see the move first, through the
+            // message loop's filters, then the photo's own MouseMove handler writes the info line.
+            Cursor.Position = Field<PictureBox>("picMain").PointToScreen(new Point(60, 40));
+            for (int i = 0; i < 20 && !this.form.txtMainInfo.Text.EndsWith("Pixels"); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
 
             Assert.EndsWith("Current Position : 80.0 - 20.0 Pixels", this.form.txtMainInfo.Text);
         }

@@ -31,8 +31,7 @@ namespace PhotoSideBySide.Tests
 
         private static void OpenSettings(frmImage form, Func<Form, DialogResult> answer)
         {
-            MethodInfo click = typeof(frmImage).GetMethod("tiToolsSettings_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-            TestSupport.WithDialogs(() => click.Invoke(form, new object[] { null, EventArgs.Empty }), answer);
+            TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiToolsSettings_Click"), answer);
         }
 
         private static T Find<T>(Form f, string name) where T : Control

@@ -17,6 +17,21 @@ namespace PhotoSideBySide.Tests
     public static class TestSupport
     {
         /// <summary>
+        /// The program loads its data files from Application.StartupPath, which in a test run is the
+        /// test host's folder: the files shipped beside the program are put there too.
+        /// </summary>
+        static TestSupport()
+        {
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
+            {
+                string name = Path.GetFileName(file);
+                string target = Path.Combine(Application.StartupPath, name);
+                if (!File.Exists(target) && (name == "belbenexLanguageDownloader.exe" || !name.EndsWith(".exe") && !name.EndsWith(".dll") && !name.EndsWith(".pdb") && !name.EndsWith(".config")))
+                    File.Copy(file, target);
+            }
+        }
+
+        /// <summary>
         /// A fresh lower-case folder, as the recent list keeps paths lower-cased.
         /// </summary>
         public static string NewFolder()

@@ -62,7 +62,7 @@ namespace PhotoSideBySide.Tests
         static void Drop(frmImage form, string handler, params string[] files)
         {
             DataObject data = new DataObject(DataFormats.FileDrop, files);
-            Run(form, handler, form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            TestSupport.Handler(form, handler, form, new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace PhotoSideBySide.Tests
             try
             {
                 PictureBox pic = form.CompareImageArgs.PictureBox;
-                Run(form, "tiCompareFitImage_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "tiCompareFitImage_Click", null, EventArgs.Empty);
                 // The tall photo is limited by the pane's height, the wide one by its width.
                 Assert.Equal((float)pic.Height / 1000, form.CompareImageArgs.Scale);
                 Assert.InRange(form.CompareImageArgs.Height, pic.Height - 1, pic.Height);
@@ -128,9 +128,10 @@ namespace PhotoSideBySide.Tests
                 string folder = TestSupport.NewFolder();
                 string[] files = { TestSupport.Photo(folder, "a.png", 60, 40, Color.Red), TestSupport.Photo(folder, "b.png", 40, 60, Color.Blue),
                                    TestSupport.Photo(folder, "c.png", 30, 30, Color.Green) };
-                OpenFileDialog dialog = Get<OpenFileDialog>(form, "openFileDialog1");
-                // The file dialog is answered by typing the three names into it and pressing Open.
-                TestSupport.WithDialogs(() => Run(form, "tiMainOpen_Click", null, EventArgs.Empty), f =>
+                // The dialog starts in an empty folder: Mono's file dialog hangs when it closes while still
+                // making thumbnails of the photos it lists. It is answered by typing the three names and pressing Open.
+                IxveZo.PhotoSideBySide.Properties.Settings.Default.LastFolderMain = TestSupport.NewFolder();
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainOpen_Click", null, EventArgs.Empty), f =>
                 {
                     ComboBox name = AllControls(f).OfType<ComboBox>().First(c => c.Parent == f && c.DropDownStyle == ComboBoxStyle.DropDown);
                     name.Text = string.Join(" ", files.Select(p => "\"" + p + "\""));
@@ -190,14 +191,14 @@ namespace PhotoSideBySide.Tests
                 string extra = TestSupport.Photo(folder, "extra.png", 50, 50, Color.Purple);
                 frmOpenedImages.AddImageToRecent(extra);
                 // Recent photos of earlier runs that are gone show an error, which is answered.
-                TestSupport.WithDialogs(() => Run(opened, "frmOpenedImages_Activated", opened, EventArgs.Empty));
+                TestSupport.WithDialogs(() => TestSupport.Handler(opened, "frmOpenedImages_Activated", opened, EventArgs.Empty));
                 ucPicThumbnail thumb = Get<FlowLayoutPanel>(opened, "fplImages").Controls.OfType<ucPicThumbnail>()
                     .First(t => t.toolTip1.GetToolTip(t.txtInfo) == extra.ToLower());
                 Assert.Equal("extra.png", thumb.txtInfo.Text);
                 Assert.Equal(new Size(50, 50), thumb.picbox.Image.Size);
                 Assert.True(thumb.picbox.Bottom <= thumb.txtInfo.Top);
                 // The main photo is there, so the double-click sends the photo to the right pane.
-                Run(opened, "pbox_DoubleClick", thumb.picbox, EventArgs.Empty);
+                TestSupport.Handler(opened, "pbox_DoubleClick", thumb.picbox, EventArgs.Empty);
                 Assert.Equal(extra.ToLower(), form.CompareImageArgs.Filepath);
             }
             finally { opened.Close(); form.Close(); }
@@ -252,16 +253,16 @@ namespace PhotoSideBySide.Tests
             try
             {
                 form.tbMain.Value = 150;
-                Run(form, "tbMain_Scroll", form.tbMain, EventArgs.Empty);
+                TestSupport.Handler(form, "tbMain_Scroll", form.tbMain, EventArgs.Empty);
                 Assert.Equal(1.5f, form.MainImageArgs.Scale);
                 Assert.Equal("150%", Get<ComboBox>(form, "cmbZoomMain").Text);
                 form.tbCompare.Value = 25;
                 Get<CheckBox>(form, "chkBoth").Checked = true;
-                Run(form, "tbCompare_Scroll", form.tbCompare, EventArgs.Empty);
+                TestSupport.Handler(form, "tbCompare_Scroll", form.tbCompare, EventArgs.Empty);
                 Assert.Equal(new[] { 0.25f, 0.25f }, new[] { form.CompareImageArgs.Scale, form.MainImageArgs.Scale });
                 Assert.Equal(25, form.tbMain.Value);
                 // A zoom from code moves the bar without running its zoom handler.
-                Run(form, "zoomInMain_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "zoomInMain_Click", null, EventArgs.Empty);
                 Assert.Equal(35, form.tbMain.Value);
                 Assert.False(ImageArgs.InScaleChange);
             }
@@ -276,24 +277,24 @@ namespace PhotoSideBySide.Tests
             {
                 ImageArgs main = form.MainImageArgs, compare = form.CompareImageArgs;
                 PickZoom(form, true, "100%");
-                Run(form, "zoomInMain_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "zoomInMain_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { 1.1f, 1760 }, new[] { main.Scale, main.Width });
-                Run(form, "zoomOutCtrlRightMouseClickToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "zoomOutCtrlRightMouseClickToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(1f, main.Scale, 3);
                 float c = compare.Scale;
-                Run(form, "parallelZoomInShiftLeftMouseClickToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "parallelZoomInShiftLeftMouseClickToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(c + 0.1f, compare.Scale, 3);
                 // Ctrl + left click zooms in on the clicked point, right click zooms out; Shift zooms both.
                 form.ZoomInZoomOut = true;
-                Run(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(400, 300));
+                TestSupport.Handler(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(400, 300));
                 Assert.Equal(1.2f, main.Scale, 3);
                 Assert.InRange(main.Left, 436 - main.PictureBox.Width / 2 - 1, 436 - main.PictureBox.Width / 2 + 1);
-                Run(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(400, 300, MouseButtons.Right));
+                TestSupport.Handler(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(400, 300, MouseButtons.Right));
                 Assert.Equal(1.1f, main.Scale, 3);
                 form.ZoomInZoomOut = false;
                 form.SmartZoom = true;
                 c = compare.Scale;
-                Run(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(100, 100));
+                TestSupport.Handler(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(100, 100));
                 Assert.Equal(new[] { 1.2f, c + 0.1f }, new[] { main.Scale, compare.Scale }, new Close3());
             }
             finally { form.Close(); }
@@ -308,12 +309,12 @@ namespace PhotoSideBySide.Tests
                 ImageArgs main = form.MainImageArgs;
                 float old = main.Scale;
                 PictureBox pic = main.PictureBox;
-                Run(form, "tiMainZoomSelection_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "tiMainZoomSelection_Click", null, EventArgs.Empty);
                 Assert.Equal(Cursors.Cross, pic.Cursor);
-                Run(form, "picMain_MouseDown", pic, Mouse(100, 50));
-                Run(form, "picMain_MouseMove", pic, Mouse(200, 120));
+                TestSupport.Handler(form, "picMain_MouseDown", pic, Mouse(100, 50));
+                TestSupport.Handler(form, "picMain_MouseMove", pic, Mouse(200, 120));
                 Assert.Equal(new[] { 2, 200, 120 }, new[] { main.ZoomMode, main.ZoomModeRight, main.ZoomModeBottom });
-                Run(form, "picMain_MouseUp", pic, Mouse(200, 120));
+                TestSupport.Handler(form, "picMain_MouseUp", pic, Mouse(200, 120));
                 Assert.Equal(old * pic.Width / 100f, main.Scale, 3);
                 Assert.Equal(0, main.ZoomMode);
                 Assert.InRange(main.Left, pic.Width - 1, pic.Width + 1);
@@ -328,14 +329,14 @@ namespace PhotoSideBySide.Tests
             try
             {
                 ImageArgs main = form.MainImageArgs;
-                Run(form, "tiMainActualSize_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "tiMainActualSize_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { 1600, 900, 0, 0 }, new[] { main.Width, main.Height, main.Left, main.Top });
                 Assert.Equal(1f, main.Scale);
-                Run(form, "hsbMain_Scroll", Get<HScrollBar>(form, "hsbMain"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 300));
-                Run(form, "vsbMain_Scroll", Get<VScrollBar>(form, "vsbMain"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
+                TestSupport.Handler(form, "hsbMain_Scroll", Get<HScrollBar>(form, "hsbMain"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 300));
+                TestSupport.Handler(form, "vsbMain_Scroll", Get<VScrollBar>(form, "vsbMain"), new ScrollEventArgs(ScrollEventType.ThumbPosition, 100));
                 PickZoom(form, true, "300%");
                 Assert.Equal(3f, main.Scale);
-                Run(form, "previousViewToolStripMenuItem_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "previousViewToolStripMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal(1f, main.Scale);
                 Assert.Equal(new[] { 1600, 900, 300, 100 }, new[] { main.Width, main.Height, main.Left, main.Top });
             }
@@ -357,7 +358,7 @@ namespace PhotoSideBySide.Tests
                 main.Top = -40;
                 Assert.Equal(new[] { hidden, 0, hidden }, new[] { main.Left, main.Top, hsb.Value });
                 // Zooming out to fit brings the offset back into the smaller photo.
-                Run(form, "tiMainFitScreen_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "tiMainFitScreen_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { 0, 0 }, new[] { main.Left, hsb.Value });
                 Assert.False(hsb.Enabled);
                 // Parallel scroll moves the other photo by the same step.
@@ -366,7 +367,7 @@ namespace PhotoSideBySide.Tests
                 Get<ToolStripMenuItem>(form, "parallelScrollMain").Checked = true;
                 main.OldVScrollValue = main.Top;
                 int top = compare.Top;
-                Run(form, "vsbMain_Scroll", main.VScrollBar, new ScrollEventArgs(ScrollEventType.ThumbPosition, main.Top + 60));
+                TestSupport.Handler(form, "vsbMain_Scroll", main.VScrollBar, new ScrollEventArgs(ScrollEventType.ThumbPosition, main.Top + 60));
                 Assert.Equal(top + 60, compare.Top);
                 Assert.Equal(compare.Top, compare.VScrollBar.Value);
             }
@@ -382,13 +383,13 @@ namespace PhotoSideBySide.Tests
                 ImageArgs main = form.MainImageArgs;
                 PictureBox pic = main.PictureBox;
                 PickZoom(form, true, "100%");
-                Run(form, "picMain_MouseDown", pic, Mouse(300, 300));
+                TestSupport.Handler(form, "picMain_MouseDown", pic, Mouse(300, 300));
                 Assert.Equal(Cursors.Hand, pic.Cursor);
-                Run(form, "picMain_MouseMove", pic, Mouse(200, 250));
+                TestSupport.Handler(form, "picMain_MouseMove", pic, Mouse(200, 250));
                 Assert.Equal(new[] { 100, 50, 100, 50 }, new[] { main.Left, main.Top, main.HScrollBar.Value, main.VScrollBar.Value });
-                Run(form, "picMain_MouseMove", pic, Mouse(-3000, -3000));
+                TestSupport.Handler(form, "picMain_MouseMove", pic, Mouse(-3000, -3000));
                 Assert.Equal(new[] { 1600 - pic.Width, 900 - pic.Height }, new[] { main.Left, main.Top });
-                Run(form, "picMain_MouseUp", pic, Mouse(0, 0));
+                TestSupport.Handler(form, "picMain_MouseUp", pic, Mouse(0, 0));
                 Assert.False(main.picMouseDown);
             }
             finally { form.Close(); }
@@ -445,7 +446,7 @@ namespace PhotoSideBySide.Tests
             {
                 ImageArgs main = form.MainImageArgs, compare = form.CompareImageArgs;
                 Image overview = form.picOverviewCompare.Image;
-                Run(form, "btnSwitchImages_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "btnSwitchImages_Click", null, EventArgs.Empty);
                 Assert.Same(compare, form.MainImageArgs);
                 Assert.Same(main, form.CompareImageArgs);
                 Assert.Equal(new object[] { Get<PictureBox>(form, "picMain"), Get<HScrollBar>(form, "hsbMain"), Get<VScrollBar>(form, "vsbMain"), form.txtMainInfo, form.tbMain, form.picOverviewMain, true },
@@ -463,12 +464,12 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out string folder);
             try
             {
-                Run(form, "tiCompareHide_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "tiCompareHide_Click", null, EventArgs.Empty);
                 Assert.Null(form.CompareImageArgs);
                 Assert.False(Get<Panel>(form, "plCompare").Visible || form.picOverviewCompare.Visible);
                 Assert.Same(form.MainImageArgs, form.ActiveImageArgs);
                 Assert.Equal("", form.txtCompareInfo.Text);
-                Run(form, "btnClear_Click", null, EventArgs.Empty);
+                TestSupport.Handler(form, "btnClear_Click", null, EventArgs.Empty);
                 Assert.Null(form.MainImageArgs);
                 Assert.False(Get<Panel>(form, "plMain").Visible);
                 Assert.Equal(IxveZo.PhotoSideBySide.Module.ApplicationTitle, form.Text);
@@ -483,10 +484,10 @@ namespace PhotoSideBySide.Tests
             try
             {
                 PickZoom(form, true, "200%");
-                Run(form, "picMain_MouseMove", Get<PictureBox>(form, "picMain"), Mouse(50, 40));
+                TestSupport.Handler(form, "picMain_MouseMove", Get<PictureBox>(form, "picMain"), Mouse(50, 40));
                 Assert.Equal("wide.jpg - 1600 x 900 Current Position : X:25 Y:20", form.txtMainInfo.Text);
                 form.MainImageArgs.Left = 30;
-                Run(form, "picMain_MouseMove", Get<PictureBox>(form, "picMain"), Mouse(50, 40));
+                TestSupport.Handler(form, "picMain_MouseMove", Get<PictureBox>(form, "picMain"), Mouse(50, 40));
                 Assert.Equal("wide.jpg - 1600 x 900 Current Position : X:40 Y:20", form.txtMainInfo.Text);
             }
             finally { form.Close(); }
