@@ -10,16 +10,15 @@ namespace IxveZo.PhotoSideBySide
     public class ucPicThumbnail : UserControl
     {
         public PictureBox picbox = new PictureBox();
-        public TextBox txtInfo = new TextBox();
+        public Label txtInfo = new Label();
         public ToolTip toolTip1 = new ToolTip();
 
         public ucPicThumbnail()
         {
             this.txtInfo.Dock = DockStyle.Bottom;
-            this.txtInfo.ReadOnly = true;
-            this.txtInfo.TabStop = false;
-            this.txtInfo.BorderStyle = BorderStyle.None;
-            this.txtInfo.TextAlign = HorizontalAlignment.Center;
+            this.txtInfo.Height = 20;
+            this.txtInfo.AutoEllipsis = true;
+            this.txtInfo.TextAlign = ContentAlignment.MiddleCenter;
             this.picbox.Dock = DockStyle.Fill;
             this.Controls.Add(this.picbox);
             this.Controls.Add(this.txtInfo);

@@ -67,7 +67,7 @@ namespace System.Data.OleDb
     /// <summary>
     /// Reads the rows of an OleDbCommand.
     /// </summary>
-    public class OleDbDataReader : IDisposable
+    public class OleDbDataReader
     {
         private readonly SqliteDataReader inner;
 
@@ -76,7 +76,6 @@ namespace System.Data.OleDb
         public bool Read() { return this.inner.Read(); }
         public bool IsDBNull(int i) { return this.inner.IsDBNull(i); }
         public object GetValue(int i) { return this.inner.GetValue(i); }
-        public void Dispose() { this.inner.Dispose(); }
     }
 
     /// <summary>

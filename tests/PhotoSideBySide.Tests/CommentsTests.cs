@@ -60,13 +60,6 @@ namespace PhotoSideBySide.Tests
             Quiet(() => form.txtMainComments_Leave(null, EventArgs.Empty));
         }
 
-        static void Run(frmImage form, string handler, object sender = null)
-        {
-            typeof(frmImage).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(form, new object[] { sender, EventArgs.Empty });
-            Application.DoEvents();
-        }
-
         static DataTable Rows(string photo)
         {
             return MDBAdapter.GetDataTableQuery("select * from [piccomments] where RelativePath='" + MDBAdapter.FixQuotes(IxveZo.PhotoSideBySide.Module.GetRelativePath(photo)) + "'");
@@ -157,7 +150,7 @@ namespace PhotoSideBySide.Tests
 
             Quiet(() => form.LoadPhoto(a, true));
             Assert.False(form.MainImageArgs.RulerScaleWasSet);
-            List<string> seen = TestSupport.WithDialogs(() => Run(form, "tiImportActualSizeScaleMain_Click", form.tiImportActualSizeScaleMain), f =>
+            List<string> seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiImportActualSizeScaleMain_Click", form.tiImportActualSizeScaleMain), f =>
             {
                 // Mono's file dialog: type the name of the other photo and press Open.
                 foreach (Control c in All(f)) if (c.GetType() == typeof(ComboBox)) c.Text = b;
@@ -177,7 +170,7 @@ namespace PhotoSideBySide.Tests
             Type(form, "before");
 
             string shown = null;
-            List<string> seen = TestSupport.WithDialogs(() => Run(form, "tiMainInfoComments_Click"), f =>
+            List<string> seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainInfoComments_Click"), f =>
             {
                 if (!(f is frmImageInfo)) return DialogResult.OK;
                 shown = f.Controls["txtComments"].Text;

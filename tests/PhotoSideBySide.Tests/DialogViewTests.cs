@@ -27,20 +27,20 @@ namespace PhotoSideBySide.Tests
         public void EachDialogOpensPlacedAndLabelled()
         {
             string dir = TestSupport.NewFolder();
-            Application.ThreadException += (s, e) => System.IO.File.AppendAllText("/tmp/psbs-res/exc.txt", e.Exception + "\n----\n"); // TEMP
             frmImage main = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 400, 300, Color.Red),
                 TestSupport.Photo(dir, "b.png", 300, 400, Color.Blue));
             List<string> bad = new List<string>();
             List<string> texts = new List<string>();
             Func<Form, DialogResult> look = f =>
             {
-                bad.AddRange(Misplaced(f)); Snap(f); // TEMP
+                bad.AddRange(Misplaced(f));
                 if (f is frmImageFullscreen && !(f.Width == Screen.PrimaryScreen.Bounds.Width && f.Controls["picCompare"].Visible
                     && f.Controls["picImage"].Right < f.Controls["picCompare"].Left))
                     bad.Add("fullscreen does not show both photos across the screen");
                 if (f is frmPlayImage && !(f.Controls["picAnimation"].Bottom < f.Controls["btnPlay"].Top
                     && f.ClientSize.Width - f.Controls["btnClose"].Right == 12 && f.Width == Screen.PrimaryScreen.WorkingArea.Width))
                     bad.Add("slideshow picture and buttons do not follow the window");
+                if (f is frmImageBrightnessContrast) Run(f, "btnClose_Click");
                 return DialogResult.Cancel;
             };
             try
@@ -52,7 +52,7 @@ namespace PhotoSideBySide.Tests
                 Run(main, "btnOverlay_Click");
                 Form overlay = frmOverlayProperties.Instance;
                 Application.DoEvents();
-                bad.AddRange(Misplaced(overlay)); Snap(overlay); Snap(main); // TEMP
+                bad.AddRange(Misplaced(overlay));
                 texts.Add(TestSupport.AllText(overlay));
                 Control picCompare = main.Controls.Find("picCompare", true)[0];
                 if (overlay.Bounds.Right != picCompare.PointToScreen(new Point(picCompare.Width, 0)).X)
@@ -65,7 +65,7 @@ namespace PhotoSideBySide.Tests
                 Run(main, "lblOpenedImages_MouseEnter");
                 Form opened = frmOpenedImages.Instance;
                 Application.DoEvents();
-                bad.AddRange(Misplaced(opened)); TestSupport.WithDialogs(() => Run(opened, "frmOpenedImages_Activated")); Snap(opened); System.IO.File.AppendAllText("/tmp/psbs-res/snap.txt", "paths " + frmImage.OpenedImageFilepaths.Count + " thumbs " + opened.Controls["fplImages"].Controls.Count + "\n"); // TEMP
+                bad.AddRange(Misplaced(opened));
                 texts.Add(TestSupport.AllText(opened));
                 Control strip = main.Controls.Find("plMainControls", true)[0];
                 if (opened.Width != strip.Width || opened.Bottom != main.PointToScreen(new Point(0, strip.Top)).Y)
@@ -81,18 +81,6 @@ namespace PhotoSideBySide.Tests
             foreach (string text in new[] { "Brightness / Contrast", "OK", "Cancel", "Esc: back to the photos", "Slideshow - ",
                 "Close", "Transparency", "Grayscale", "Open in left pane", "Open in right pane", "Clear list" })
                 Assert.Contains(text, all);
-        }
-
-        static void Draw(Control c, Bitmap b, int x, int y) // TEMP
-        {
-            var cb = new Bitmap(Math.Max(1, c.Width), Math.Max(1, c.Height)); c.DrawToBitmap(cb, new Rectangle(0, 0, c.Width, c.Height));
-            using (var g = Graphics.FromImage(b)) { if (c is Form) { var o = c.PointToScreen(Point.Empty); g.DrawImage(cb, c.Left - o.X, c.Top - o.Y); } else g.DrawImage(cb, x, y); }
-            for (int i = c.Controls.Count - 1; i >= 0; i--) { var k = c.Controls[i]; if (k.Visible) Draw(k, b, x + k.Left, y + k.Top); }
-        }
-        static void Snap(Form f) // TEMP
-        {
-            Application.DoEvents(); var b = new Bitmap(f.ClientSize.Width, f.ClientSize.Height); Draw(f, b, 0, 0); b.Save("/tmp/psbs-res/snap-" + f.Name + ".png");
-            System.IO.File.AppendAllText("/tmp/psbs-res/snap.txt", f.Name + " " + f.Bounds + " '" + f.Text + "'\n");
         }
 
         private static void Run(object target, string handler)

@@ -54,17 +54,17 @@ namespace PhotoSideBySide.Tests
         {
             frmImage form = TestSupport.OpenMainWindow();
             DialogResult result = DialogResult.None;
-            List<string> seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "enterLicenseKeyToolStripMenuItem_Click"), f =>
+            List<string> messages = null;
+            TestSupport.WithDialogs(() => TestSupport.Handler(form, "enterLicenseKeyToolStripMenuItem_Click"), f =>
             {
-                if (!(f is frmAdeia)) return DialogResult.OK;
                 f.Controls.Find("txtKey", true)[0].Text = "PSBS-1234-5678-9ABC";
-                ((Button)f.AcceptButton).PerformClick();
+                messages = TestSupport.WithDialogs(() => ((Button)f.AcceptButton).PerformClick());
                 result = f.DialogResult;
                 return DialogResult.Cancel;
             });
             form.Close();
-            Assert.NotEqual(DialogResult.OK, result);
-            Assert.Contains(seen, s => s.Contains("The licence key was not accepted."));
+            Assert.Equal(DialogResult.None, result);
+            Assert.Contains(messages, s => s.Contains("The licence key was not accepted."));
         }
 
         [Fact]

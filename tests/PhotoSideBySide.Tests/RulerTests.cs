@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
-using Lyquidity.UtilityLibrary.Controls;
 using Xunit;
 
 namespace PhotoSideBySide.Tests
@@ -27,7 +26,7 @@ namespace PhotoSideBySide.Tests
         frmImage Open(string unitHandler, float zoom)
         {
             IxveZo.PhotoSideBySide.Properties.Settings.Default.MsgActualSizeScale = false;
-            this.form = TEMPOpen(TestSupport.Photo(this.folder, "marks.png", 1600, 1200, Color.White));
+            this.form = TestSupport.OpenMainWindow(TestSupport.Photo(this.folder, "marks.png", 1600, 1200, Color.White));
             Run("tiViewRuler_Click", null, null);
             Run(unitHandler, null, null);
             Run("ZoomMain", zoom);
@@ -44,23 +43,6 @@ namespace PhotoSideBySide.Tests
         {
             Run("hsbMain_Scroll", null, new ScrollEventArgs(ScrollEventType.ThumbPosition, value));
             Field<PictureBox>("picMain").Refresh();
-        }
-
-        static frmImage TEMPOpen(string first)
-        {
-            string data = TestSupport.NewFolder();
-            SettingsHelper.DBDirectory = data;
-            SettingsHelper.DBFilepath = System.IO.Path.Combine(data, "Photo Side-by-Side.mdb");
-            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Photo Side-by-Side.mdb"), SettingsHelper.DBFilepath);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(data, "settings.xml"),
-                "<Settings><ShowMessageOnZoomInZoomOut>false</ShowMessageOnZoomInZoomOut><ShowMessageOnCrop>false</ShowMessageOnCrop><PersonalDetails></PersonalDetails></Settings>");
-            IxveZo.PhotoSideBySide.Properties.Settings.Default.CheckWeek = false;
-            frmImage.SELECTED_FIRST_IMAGE_FILEPATH = first;
-            frmImage.SELECTED_SECOND_IMAGE_FILEPATH = "";
-            frmImage form = new frmImage();
-            form.Show();
-            Application.DoEvents();
-            return form;
         }
 
         void Run(string method, params object[] args)
@@ -135,13 +117,14 @@ namespace PhotoSideBySide.Tests
             Assert.Equal(150, this.form.rlMainHorizontal.StartValue, 6);
             Assert.Contains("100.00 Pixels", Measure(new Point(5, 5), new Point(205, 5)));
 
+            // 100 photo pixels at the screen's DPI, and the ruler's start kept at photo pixel 150.
             Run("tiViewRulerInches_Click", null, null);
-            double inch = 96 / this.form.rlMainHorizontal.PixelsPerUnit;
-            Assert.Contains((100 / 96.0 * inch).ToString("0.00") + " Inches", Measure(new Point(5, 5), new Point(205, 5)));
-            Assert.Equal(150 / 96.0 * inch, this.form.rlMainHorizontal.StartValue, 6);
+            double dpi = this.form.rlMainHorizontal.PixelsPerUnit;
+            Assert.Contains((100 / dpi).ToString("0.00") + " Inches", Measure(new Point(5, 5), new Point(205, 5)));
+            Assert.Equal(150 / dpi, this.form.rlMainHorizontal.StartValue, 6);
 
             Run("tiViewRulerMillimeters_Click", null, null);
-            Assert.Contains((100 / 96.0 * inch * 25.4).ToString("0.00") + " Millimeters", Measure(new Point(5, 5), new Point(205, 5)));
+            Assert.Contains((100 / dpi * 25.4).ToString("0.00") + " Millimeters", Measure(new Point(5, 5), new Point(205, 5)));
         }
 
         [Fact]

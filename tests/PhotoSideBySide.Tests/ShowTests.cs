@@ -1,0 +1,133 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using IxveZo.PhotoSideBySide;
+using Xunit;
+
+namespace PhotoSideBySide.Tests
+{
+    /// <summary>
+    /// Slideshow, full screen, overlay and grids as frmImage starts them.
+    /// </summary>
+    public class ShowTests
+    {
+        static Color Shown(Control c, int x, int y)
+        {
+            using (Bitmap b = new Bitmap(c.Width, c.Height))
+            {
+                c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
+                return b.GetPixel(x, y);
+            }
+        }
+
+        [Fact]
+        public void SlideshowPlaysTheFolderAndNeedsTwoPhotos()
+        {
+            string dir = TestSupport.NewFolder();
+            string first = TestSupport.Photo(dir, "a.png", 80, 60, Color.Red);
+            frmImage form = TestSupport.OpenMainWindow(first);
+            try
+            {
+                Assert.Contains(TestSupport.WithDialogs(() => TestSupport.Handler(form, "btnPlayImage_Click")), t => t.Contains("at least two Photos"));
+
+                TestSupport.Photo(dir, "b.png", 80, 60, Color.Green);
+                TestSupport.Photo(dir, "c.jpg", 80, 60, Color.Blue);
+                string title = null;
+                int count = 0;
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainPlayAnimation_Click"), f =>
+                {
+                    title = f.Text;
+                    count = ((System.Collections.ArrayList)f.GetType().GetField("alFilepaths", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Count;
+                    return DialogResult.Cancel;
+                });
+                Assert.Equal(3, count);
+                Assert.Contains(dir, title);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void FullScreenShowsBothPhotosAndEscapeCloses()
+        {
+            string dir = TestSupport.NewFolder();
+            frmImage form = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 400, 300, Color.Red), TestSupport.Photo(dir, "b.png", 400, 300, Color.Blue));
+            try
+            {
+                Color left = Color.Empty, right = Color.Empty;
+                bool closedByEscape = false;
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "btnFullScreen_Click"), f =>
+                {
+                    Control main = f.Controls.Find("picImage", true)[0], compare = f.Controls.Find("picCompare", true)[0];
+                    left = Shown(main, 10, 10);
+                    right = Shown(compare, 10, 10);
+                    TestSupport.Handler(f, "frmImageFullscreen_KeyDown", f, new KeyEventArgs(Keys.Escape));
+                    closedByEscape = !f.Visible || f.DialogResult != DialogResult.None;
+                    return DialogResult.Cancel;
+                });
+                Assert.Equal(Color.Red.ToArgb(), left.ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), right.ToArgb());
+                Assert.True(closedByEscape);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void OverlayBlendsTheComparePhotoAndClosingRestoresThePanes()
+        {
+            string dir = TestSupport.NewFolder();
+            frmImage form = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 400, 300, Color.Red), TestSupport.Photo(dir, "b.png", 400, 300, Color.Blue));
+            try
+            {
+                TestSupport.Handler(form, "btnOverlay_Click");
+                Assert.False(form.CompareImageArgs.PictureBox.Visible && form.CompareImageArgs.Panel.Visible);
+                Color blended = Shown(form.MainImageArgs.PictureBox, 20, 20);
+                Assert.True(blended.R > 0 && blended.B > 0, blended.ToString());
+
+                CheckBox gray = (CheckBox)frmOverlayProperties.Instance.Controls.Find("chkGrayscale", true)[0];
+                gray.Checked = true;
+                Application.DoEvents();
+                Color grayed = Shown(form.MainImageArgs.PictureBox, 20, 20);
+                Assert.NotEqual(blended.ToArgb(), grayed.ToArgb());
+
+                TestSupport.Handler(frmOverlayProperties.Instance, "btnClose_Click");
+                Application.DoEvents();
+                Assert.True(form.CompareImageArgs.Panel.Visible);
+                Assert.Null(form.MainImageArgs.OverlayCompareImageArgs);
+                Assert.Equal(Color.Red.ToArgb(), Shown(form.MainImageArgs.PictureBox, 20, 20).ToArgb());
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void GridsDrawACrossOrSquaresOnBothPanes()
+        {
+            string dir = TestSupport.NewFolder();
+            frmImage form = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 400, 300, Color.White), TestSupport.Photo(dir, "b.png", 400, 300, Color.White));
+            try
+            {
+                Func<PictureBox, int> darkPixels = pic =>
+                {
+                    using (Bitmap b = new Bitmap(pic.Width, pic.Height))
+                    {
+                        pic.DrawToBitmap(b, new Rectangle(0, 0, pic.Width, pic.Height));
+                        int n = 0;
+                        for (int y = 0; y < b.Height; y++)
+                            for (int x = 0; x < b.Width; x++)
+                                if (b.GetPixel(x, y).R < 200) n++;
+                        return n;
+                    }
+                };
+                TestSupport.Handler(form, "btnGrid1_Click");
+                int none = darkPixels(form.MainImageArgs.PictureBox);
+                TestSupport.Handler(form, "btnGrid2_Click");
+                int cross = darkPixels(form.MainImageArgs.PictureBox);
+                TestSupport.Handler(form, "btnGrid3_Click");
+                int squares = darkPixels(form.MainImageArgs.PictureBox), squaresCompare = darkPixels(form.CompareImageArgs.PictureBox);
+                Assert.True(none < cross && cross < squares, none + " " + cross + " " + squares);
+                Assert.True(squaresCompare > none);
+            }
+            finally { form.Close(); }
+        }
+    }
+}
