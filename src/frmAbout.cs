@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 
 namespace IxveZo.PhotoSideBySide
 {
@@ -18,7 +17,7 @@ namespace IxveZo.PhotoSideBySide
             InitializeComponent();
             this.Text = "About " + Module.ApplicationTitle;
             this.lblTitle.Text = Module.ApplicationTitle;
-            this.lblVersion.Text = "Version " + Application.ProductVersion;
+            this.lblVersion.Text = "Version " + typeof(frmAbout).Assembly.GetName().Version;
             this.lblLicence.Text = "Licence : " + (LDT == string.Empty ? "unlicensed" : LDT);
         }
     }

@@ -31,22 +31,21 @@ namespace PhotoSideBySide.Tests
         // Runs a menu item whose print dialog is answered with OK, and returns the text of the PDF it printed.
         static string PrintToPdf(frmImage form, string handler, out int pages)
         {
-            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
-            DateTime start = DateTime.Now.AddSeconds(-1);
+            DirectoryInfo folder = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"));
+            WaitForPrinter();
+            string[] before = folder.GetFiles("*.pdf").Select(f => f.Name).ToArray();
             TestSupport.WithDialogs(() => TestSupport.Handler(form, handler));
-            string pdf = null;
-            for (int i = 0; i < 100 && pdf == null; i++)
-            {
-                Thread.Sleep(200);
-                if (Directory.Exists(folder))
-                    pdf = new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start && f.Length > 0)
-                        .Select(f => f.FullName).FirstOrDefault();
-            }
-            Assert.NotNull(pdf);
             Thread.Sleep(500);
-            string info = Run("pdfinfo", pdf);
+            WaitForPrinter();
+            string pdf = folder.GetFiles("*.pdf").Select(f => f.FullName).Single(f => !before.Contains(Path.GetFileName(f)));
+            string info = Run("pdfinfo", "\"" + pdf + "\"");
             pages = int.Parse(info.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
             return Run("pdftotext", "\"" + pdf + "\" -");
+        }
+
+        static void WaitForPrinter()
+        {
+            for (int i = 0; i < 100 && Run("lpstat", "-o").Trim() != ""; i++) Thread.Sleep(200);
         }
 
         static string Run(string program, string args)
