@@ -73,6 +73,8 @@ namespace PhotoSideBySide.Tests
             IxveZo.PhotoSideBySide.Properties.Settings.Default.CheckWeek = false;
             frmImage.SELECTED_FIRST_IMAGE_FILEPATH = first;
             frmImage.SELECTED_SECOND_IMAGE_FILEPATH = second;
+            // The pointer is put in the screen's corner, away from the photos, as earlier tests move it.
+            Cursor.Position = new Point(0, 0);
             frmImage form = new frmImage();
             form.Show();
             Application.DoEvents();
