@@ -10,6 +10,7 @@ namespace IxveZo.PhotoSideBySide
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            frmLanguage.SetLanguage();
             ArgsHelper.ExamineArgsForAlreadyRunning(Environment.GetCommandLineArgs());
             if (Module.args.Length > 1) frmImage.SELECTED_FIRST_IMAGE_FILEPATH = Module.args[1];
             if (Module.args.Length > 2) frmImage.SELECTED_SECOND_IMAGE_FILEPATH = Module.args[2];
