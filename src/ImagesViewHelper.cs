@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 
 namespace IxveZo.PhotoSideBySide
 {
@@ -18,7 +17,6 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         public static void GeneratePreviewItems()
         {
-            MethodInfo saveThumbnail = typeof(frmImage).GetMethod("SaveThumbnail", BindingFlags.NonPublic | BindingFlags.Instance);
             List<string> done = new List<string>();
             foreach (string filepath in new List<string>(frmImage.OpenedImageFilepaths))
             {
@@ -37,7 +35,7 @@ namespace IxveZo.PhotoSideBySide
                     {
                         img = FreeImageHelper.LoadImage(filepath);
                     }
-                    saveThumbnail.Invoke(frmImage.Instance, new object[] { filepath, img });
+                    frmImage.Instance.SaveThumbnail(filepath, img);
                     img.Dispose();
                 }
                 catch

@@ -271,7 +271,7 @@ namespace IxveZo.PhotoSideBySide
             }
         }
 
-        private void SaveThumbnail(string filepath, Image img)
+        internal void SaveThumbnail(string filepath, Image img)
         {
             Image thumb = null;
             int width = 150;

@@ -40,16 +40,16 @@ namespace PhotoSideBySide.Tests
                 if (f is frmPlayImage && !(f.Controls["picAnimation"].Bottom < f.Controls["btnPlay"].Top
                     && f.ClientSize.Width - f.Controls["btnClose"].Right == 12 && f.Width == Screen.PrimaryScreen.WorkingArea.Width))
                     bad.Add("slideshow picture and buttons do not follow the window");
-                if (f is frmImageBrightnessContrast) Run(f, "btnClose_Click");
+                if (f is frmImageBrightnessContrast) TestSupport.Handler(f, "btnClose_Click");
                 return DialogResult.Cancel;
             };
             try
             {
-                texts.AddRange(TestSupport.WithDialogs(() => Run(main, "tiMainBrightnessContrast_Click"), look));
-                texts.AddRange(TestSupport.WithDialogs(() => Run(main, "btnFullScreen_Click"), look));
-                texts.AddRange(TestSupport.WithDialogs(() => Run(main, "btnPlayImage_Click"), look));
+                texts.AddRange(TestSupport.WithDialogs(() => TestSupport.Handler(main, "tiMainBrightnessContrast_Click"), look));
+                texts.AddRange(TestSupport.WithDialogs(() => TestSupport.Handler(main, "btnFullScreen_Click"), look));
+                texts.AddRange(TestSupport.WithDialogs(() => TestSupport.Handler(main, "btnPlayImage_Click"), look));
 
-                Run(main, "btnOverlay_Click");
+                TestSupport.Handler(main, "btnOverlay_Click");
                 Form overlay = frmOverlayProperties.Instance;
                 Application.DoEvents();
                 bad.AddRange(Misplaced(overlay));
@@ -57,12 +57,12 @@ namespace PhotoSideBySide.Tests
                 Control picCompare = main.Controls.Find("picCompare", true)[0];
                 if (overlay.Bounds.Right != picCompare.PointToScreen(new Point(picCompare.Width, 0)).X)
                     bad.Add("overlay window is not at the right edge of the compare photo " + overlay.Bounds);
-                Run(overlay, "btnClose_Click");
+                TestSupport.Handler(overlay, "btnClose_Click");
 
                 // The pointer rests on the label, as when the user hovers it (off the photo, which hides the window).
                 Control label = main.Controls.Find("lblOpenedImages", true)[0];
                 Cursor.Position = label.PointToScreen(new Point(label.Width / 2, label.Height / 2));
-                Run(main, "lblOpenedImages_MouseEnter");
+                TestSupport.Handler(main, "lblOpenedImages_MouseEnter");
                 Form opened = frmOpenedImages.Instance;
                 Application.DoEvents();
                 bad.AddRange(Misplaced(opened));
@@ -81,12 +81,6 @@ namespace PhotoSideBySide.Tests
             foreach (string text in new[] { "Brightness / Contrast", "OK", "Cancel", "Esc: back to the photos", "Slideshow - ",
                 "Close", "Transparency", "Grayscale", "Open in left pane", "Open in right pane", "Clear list" })
                 Assert.Contains(text, all);
-        }
-
-        private static void Run(object target, string handler)
-        {
-            target.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(target, new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>

@@ -44,13 +44,6 @@ namespace PhotoSideBySide.Tests
             return TestSupport.OpenMainWindow(Quarter(folder, "main.png"), Quarter(folder, "compare.png"));
         }
 
-        static void Run(frmImage form, string handler, object sender = null, EventArgs e = null)
-        {
-            typeof(frmImage).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
-                .Invoke(form, new object[] { sender, e ?? EventArgs.Empty });
-            Application.DoEvents();
-        }
-
         static ImageArgs Pane(frmImage form, bool main)
         {
             return main ? form.MainImageArgs : form.CompareImageArgs;
@@ -90,7 +83,7 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, handler);
+                TestSupport.Handler(form, handler);
                 Image img = Pane(form, main).bmp;
                 Assert.Equal(new Size(width, height), img.Size);
                 Same(Red, Pixel(img, redX, redY));
@@ -108,7 +101,7 @@ namespace PhotoSideBySide.Tests
             try
             {
                 SettingsHelper.ShowMessageOnCrop = true;
-                var seen = TestSupport.WithDialogs(() => Run(form, "tiCompareCrop_Click"), f =>
+                var seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiCompareCrop_Click"), f =>
                 {
                     ((CheckBox)Find(f, c => c is CheckBox)).Checked = true;
                     ((Button)Find(f, c => c is Button && c.Text == "OK")).PerformClick();
@@ -116,20 +109,20 @@ namespace PhotoSideBySide.Tests
                 });
                 Assert.Contains(seen, s => s.Contains("To crop an Area of the Photo"));
                 Assert.False(SettingsHelper.ShowMessageOnCrop);
-                Assert.Empty(TestSupport.WithDialogs(() => Run(form, "tiCompareCrop_Click")));
+                Assert.Empty(TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiCompareCrop_Click")));
 
                 // Drag over bitmap pixels (2,2)-(16,8) of the red quarter, then click inside the area.
                 ImageArgs ia = form.CompareImageArgs;
                 Func<int, int, MouseEventArgs> at = (bx, by) => new MouseEventArgs(MouseButtons.Left, 1,
                     (int)Math.Ceiling(bx * ia.Scale) - ia.Left, (int)Math.Ceiling(by * ia.Scale) - ia.Top, 0);
                 PictureBox pic = ia.PictureBox;
-                Run(form, "picCompare_MouseDown", pic, at(2, 2));
-                Run(form, "picCompare_MouseMove", pic, at(16, 8));
-                Run(form, "picCompare_MouseUp", pic, at(16, 8));
-                Run(form, "picCompare_MouseClick", pic, at(16, 8));
-                Run(form, "picCompare_MouseDown", pic, at(9, 5));
-                Run(form, "picCompare_MouseUp", pic, at(9, 5));
-                Run(form, "picCompare_MouseClick", pic, at(9, 5));
+                TestSupport.Handler(form, "picCompare_MouseDown", pic, at(2, 2));
+                TestSupport.Handler(form, "picCompare_MouseMove", pic, at(16, 8));
+                TestSupport.Handler(form, "picCompare_MouseUp", pic, at(16, 8));
+                TestSupport.Handler(form, "picCompare_MouseClick", pic, at(16, 8));
+                TestSupport.Handler(form, "picCompare_MouseDown", pic, at(9, 5));
+                TestSupport.Handler(form, "picCompare_MouseUp", pic, at(9, 5));
+                TestSupport.Handler(form, "picCompare_MouseClick", pic, at(9, 5));
 
                 Image img = form.CompareImageArgs.bmp;
                 Assert.Equal(new Size(14, 6), img.Size);
@@ -146,7 +139,7 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, "tiCompareNegative_Click");
+                TestSupport.Handler(form, "tiCompareNegative_Click");
                 Same(Color.FromArgb(0, 255, 255), Pixel(form.CompareImageArgs.bmp, 5, 5), 1);
                 Same(Color.FromArgb(255, 255, 0), Pixel(form.CompareImageArgs.bmp, 35, 15), 1);
             }
@@ -160,7 +153,7 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, "tiMainGrayscale_Click");
+                TestSupport.Handler(form, "tiMainGrayscale_Click");
                 Same(Color.FromArgb(77, 77, 77), Pixel(form.MainImageArgs.bmp, 5, 5), 1);
                 Same(Color.FromArgb(28, 28, 28), Pixel(form.MainImageArgs.bmp, 35, 15), 1);
             }
@@ -175,7 +168,7 @@ namespace PhotoSideBySide.Tests
             frmImage form = TestSupport.OpenMainWindow(Quarter(folder, "main.png"), grey);
             try
             {
-                Run(form, "tiCompareSharpen_Click");
+                TestSupport.Handler(form, "tiCompareSharpen_Click");
                 Image img = form.CompareImageArgs.bmp;
                 Assert.True(Pixel(img, 19, 10).R < 60 && Pixel(img, 20, 10).R > 200, Pixel(img, 19, 10) + " " + Pixel(img, 20, 10));
                 Same(Color.FromArgb(60, 60, 60), Pixel(img, 3, 10));
@@ -214,11 +207,11 @@ namespace PhotoSideBySide.Tests
                     return f.DialogResult;
                 };
                 Same(Red, Shown(pic, red));
-                TestSupport.WithDialogs(() => Run(form, "tiMainBrightnessContrast_Click"), drag("btnOK"));
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainBrightnessContrast_Click"), drag("btnOK"));
                 Same(Color.FromArgb(255, 128, 128), preview, 2);
                 Same(Color.FromArgb(255, 128, 128), Pixel(form.MainImageArgs.bmp, 5, 5), 2);
 
-                TestSupport.WithDialogs(() => Run(form, "tiMainBrightnessContrast_Click"), drag("btnClose"));
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainBrightnessContrast_Click"), drag("btnClose"));
                 Same(Color.FromArgb(255, 255, 255), preview, 2);
                 Same(Color.FromArgb(255, 128, 128), Pixel(form.MainImageArgs.bmp, 5, 5), 2);
                 Same(Color.FromArgb(255, 128, 128), Shown(pic, red), 2);
@@ -233,8 +226,8 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, "tiCompareRot90_Click");
-                Run(form, "tiCompareUndo_Click");
+                TestSupport.Handler(form, "tiCompareRot90_Click");
+                TestSupport.Handler(form, "tiCompareUndo_Click");
                 Image img = form.CompareImageArgs.bmp;
                 Assert.Equal(new Size(40, 20), img.Size);
                 Same(Red, Pixel(img, 5, 5));
@@ -250,8 +243,8 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, "tiMainNegative_Click");
-                Run(form, "tiMainReload_Click");
+                TestSupport.Handler(form, "tiMainNegative_Click");
+                TestSupport.Handler(form, "tiMainReload_Click");
                 Same(Red, Pixel(form.MainImageArgs.bmp, 5, 5));
                 Same(Blue, Pixel(form.MainImageArgs.bmp, 35, 15));
             }
@@ -275,8 +268,8 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, "tiMainGrayscale_Click");
-                Run(form, "tiMainSave_Click");
+                TestSupport.Handler(form, "tiMainGrayscale_Click");
+                TestSupport.Handler(form, "tiMainSave_Click");
                 Same(Color.FromArgb(77, 77, 77), Saved(Path.Combine(folder, "main.png"), ImageFormat.Png, 5, 5), 1);
             }
             finally { form.Close(); }
@@ -287,7 +280,7 @@ namespace PhotoSideBySide.Tests
         /// </summary>
         static List<string> SaveAs(frmImage form, string handler, string stem, string path)
         {
-            return TestSupport.WithDialogs(() => Run(form, handler), f =>
+            return TestSupport.WithDialogs(() => TestSupport.Handler(form, handler), f =>
             {
                 // Mono's dialog makes thumbnails of the folder's photos on a thread that deadlocks with
                 // a close while it runs, so they are given time to finish, as they have for a user.
@@ -305,7 +298,7 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
-                Run(form, "tiMainNegative_Click");
+                TestSupport.Handler(form, "tiMainNegative_Click");
                 SaveAs(form, "tiMainSaveAs_Click", "main", Path.Combine(folder, "out.jpg"));
                 Same(Color.FromArgb(0, 255, 255), Saved(Path.Combine(folder, "out.jpg"), ImageFormat.Jpeg, 5, 5), 40);
                 SaveAs(form, "tiCompareSaveAs_Click", "compare", Path.Combine(folder, "out.png"));

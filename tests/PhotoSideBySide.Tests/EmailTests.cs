@@ -124,7 +124,7 @@ namespace PhotoSideBySide.Tests
                 List<string> errors = null;
                 using (SmtpServer server = new SmtpServer())
                 {
-                    var seen = TestSupport.WithDialogs(() => typeof(frmImage).GetMethod("tiMainEmail_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }), f =>
+                    var seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainEmail_Click"), f =>
                     {
                         foreach (object item in ((ListBox)f.Controls.Find("lstFiles", true)[0]).Items) listed.Add(item.ToString());
                         Fill(f, "txtServer", "127.0.0.1");

@@ -13,12 +13,5 @@ namespace PhotoSideBySide.Tests
             Assert.True(form.Visible);
             form.Close();
         }
-
-        [Fact]
-        public void DialogsAreSeenAndClosed()
-        {
-            var seen = TestSupport.WithDialogs(() => Module.ShowMessage("hello there"));
-            Assert.Contains(seen, s => s.Contains("hello there"));
-        }
     }
 }

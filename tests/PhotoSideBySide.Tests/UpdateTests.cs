@@ -177,7 +177,7 @@ namespace PhotoSideBySide.Tests
                 frmImage.OpenedImageFilepaths.Clear();
                 frmImage.OpenedImageFilepaths.AddRange(new[] { missing, older, current, Path.Combine(dir, "gone.jpg") });
 
-                typeof(frmImage).GetMethod("timer3_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                TestSupport.Handler(form, "timer3_Tick");
 
                 using (Image thumb = Image.FromFile(Module.GetThumbnailFilepathFromFilepath(missing)))
                     Assert.Equal(new Size(150, 75), thumb.Size);
