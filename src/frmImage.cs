@@ -614,15 +614,16 @@ namespace IxveZo.PhotoSideBySide
             };
             float[][] newColorMatrix3 = array;
             ImageAttributes imageAttributes2 = new ImageAttributes();
-            imageAttributes2.ClearColorMatrix();
-            imageAttributes2.SetColorMatrix(new ColorMatrix(newColorMatrix3), ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             imageAttributes2.SetGamma(gamma, ColorAdjustType.Bitmap);
             destPoints = new Point[] {
                 new Point(0, 0),
                 new Point(imgargs.PictureBox.Image.Width, 0),
                 new Point(0, imgargs.PictureBox.Image.Height)
             };
-            g.DrawImage(imgargs.PictureBox.Image, destPoints, new Rectangle(0, 0, imgargs.PictureBox.Image.Width, imgargs.PictureBox.Image.Height), GraphicsUnit.Pixel, imageAttributes2);
+            // The matrix is applied by ApplyColorMatrix, which holds the channels to 0..255.
+            using (Bitmap adjusted = frmImageBrightnessContrast.ApplyColorMatrix(imgargs.PictureBox.Image, newColorMatrix3)) {
+                g.DrawImage(adjusted, destPoints, new Rectangle(0, 0, adjusted.Width, adjusted.Height), GraphicsUnit.Pixel, imageAttributes2);
+            }
             imageAttributes2.Dispose();
         }
 

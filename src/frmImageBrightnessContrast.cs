@@ -112,7 +112,6 @@ namespace IxveZo.PhotoSideBySide
       float gamma = (float)1.0;
       float imgBrightness = brightness - 1;
       Bitmap bmpNew = (Bitmap)old_imgargs.bmp.Clone();
-      Bitmap bmpOrig = (Bitmap)old_imgargs.bmp.Clone();
       // RGB is scaled by contrast, then the last row adds the brightness offset on the 0..1 scale;
       // alpha is untouched.
       float[][] matrix ={ new float[]{contrast,0,0,0,0}, 
@@ -120,13 +119,8 @@ namespace IxveZo.PhotoSideBySide
       new float[]{0,0,contrast,0,0},
       new float[]{0,0,0,1,0},
       new float[]{imgBrightness,imgBrightness,imgBrightness,0,1}};
-      ImageAttributes att = new ImageAttributes();
-      att.ClearColorMatrix();
-      att.SetColorMatrix(new ColorMatrix(matrix), ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
-      att.SetGamma(gamma, ColorAdjustType.Bitmap);
-      Graphics gNew = Graphics.FromImage(bmpOrig);
-      gNew.DrawImage(bmpNew, new Rectangle(0, 0, bmpOrig.Width, bmpOrig.Height), 0,
-        0, bmpNew.Width, bmpNew.Height, GraphicsUnit.Pixel, att);
+      // Gamma stays 1.0, so the matrix alone gives the result.
+      Bitmap bmpOrig = ApplyColorMatrix(bmpNew, matrix);
       
       frmImage.Instance.ActiveImageArgs = old_imgargs;
       if (IsMainImgArgs)
@@ -145,6 +139,36 @@ namespace IxveZo.PhotoSideBySide
       old_imgargs.PictureBox.Invalidate();
       old_imgargs.PicOverview.LoadImageArgs(old_imgargs);
       this.DialogResult = DialogResult.OK;
+    }
+
+    /// <summary>
+    /// Returns a 32 bpp copy of bmp with each pixel put through the colour matrix and every channel
+    /// held to 0..255. Drawing through ImageAttributes does the same on Windows, but libgdiplus
+    /// wraps results below 0 round to 255, so lowering the brightness turned black into light grey.
+    /// </summary>
+    internal static Bitmap ApplyColorMatrix(Image bmp, float[][] matrix)
+    {
+      Bitmap result = new Bitmap(bmp);
+      Rectangle rect = new Rectangle(0, 0, result.Width, result.Height);
+      BitmapData data = result.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+      byte[] pixels = new byte[data.Stride * data.Height];
+      System.Runtime.InteropServices.Marshal.Copy(data.Scan0, pixels, 0, pixels.Length);
+      float[] bgra = new float[4];
+      for (int i = 0; i + 3 < pixels.Length; i += 4)
+      {
+        for (int k = 0; k < 4; k++)
+          bgra[k] = pixels[i + k];
+        // Matrix rows and columns run R, G, B, A, offset; the bytes run B, G, R, A.
+        for (int col = 0; col < 4; col++)
+        {
+          float v = bgra[2] * matrix[0][col] + bgra[1] * matrix[1][col] + bgra[0] * matrix[2][col]
+            + bgra[3] * matrix[3][col] + 255 * matrix[4][col];
+          pixels[i + (col == 3 ? 3 : 2 - col)] = (byte)Math.Max(0, Math.Min(255, Math.Round(v)));
+        }
+      }
+      System.Runtime.InteropServices.Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
+      result.UnlockBits(data);
+      return result;
     }
   }
 }

@@ -196,10 +196,10 @@ namespace PhotoSideBySide.Tests
                 PictureBox pic = form.MainImageArgs.PictureBox;
                 Point red = new Point((int)(5 * form.MainImageArgs.Scale) - form.MainImageArgs.Left, (int)(5 * form.MainImageArgs.Scale) - form.MainImageArgs.Top);
                 Color preview = Color.Empty;
-                Func<string, Func<Form, DialogResult>> drag = button => f =>
+                Func<string, int, Func<Form, DialogResult>> drag = (button, value) => f =>
                 {
                     TrackBar tb = (TrackBar)Find(f, c => c.Name == "tbBrightness");
-                    tb.Value = 50;
+                    tb.Value = value;
                     typeof(TrackBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tb, new object[] { EventArgs.Empty });
                     Application.DoEvents();
                     preview = Shown(pic, red);
@@ -207,12 +207,13 @@ namespace PhotoSideBySide.Tests
                     return f.DialogResult;
                 };
                 Same(Red, Shown(pic, red));
-                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainBrightnessContrast_Click"), drag("btnOK"));
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainBrightnessContrast_Click"), drag("btnOK", 50));
                 Same(Color.FromArgb(255, 128, 128), preview, 2);
                 Same(Color.FromArgb(255, 128, 128), Pixel(form.MainImageArgs.bmp, 5, 5), 2);
 
-                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainBrightnessContrast_Click"), drag("btnClose"));
-                Same(Color.FromArgb(255, 255, 255), preview, 2);
+                // Lowering it holds dark channels at 0 rather than wrapping them round.
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainBrightnessContrast_Click"), drag("btnClose", -60));
+                Same(Color.FromArgb(102, 0, 0), preview, 2);
                 Same(Color.FromArgb(255, 128, 128), Pixel(form.MainImageArgs.bmp, 5, 5), 2);
                 Same(Color.FromArgb(255, 128, 128), Shown(pic, red), 2);
             }
