@@ -697,6 +697,16 @@ namespace IxveZo.PhotoSideBySide
 
         private void PrintImagePage(ImageArgs imgargs, PrintPageEventArgs e)
         {
+            // libgdiplus places printed text in points while images follow the page's hundredths of
+            // an inch, so the page is laid out on a bitmap, three pixels a unit, and printed as one image.
+            PrintPageEventArgs printer = e;
+            Bitmap page = new Bitmap(printer.PageBounds.Width * 3, printer.PageBounds.Height * 3);
+            page.SetResolution(100, 100);
+            Graphics pageGraphics = Graphics.FromImage(page);
+            pageGraphics.ScaleTransform(3, 3);
+            pageGraphics.Clear(Color.White);
+            e = new PrintPageEventArgs(pageGraphics, printer.MarginBounds, printer.PageBounds, printer.PageSettings);
+
             //save comments
             txtMainComments_Leave(null, null);
             txtCompareComments_Leave(null, null);
@@ -747,6 +757,10 @@ namespace IxveZo.PhotoSideBySide
             // The footer is placed in the bottom page margin, measured from the page edge rather
             // than the margin bounds.
             e.Graphics.DrawString(Module.ApplicationTitle + " - www.photo-vendor.example", fontSmall, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * fontSmall.Height, e.MarginBounds.Width, 2 * fontSmall.Height));
+
+            pageGraphics.Dispose();
+            printer.Graphics.DrawImage(page, printer.PageBounds);
+            page.Dispose();
         }
 
         private void docMain_PrintPage(object sender, PrintPageEventArgs e)

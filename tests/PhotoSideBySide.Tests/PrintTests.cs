@@ -28,8 +28,8 @@ namespace PhotoSideBySide.Tests
             return form;
         }
 
-        // Runs a menu item whose print dialog is answered with OK, and returns the text of the PDF it printed.
-        static string PrintToPdf(frmImage form, string handler, out int pages)
+        // Runs a menu item whose print dialog is answered with OK, and returns the pages of the PDF it printed.
+        static Bitmap[] PrintToPdf(frmImage form, string handler)
         {
             DirectoryInfo folder = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"));
             WaitForPrinter();
@@ -38,9 +38,25 @@ namespace PhotoSideBySide.Tests
             Thread.Sleep(500);
             WaitForPrinter();
             string pdf = folder.GetFiles("*.pdf").Select(f => f.FullName).Single(f => !before.Contains(Path.GetFileName(f)));
-            string info = Run("pdfinfo", "\"" + pdf + "\"");
-            pages = int.Parse(info.Split('\n').First(l => l.StartsWith("Pages:")).Substring(6).Trim());
-            return Run("pdftotext", "\"" + pdf + "\" -");
+            string prefix = Path.Combine(TestSupport.NewFolder(), "page");
+            Run("pdftoppm", "-r 50 -png \"" + pdf + "\" \"" + prefix + "\"");
+            return Directory.GetFiles(Path.GetDirectoryName(prefix), "page*.png").OrderBy(f => f).Select(f => new Bitmap(f)).ToArray();
+        }
+
+        // Whether some pixel in the band, given in fractions of the page, is dark like printed text.
+        static bool Written(Bitmap page, float left, float top, float right, float bottom)
+        {
+            for (int y = (int)(top * page.Height); y < bottom * page.Height; y++)
+                for (int x = (int)(left * page.Width); x < right * page.Width; x++)
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f) return true;
+            return false;
+        }
+
+        // Whether the photo, a third of the way down the page, shows in this colour.
+        static bool Shows(Bitmap page, Color want)
+        {
+            Color c = page.GetPixel(page.Width / 2, page.Height / 3);
+            return Math.Abs(c.R - want.R) < 10 && Math.Abs(c.G - want.G) < 10 && Math.Abs(c.B - want.B) < 10;
         }
 
         static void WaitForPrinter()
@@ -60,15 +76,19 @@ namespace PhotoSideBySide.Tests
         }
 
         [Fact]
-        public void PrintWritesOnePageWithDetailsAndComments()
+        public void PrintWritesOnePageWithDateDetailsPhotoAndComments()
         {
             frmImage form = Open();
             try
             {
-                int pages;
-                string text = PrintToPdf(form, "tiMainPrint_Click", out pages);
-                Assert.Equal(1, pages);
-                Assert.Contains("Dr Anna Weber", text);
+                Bitmap[] pages = PrintToPdf(form, "tiMainPrint_Click");
+                Assert.Single(pages);
+                // The date at the top right, the details below it at the left, the photo, and the
+                // comments above the bottom margin, all inside the page.
+                Assert.True(Written(pages[0], 0.7f, 0.07f, 0.9f, 0.1f), "date");
+                Assert.True(Written(pages[0], 0.1f, 0.1f, 0.3f, 0.12f), "details");
+                Assert.True(Shows(pages[0], Color.Red));
+                Assert.True(Written(pages[0], 0.1f, 0.85f, 0.5f, 0.92f), "comments");
             }
             finally { form.Close(); }
         }
@@ -79,9 +99,10 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open();
             try
             {
-                int pages;
-                string text = PrintToPdf(form, "tiMainPrintBoth_Click", out pages);
-                Assert.Equal(2, pages);
+                Bitmap[] pages = PrintToPdf(form, "tiMainPrintBoth_Click");
+                Assert.Equal(2, pages.Length);
+                Assert.True(Shows(pages[0], Color.Red));
+                Assert.True(Shows(pages[1], Color.Blue));
             }
             finally { form.Close(); }
         }
