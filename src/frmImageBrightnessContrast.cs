@@ -111,7 +111,6 @@ namespace IxveZo.PhotoSideBySide
       float contrast = (float)(1 + nudContrast.Value / 100);
       float gamma = (float)1.0;
       float imgBrightness = brightness - 1;
-      Bitmap bmpNew = (Bitmap)old_imgargs.bmp.Clone();
       // RGB is scaled by contrast, then the last row adds the brightness offset on the 0..1 scale;
       // alpha is untouched.
       float[][] matrix ={ new float[]{contrast,0,0,0,0}, 
@@ -120,7 +119,7 @@ namespace IxveZo.PhotoSideBySide
       new float[]{0,0,0,1,0},
       new float[]{imgBrightness,imgBrightness,imgBrightness,0,1}};
       // Gamma stays 1.0, so the matrix alone gives the result.
-      Bitmap bmpOrig = ApplyColorMatrix(bmpNew, matrix);
+      Bitmap bmpOrig = ApplyColorMatrix(old_imgargs.bmp, matrix);
       
       frmImage.Instance.ActiveImageArgs = old_imgargs;
       if (IsMainImgArgs)
