@@ -14,6 +14,16 @@ namespace IxveZo.PhotoSideBySide.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono's provider saves a setting that was read but not set in this run as an empty value,
+        /// so each one is set to what it holds before the save.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsPropertyValue value in this.PropertyValues) value.PropertyValue = value.PropertyValue;
+            base.Save();
+        }
+
         [UserScopedSetting, DefaultSettingValue("1")]
         public int ZoomSliderMin { get { return (int)this["ZoomSliderMin"]; } set { this["ZoomSliderMin"] = value; } }
 

@@ -79,6 +79,31 @@ namespace PhotoSideBySide.Tests
         }
 
         [Fact]
+        public void SettingsKeepTheirValuesAcrossStarts()
+        {
+            // A fresh store: Mono keeps user.config below XDG_DATA_HOME.
+            string data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", TestSupport.NewFolder());
+            try
+            {
+                Settings first = new Settings();
+                first.Language = "de-DE";
+                first.Save();
+                // The next start reads the settings, sets none of them and saves on close.
+                Settings second = new Settings();
+                Assert.Equal("de-DE", second.Language);
+                second.Save();
+                Settings third = new Settings();
+                Assert.Equal("de-DE", third.Language);
+                Assert.Equal(new Settings().Properties["VersionURL"].DefaultValue, third.VersionURL);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            }
+        }
+
+        [Fact]
         public void SetLanguageReportsOnlyAChange()
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
