@@ -248,12 +248,12 @@ namespace IxveZo.PhotoSideBySide
 
             if (Module.args != null)
             {
-                // Index 0 is skipped. Paths are lower-cased before being added to the recent list.
+                // Index 0 is skipped.
                 for (int i = 1; i < Module.args.Length; i++)
                 {
                     if (Module.IsImage(Module.args[i]))
                     {
-                        frmOpenedImages.AddImageToRecent(Module.args[i].ToLower());
+                        frmOpenedImages.AddImageToRecent(Module.args[i]);
                     }
                 }
             }

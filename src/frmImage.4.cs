@@ -571,9 +571,7 @@ namespace IxveZo.PhotoSideBySide
 				if (!Module.IsImage(filelist[i]))
 					continue;
 
-				// Recent entries are stored in lower case, matching LoadPhoto, so the same file is
-				// not listed twice with different casing.
-				frmOpenedImages.AddImageToRecent(filelist[i].ToLower());
+				frmOpenedImages.AddImageToRecent(filelist[i]);
 			}
 		}
 
@@ -610,7 +608,7 @@ namespace IxveZo.PhotoSideBySide
 				if (!Module.IsImage(filelist[i]))
 					continue;
 
-				frmOpenedImages.AddImageToRecent(filelist[i].ToLower());
+				frmOpenedImages.AddImageToRecent(filelist[i]);
 			}
 		}
 
@@ -735,7 +733,7 @@ namespace IxveZo.PhotoSideBySide
 						return;
 					}
 
-					frmOpenedImages.AddImageToRecent(filepath.ToLower());
+					frmOpenedImages.AddImageToRecent(filepath);
 
 					MainImageArgs.SetScrollbars();
 
@@ -784,7 +782,7 @@ namespace IxveZo.PhotoSideBySide
 						return;
 					}
 
-					frmOpenedImages.AddImageToRecent(filepath.ToLower());
+					frmOpenedImages.AddImageToRecent(filepath);
 
 					CompareImageArgs.SetScrollbars();
 

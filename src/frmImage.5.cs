@@ -43,7 +43,7 @@ namespace IxveZo.PhotoSideBySide
 						{
 							s2 = args[x];
 						}
-						frmOpenedImages.AddImageToRecent(args[x].ToLower());
+						frmOpenedImages.AddImageToRecent(args[x]);
 					}
 
 					// With nothing to open, the message still goes to the base handler before

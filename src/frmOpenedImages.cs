@@ -217,13 +217,13 @@ namespace IxveZo.PhotoSideBySide
 
         /// <summary>
         /// Moves the path to the front, then cuts the list to the limit and rewrites it with a
-        /// trailing separator. For example "a|||b|||" plus "B" gives "b|||a|||".
+        /// trailing separator. The path keeps its case and replaces one that differs only in case:
+        /// for example "a|||b|||" plus "B" gives "B|||a|||".
         /// </summary>
         public static void AddImageToRecent(string filepath)
         {
-            filepath = filepath.ToLower();
             List<string> list = frmOpenedImages.ArrayToListString(Properties.Settings.Default.RecentImages.Split(new string[] { "|||" }, StringSplitOptions.RemoveEmptyEntries));
-            if (list.IndexOf(filepath) >= 0) list.RemoveAt(list.IndexOf(filepath));
+            list.RemoveAll(p => string.Equals(p, filepath, StringComparison.OrdinalIgnoreCase));
             list.Insert(0, filepath);
             string tempstring = "";
             if (Properties.Settings.Default.MaxRecentImages == 0)

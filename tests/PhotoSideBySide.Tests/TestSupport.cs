@@ -32,11 +32,11 @@ namespace PhotoSideBySide.Tests
         }
 
         /// <summary>
-        /// A fresh lower-case folder, as the recent list keeps paths lower-cased.
+        /// A fresh folder whose name has a capital, as most real photo folders (~/Pictures) do.
         /// </summary>
         public static string NewFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "psbs-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "Psbs-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
         }

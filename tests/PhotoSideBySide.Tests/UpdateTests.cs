@@ -175,7 +175,7 @@ namespace PhotoSideBySide.Tests
                 File.WriteAllText(Module.GetThumbnailFilepathFromFilepath(current), "current");
                 File.SetLastWriteTime(Module.GetThumbnailFilepathFromFilepath(current), File.GetLastWriteTime(current).AddHours(1));
                 frmImage.OpenedImageFilepaths.Clear();
-                frmImage.OpenedImageFilepaths.AddRange(new[] { missing, older, current, Path.Combine(dir, "gone.jpg") });
+                foreach (string path in new[] { missing, older, current, Path.Combine(dir, "gone.jpg") }) frmOpenedImages.AddImageToRecent(path);
 
                 TestSupport.Handler(form, "timer3_Tick");
 

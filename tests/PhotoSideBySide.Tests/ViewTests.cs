@@ -140,7 +140,7 @@ namespace PhotoSideBySide.Tests
                 });
                 Assert.Equal(files[0], form.MainImageArgs.Filepath);
                 Assert.Equal(files[1], form.CompareImageArgs.Filepath);
-                Assert.Contains(files[2].ToLower(), frmImage.OpenedImageFilepaths);
+                Assert.Contains(files[2], frmImage.OpenedImageFilepaths);
             }
             finally { form.Close(); }
         }
@@ -189,17 +189,21 @@ namespace PhotoSideBySide.Tests
             try
             {
                 string extra = TestSupport.Photo(folder, "extra.png", 50, 50, Color.Purple);
+                // The same photo in another case is kept once, as it was given last.
+                frmOpenedImages.AddImageToRecent(extra.ToLower());
                 frmOpenedImages.AddImageToRecent(extra);
+                Assert.StartsWith(extra + "|||", IxveZo.PhotoSideBySide.Properties.Settings.Default.RecentImages);
+                Assert.DoesNotContain(extra.ToLower(), IxveZo.PhotoSideBySide.Properties.Settings.Default.RecentImages);
                 // Recent photos of earlier runs that are gone show an error, which is answered.
                 TestSupport.WithDialogs(() => TestSupport.Handler(opened, "frmOpenedImages_Activated", opened, EventArgs.Empty));
                 ucPicThumbnail thumb = Get<FlowLayoutPanel>(opened, "fplImages").Controls.OfType<ucPicThumbnail>()
-                    .First(t => t.toolTip1.GetToolTip(t.txtInfo) == extra.ToLower());
+                    .First(t => t.toolTip1.GetToolTip(t.txtInfo) == extra);
                 Assert.Equal("extra.png", thumb.txtInfo.Text);
                 Assert.Equal(new Size(50, 50), thumb.picbox.Image.Size);
                 Assert.True(thumb.picbox.Bottom <= thumb.txtInfo.Top);
                 // The main photo is there, so the double-click sends the photo to the right pane.
                 TestSupport.Handler(opened, "pbox_DoubleClick", thumb.picbox, EventArgs.Empty);
-                Assert.Equal(extra.ToLower(), form.CompareImageArgs.Filepath);
+                Assert.Equal(extra, form.CompareImageArgs.Filepath);
             }
             finally { opened.Close(); form.Close(); }
         }
