@@ -923,6 +923,7 @@ namespace IxveZo.PhotoSideBySide
             // 
             this.customMainMenuItem1.Name = "customMainMenuItem1";
             resources.ApplyResources(this.customMainMenuItem1, "customMainMenuItem1");
+            this.customMainMenuItem1.Click += new System.EventHandler(this.parallelZoomOutShiftRightMouseClickToolStripMenuItem_Click);
             // 
             // parallelScrollMain
             // 

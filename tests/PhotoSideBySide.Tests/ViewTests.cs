@@ -301,6 +301,21 @@ namespace PhotoSideBySide.Tests
         }
 
         [Fact]
+        public void FirstPhotoParallelZoomOutItemZoomsBothOut()
+        {
+            frmImage form = Open(out string folder);
+            try
+            {
+                TestSupport.Handler(form, "tiMainActualSize_Click");
+                TestSupport.Handler(form, "tiCompareActualSize_Click");
+                Get<ToolStripMenuItem>(form, "customMainMenuItem1").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(new[] { 0.9f, 0.9f }, new[] { form.MainImageArgs.Scale, form.CompareImageArgs.Scale }, new Close3());
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void ZoomRectangleMakesTheDraggedWidthFillThePane()
         {
             frmImage form = Open(out string folder);
