@@ -477,6 +477,8 @@ namespace IxveZo.PhotoSideBySide
 
 			MainImageArgs.CmbZoom = cmbZoomMain;
 			CompareImageArgs.CmbZoom = cmbZoomCompare;
+			MainImageArgs.TbZoom = tbMain;
+			CompareImageArgs.TbZoom = tbCompare;
 
 			// The zoom text and trackbar values move with their images, so each side keeps showing
 			// the zoom it had before.
@@ -509,9 +511,6 @@ namespace IxveZo.PhotoSideBySide
 			this.picOverviewCompare.ImageArgs = CompareImageArgs;
 			// END SWAP OVERVIEW
 
-
-			MainImageArgs.TbZoom = tbMain;
-			CompareImageArgs.TbZoom = tbCompare;
 
 			// IsMainImgArgs has to follow the new position, not the object, so it is set again
 			// after the swap.

@@ -461,7 +461,10 @@ namespace PhotoSideBySide.Tests
             {
                 ImageArgs main = form.MainImageArgs, compare = form.CompareImageArgs;
                 Image overview = form.picOverviewCompare.Image;
+                PickZoom(form, true, "200%");
                 TestSupport.Handler(form, "btnSwitchImages_Click", null, EventArgs.Empty);
+                // Each zoom track bar shows the zoom of the photo now in its pane.
+                Assert.Equal(new[] { (int)Math.Round(compare.Scale * 100), 200 }, new[] { form.tbMain.Value, form.tbCompare.Value });
                 Assert.Same(compare, form.MainImageArgs);
                 Assert.Same(main, form.CompareImageArgs);
                 Assert.Equal(new object[] { Get<PictureBox>(form, "picMain"), Get<HScrollBar>(form, "hsbMain"), Get<VScrollBar>(form, "vsbMain"), form.txtMainInfo, form.tbMain, form.picOverviewMain, true },
