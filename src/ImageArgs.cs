@@ -228,8 +228,8 @@ namespace IxveZo.PhotoSideBySide
         }
 
         /// <summary>
-        /// A bar over a photo total pixels long in a view pixels long: the thumb is the view, and the values
-        /// the user can reach run from 0 to the hidden length.
+        /// A bar over a photo total pixels long in a view pixels long: Maximum is the hidden length, the largest
+        /// Left or Top, as the wheel, parallel scrolling and full screen take it; a step is a tenth of the view.
         /// </summary>
         private static int SetBar(ScrollBar bar, int total, int view, int offset)
         {
@@ -239,9 +239,9 @@ namespace IxveZo.PhotoSideBySide
             if (hidden > 0)
             {
                 bar.Minimum = 0;
-                bar.Maximum = total - 1;
-                bar.LargeChange = view;
-                bar.SmallChange = Math.Max(1, view / 10);
+                bar.Maximum = hidden;
+                bar.LargeChange = Math.Max(1, view / 10);
+                bar.SmallChange = bar.LargeChange;
             }
             bar.Value = offset;
             return offset;

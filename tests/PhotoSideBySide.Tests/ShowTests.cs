@@ -73,6 +73,28 @@ namespace PhotoSideBySide.Tests
         }
 
         [Fact]
+        public void FullScreenOpensWhereTheZoomedPaneWasScrolled()
+        {
+            string dir = TestSupport.NewFolder();
+            frmImage form = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 300, 200, Color.Red));
+            try
+            {
+                form.tbMain.Value = 800;
+                TestSupport.Handler(form, "tbMain_Scroll", form.tbMain);
+                form.MainImageArgs.Left = 2400;
+                int left = 0, hidden = -1;
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainSingleFullscreen_Click"), f =>
+                {
+                    left = ((frmImageFullscreen)f).MainLeft;
+                    hidden = 2400 - f.Controls.Find("picImage", true)[0].Width;
+                    return DialogResult.Cancel;
+                });
+                Assert.Equal(hidden, left);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void OverlayBlendsTheComparePhotoAndClosingRestoresThePanes()
         {
             string dir = TestSupport.NewFolder();

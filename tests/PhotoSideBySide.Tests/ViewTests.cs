@@ -368,7 +368,7 @@ namespace PhotoSideBySide.Tests
                 PickZoom(form, true, "100%");
                 int hidden = 1600 - main.PictureBox.Width;
                 HScrollBar hsb = main.HScrollBar;
-                Assert.Equal(hidden, hsb.Maximum - hsb.LargeChange + 1);
+                Assert.Equal(hidden, hsb.Maximum);
                 main.Left = 5000;
                 main.Top = -40;
                 Assert.Equal(new[] { hidden, 0, hidden }, new[] { main.Left, main.Top, hsb.Value });
