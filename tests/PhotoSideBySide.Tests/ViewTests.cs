@@ -305,6 +305,21 @@ namespace PhotoSideBySide.Tests
         }
 
         [Fact]
+        public void FirstPhotoParallelZoomOutItemZoomsBothOut()
+        {
+            frmImage form = Open(out string folder);
+            try
+            {
+                TestSupport.Handler(form, "tiMainActualSize_Click");
+                TestSupport.Handler(form, "tiCompareActualSize_Click");
+                Get<ToolStripMenuItem>(form, "customMainMenuItem1").PerformClick();
+                Application.DoEvents();
+                Assert.Equal(new[] { 0.9f, 0.9f }, new[] { form.MainImageArgs.Scale, form.CompareImageArgs.Scale }, new Close3());
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void ZoomRectangleMakesTheDraggedWidthFillThePane()
         {
             frmImage form = Open(out string folder);
@@ -357,7 +372,7 @@ namespace PhotoSideBySide.Tests
                 PickZoom(form, true, "100%");
                 int hidden = 1600 - main.PictureBox.Width;
                 HScrollBar hsb = main.HScrollBar;
-                Assert.Equal(hidden, hsb.Maximum - hsb.LargeChange + 1);
+                Assert.Equal(hidden, hsb.Maximum);
                 main.Left = 5000;
                 main.Top = -40;
                 Assert.Equal(new[] { hidden, 0, hidden }, new[] { main.Left, main.Top, hsb.Value });
@@ -450,7 +465,10 @@ namespace PhotoSideBySide.Tests
             {
                 ImageArgs main = form.MainImageArgs, compare = form.CompareImageArgs;
                 Image overview = form.picOverviewCompare.Image;
+                PickZoom(form, true, "200%");
                 TestSupport.Handler(form, "btnSwitchImages_Click", null, EventArgs.Empty);
+                // Each zoom track bar shows the zoom of the photo now in its pane.
+                Assert.Equal(new[] { (int)Math.Round(compare.Scale * 100), 200 }, new[] { form.tbMain.Value, form.tbCompare.Value });
                 Assert.Same(compare, form.MainImageArgs);
                 Assert.Same(main, form.CompareImageArgs);
                 Assert.Equal(new object[] { Get<PictureBox>(form, "picMain"), Get<HScrollBar>(form, "hsbMain"), Get<VScrollBar>(form, "vsbMain"), form.txtMainInfo, form.tbMain, form.picOverviewMain, true },
