@@ -878,6 +878,7 @@ namespace IxveZo.PhotoSideBySide
                 if (tiCompare.DropDownItems[i] != tiCompareSave && tiCompare.DropDownItems[i] != tiCompareUndo && tiCompare.DropDownItems[i] != tiViewRulerActualSizeScaleCompare && tiCompare.DropDownItems[i] != tiViewRulerMeasureDistanceCompare)
                     tiCompare.DropDownItems[i].Enabled = enable;
             }
+            tiCompareUndo.Enabled = false;
             if (CompareImageArgs != null)
             {
                 // Save is disabled for images opened through FreeImage, which may be in formats
@@ -949,6 +950,7 @@ namespace IxveZo.PhotoSideBySide
                 if (tiMain.DropDownItems[i] != tiMainSave && tiMain.DropDownItems[i] != tiMainUndo && tiMain.DropDownItems[i] != overlayToolStripMenuItem && tiMain.DropDownItems[i] != tiViewRulerActualSizeScale && tiMain.DropDownItems[i] != tiViewRulerMeasureDistance)
                     tiMain.DropDownItems[i].Enabled = enable;
             }
+            tiMainUndo.Enabled = false;
             if (MainImageArgs != null)
             {
                 tiMainSave.Enabled = (enable && !MainImageArgs.OpenedWithFreeImage);

@@ -938,6 +938,7 @@ namespace IxveZo.PhotoSideBySide
 			MainImageArgs.bmp = (Image)MainImageArgs.UndoBmp.Clone();
 			MainImageArgs.SetDimensions();
 			MainImageArgs.UndoBmp = null;
+			tiMainUndo.Enabled = false;
 			picMain.Invalidate();
 			picOverviewMain.LoadImageArgs(MainImageArgs);
 		}
@@ -947,6 +948,7 @@ namespace IxveZo.PhotoSideBySide
 			CompareImageArgs.bmp = (Image)CompareImageArgs.UndoBmp.Clone();
 			CompareImageArgs.SetDimensions();
 			CompareImageArgs.UndoBmp = null;
+			tiCompareUndo.Enabled = false;
 			picCompare.Invalidate();
 			picOverviewCompare.LoadImageArgs(CompareImageArgs);
 		}

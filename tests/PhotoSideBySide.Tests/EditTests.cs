@@ -227,12 +227,37 @@ namespace PhotoSideBySide.Tests
             frmImage form = Open(out folder);
             try
             {
+                Assert.False(form.tiCompareUndo.Enabled);
                 TestSupport.Handler(form, "tiCompareRot90_Click");
+                Assert.True(form.tiCompareUndo.Enabled);
                 TestSupport.Handler(form, "tiCompareUndo_Click");
+                Assert.False(form.tiCompareUndo.Enabled);
                 Image img = form.CompareImageArgs.bmp;
                 Assert.Equal(new Size(40, 20), img.Size);
                 Same(Red, Pixel(img, 5, 5));
                 Same(Blue, Pixel(img, 35, 5));
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void UndoOfTheMainPhotoIsOfferedOnlyWhileAnEditCanBeUndone()
+        {
+            string folder;
+            frmImage form = Open(out folder);
+            try
+            {
+                Assert.False(form.tiMainUndo.Enabled);
+                TestSupport.Handler(form, "tiMainNegative_Click");
+                Assert.True(form.tiMainUndo.Enabled);
+                TestSupport.Handler(form, "tiMainUndo_Click");
+                Assert.False(form.tiMainUndo.Enabled);
+                Same(Red, Pixel(form.MainImageArgs.bmp, 5, 5));
+
+                // A photo opened after an edit has nothing to undo.
+                TestSupport.Handler(form, "tiMainNegative_Click");
+                form.LoadPhoto(Path.Combine(folder, "compare.png"), true);
+                Assert.False(form.tiMainUndo.Enabled);
             }
             finally { form.Close(); }
         }
