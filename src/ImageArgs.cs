@@ -28,7 +28,10 @@ namespace IxveZo.PhotoSideBySide
         public TextBox TxtComments;
 
         public string Filepath;
-        public string Comments = "";
+        /// <summary>
+        /// The pane's comments: those stored for the photo (MoleImage) until the pane sets its own.
+        /// </summary>
+        public string Comments { get { return this.comments ?? this.MoleImage.Comments; } set { this.comments = value; } }
         public MoleImage MoleImage;
         public bool IsMainImgArgs;
         public bool OpenedWithFreeImage;
@@ -66,6 +69,7 @@ namespace IxveZo.PhotoSideBySide
         public decimal RulerScale = 1;
         public double RulerHorizontalHooverValue, RulerVerticalHooverValue;
 
+        private string comments;
         private int left, top;
         private float scale = 1f;
 

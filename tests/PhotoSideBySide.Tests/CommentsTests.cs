@@ -92,6 +92,16 @@ namespace PhotoSideBySide.Tests
             Assert.Equal("mole on the left arm", Comments(again).Text);
             Assert.Equal("mole on the left arm", again.MainImageArgs.MoleImage.Comments);
 
+            // Info & Comments shows the stored comment, and OK keeps it.
+            string shown = null;
+            TestSupport.WithDialogs(() => TestSupport.Handler(again, "tiMainInfoComments_Click"), f =>
+            {
+                if (f is frmImageInfo) shown = f.Controls["txtComments"].Text;
+                return DialogResult.OK;
+            });
+            Assert.Equal("mole on the left arm", shown);
+            Assert.Equal("mole on the left arm", Rows(a).Rows[0]["comments"]);
+
             Quiet(() => again.LoadPhoto(b, true));
             Assert.Equal("", Comments(again).Text);
         }
