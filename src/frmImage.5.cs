@@ -586,25 +586,17 @@ namespace IxveZo.PhotoSideBySide
 
 				if (MainImageArgs != null)
 				{
-					// The visible image area shrinks by the ruler size in image units, which is
-					// screen pixels times Scale. For example, a 20 px ruler at Scale 2 removes 40.
-					MainImageArgs.Width = MainImageArgs.Width - (int)(rlMainVertical.Width * MainImageArgs.Scale);
-					MainImageArgs.Height = MainImageArgs.Height - (int)(rlMainHorizontal.Height * MainImageArgs.Scale);
-
 					tiViewRulerActualSizeScale.Enabled = true;
 					tiViewRulerMeasureDistance.Enabled = true;
 
 					// The ruler zoom factor is reset before the scroll bars are recomputed, once
-					// the visible size has changed.
+					// the picture box has shrunk.
 					MainImageArgs.SetRulerZoomFactor();
 					MainImageArgs.SetScrollbars();
 				}
 
 				if (CompareImageArgs != null)
 				{
-					CompareImageArgs.Width = CompareImageArgs.Width - (int)(rlMainVertical.Width * CompareImageArgs.Scale);
-					CompareImageArgs.Height = CompareImageArgs.Height - (int)(rlMainHorizontal.Height * CompareImageArgs.Scale);
-
 					tiViewRulerActualSizeScaleCompare.Enabled = true;
 					tiViewRulerMeasureDistanceCompare.Enabled = true;
 

@@ -128,6 +128,48 @@ namespace PhotoSideBySide.Tests
         }
 
         [Fact]
+        public void RulersKeepThePhotoAtItsScaleAndCropCutsTheMarkedPixels()
+        {
+            IxveZo.PhotoSideBySide.Properties.Settings.Default.MsgActualSizeScale = false;
+            string photo = System.IO.Path.Combine(this.folder, "marked.png");
+            using (Bitmap bmp = new Bitmap(400, 300))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) { g.Clear(Color.White); g.FillRectangle(Brushes.Red, 100, 50, 120, 100); }
+                bmp.Save(photo);
+            }
+            this.form = TestSupport.OpenMainWindow(photo);
+            Run("ZoomMain", 1f);
+            for (int i = 0; i < 3; i++) Run("tiViewRuler_Click", null, null);
+
+            // On, off and on again: the photo is drawn at bitmap x Scale, the mark's edges where they are.
+            ImageArgs ia = this.form.MainImageArgs;
+            Assert.Equal(new Size(400, 300), new Size(ia.Width, ia.Height));
+            PictureBox pic = Field<PictureBox>("picMain");
+            Func<int, int, Point> at = (bx, by) => new Point(bx - ia.Left, by - ia.Top);
+            using (Bitmap shown = new Bitmap(pic.Width, pic.Height))
+            {
+                pic.DrawToBitmap(shown, new Rectangle(0, 0, pic.Width, pic.Height));
+                Func<int, int, Color> px = (bx, by) => shown.GetPixel(at(bx, by).X, at(bx, by).Y);
+                Assert.Equal(Color.Red.ToArgb(), px(219, 149).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), px(221, 151).ToArgb());
+            }
+
+            Run("tiMainCropSelection_Click", null, null);
+            Func<Point, MouseEventArgs> mouse = p => new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0);
+            Run("picMain_MouseDown", pic, mouse(at(100, 50)));
+            Run("picMain_MouseMove", pic, mouse(at(220, 150)));
+            Run("picMain_MouseUp", pic, mouse(at(220, 150)));
+            Run("picMain_MouseClick", pic, mouse(at(220, 150)));
+            Run("picMain_MouseDown", pic, mouse(at(160, 100)));
+            Run("picMain_MouseUp", pic, mouse(at(160, 100)));
+            Run("picMain_MouseClick", pic, mouse(at(160, 100)));
+            Bitmap cut = (Bitmap)this.form.MainImageArgs.bmp;
+            Assert.Equal(new Size(120, 100), cut.Size);
+            Assert.Equal(Color.Red.ToArgb(), cut.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), cut.GetPixel(119, 99).ToArgb());
+        }
+
+        [Fact]
         public void InfoLineShowsTheRulerValueUnderThePointer()
         {
             Open("tiViewRulerPixels_Click", 2f);
