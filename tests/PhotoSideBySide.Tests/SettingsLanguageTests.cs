@@ -98,5 +98,23 @@ namespace PhotoSideBySide.Tests
             Assert.Contains("An Fenster anpassen", zoom.Items.Cast<object>().Select(i => i.ToString()));
             Assert.Equal("No entry for this text", TranslateHelper.Translate("No entry for this text"));
         }
+
+        [Fact]
+        public void MenusShowTheLanguageTheProgramStartsIn()
+        {
+            foreach (string[] expected in new[] {
+                new[] { "de-DE", "Datei", "Erstes Foto", "Ansicht", "Hilfe" },
+                new[] { "el-GR", "Αρχείο", "Πρώτη φωτογραφία", "Προβολή", "Βοήθεια" },
+                new[] { "en-US", "File", "First Photo", "View", "Help" } })
+            {
+                Settings.Default.Language = expected[0];
+                frmLanguage.SetLanguage();
+                frmImage form = TestSupport.OpenMainWindow();
+                ToolStripItemCollection menus = form.Controls.OfType<MenuStrip>().First().Items;
+                string[] shown = { menus[0].Text, menus[1].Text, menus[3].Text, menus[9].Text };
+                form.Close();
+                Assert.Equal(expected.Skip(1), shown);
+            }
+        }
     }
 }
