@@ -95,7 +95,7 @@ namespace PhotoSideBySide.Tests
                 second.Save();
                 Settings third = new Settings();
                 Assert.Equal("de-DE", third.Language);
-                Assert.Equal(new Settings().Properties["VersionURL"].DefaultValue, third.VersionURL);
+                Assert.Equal(third.Properties["VersionURL"].DefaultValue, third.VersionURL);
             }
             finally
             {
