@@ -319,17 +319,20 @@ namespace IxveZo.PhotoSideBySide
                     this.ActiveImageArgs.ZoomMode = 0;
                     this.ActiveImageArgs.ZoomModeRight = e.X;
                     this.ActiveImageArgs.ZoomModeBottom = e.Y;
-                    // If the second click lies left of the first, the corners are swapped so that
-                    // ww below is positive. Only the X order is checked, so the top may still be
-                    // lower than the bottom.
+                    // If the second click lies left of or above the first, the edges are swapped so
+                    // that ww below is positive and the top is the upper edge.
                     if (e.X < this.ActiveImageArgs.ZoomModeLeft)
                     {
                         int tmpLeft = this.ActiveImageArgs.ZoomModeLeft;
-                        int tmpTop = this.ActiveImageArgs.ZoomModeTop;
 
                         this.ActiveImageArgs.ZoomModeLeft = e.X;
-                        this.ActiveImageArgs.ZoomModeTop = e.Y;
                         this.ActiveImageArgs.ZoomModeRight = tmpLeft;
+                    }
+                    if (e.Y < this.ActiveImageArgs.ZoomModeTop)
+                    {
+                        int tmpTop = this.ActiveImageArgs.ZoomModeTop;
+
+                        this.ActiveImageArgs.ZoomModeTop = e.Y;
                         this.ActiveImageArgs.ZoomModeBottom = tmpTop;
                     }
                     // If both clicks share an X, ww is 0 and the float division makes Scale
@@ -375,11 +378,11 @@ namespace IxveZo.PhotoSideBySide
                     {
                         // Screen corners are turned into bitmap pixels by adding the scroll offset
                         // and dividing by Scale. For example, Left 100, corner X 50 and Scale 2
-                        // give pixel 75.
+                        // give pixel 75. An area dragged past the photo ends at its edge.
                         int left = (int)((this.ActiveImageArgs.Left + ActiveImageArgs.CropModeLeftTop.X) / ActiveImageArgs.Scale);
                         int top = (int)((this.ActiveImageArgs.Top + ActiveImageArgs.CropModeLeftTop.Y) / ActiveImageArgs.Scale);
-                        int right = (int)((this.ActiveImageArgs.Left + ActiveImageArgs.CropModeRightBottom.X) / ActiveImageArgs.Scale);
-                        int bottom = (int)((this.ActiveImageArgs.Top + ActiveImageArgs.CropModeRightBottom.Y) / ActiveImageArgs.Scale);
+                        int right = Math.Min(this.ActiveImageArgs.bmp.Width, (int)((this.ActiveImageArgs.Left + ActiveImageArgs.CropModeRightBottom.X) / ActiveImageArgs.Scale));
+                        int bottom = Math.Min(this.ActiveImageArgs.bmp.Height, (int)((this.ActiveImageArgs.Top + ActiveImageArgs.CropModeRightBottom.Y) / ActiveImageArgs.Scale));
 
                         Bitmap bmp = (Bitmap)this.ActiveImageArgs.bmp;
                         //create the undo layer of this.ActiveImageArgs image
@@ -401,8 +404,8 @@ namespace IxveZo.PhotoSideBySide
                     }
                     rr.Dispose();
                 }
-                // Click zoom: a left click adds ScaleStep and a right click subtracts it. No lower
-                // limit is checked here, unlike ZoomOutCenter.
+                // Click zoom: a left click adds ScaleStep and a right click subtracts it. As in
+                // ZoomOutCenter, a step that would bring the scale to zero or below is ignored.
                 if (ZoomInZoomOut || SmartZoom)
                 {
                     float oldScale = this.ActiveImageArgs.Scale;
@@ -411,7 +414,7 @@ namespace IxveZo.PhotoSideBySide
                     {
                         this.ActiveImageArgs.Scale = (float)(this.ActiveImageArgs.Scale + ScaleStep);
                     }
-                    else if (e.Button == MouseButtons.Right)
+                    else if (e.Button == MouseButtons.Right && this.ActiveImageArgs.Scale - ScaleStep > 0)
                     {
                         this.ActiveImageArgs.Scale = (float)(this.ActiveImageArgs.Scale - ScaleStep);
                     }
@@ -700,6 +703,8 @@ namespace IxveZo.PhotoSideBySide
         {
             if (this.plMainControls.Visible == true)
             {
+                this.plMainControls.Visible = false;
+
                 this.plMain.Height = this.DisplayRectangle.Height;
                 this.picMain.Height = this.DisplayRectangle.Height - this.hsbMain.Height;
                 this.hsbMain.Top = this.DisplayRectangle.Height - this.hsbMain.Height;

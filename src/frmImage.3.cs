@@ -338,10 +338,17 @@ namespace IxveZo.PhotoSideBySide
 
             saveFileDialog1.ShowDialog();
 
-            // Unlike the main Save As, this call is not wrapped in a try block, so a failed save
-            // raises an unhandled exception.
             if (SaveFileOK)
-                CompareImageArgs.bmp.Save(saveFileDialog1.FileName, Module.String2ImageFormat(saveFileDialog1.FileName));
+            {
+                try
+                {
+                    CompareImageArgs.bmp.Save(saveFileDialog1.FileName, Module.String2ImageFormat(saveFileDialog1.FileName));
+                }
+                catch (Exception ex)
+                {
+                    Module.ShowMessage(TranslateHelper.Translate("Error ! Could not Save Image !") + "\n\n" + ex.Message);
+                }
+            }
         }
 
         #endregion Save Compare Image

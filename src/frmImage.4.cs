@@ -445,7 +445,7 @@ namespace IxveZo.PhotoSideBySide
 		private void btnSwitchImages_Click(object sender, EventArgs e)
 		{
 			// Swapping needs a visible second image; with only one image this does nothing.
-			if (CompareImageArgs == null || !CompareImageArgs.PictureBox.Visible)
+			if (MainImageArgs == null || CompareImageArgs == null || !CompareImageArgs.PictureBox.Visible)
 				return;
 
 			// Swapping the ImageArgs objects is not enough on its own. Each one still points at
@@ -778,6 +778,8 @@ namespace IxveZo.PhotoSideBySide
 					catch (NotValidImageTypeException)
 					{
 						Module.ShowMessage("Invalid Image File Type !");
+						if (show_main)
+							SetRulers(true);
 						return;
 					}
 
@@ -827,7 +829,7 @@ namespace IxveZo.PhotoSideBySide
 
 					if (ruler_scale_is_set)
 					{
-						ActiveImageArgs.SetRulerZoomFactor();
+						CompareImageArgs.SetRulerZoomFactor();
 
 						Instance.cmbZoomCompare_SelectedIndexChanged(CompareImageArgs.CmbZoom, null);
 					}

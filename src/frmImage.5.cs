@@ -632,6 +632,10 @@ namespace IxveZo.PhotoSideBySide
 				tiViewRulerActualSizeScale.Enabled = false;
 				tiViewRulerMeasureDistance.Enabled = false;
 
+				// The picture boxes have grown back, so the scroll bars are recomputed.
+				if (MainImageArgs != null)
+					MainImageArgs.SetScrollbars();
+
 				if (CompareImageArgs != null)
 				{
 					picCompare.Left = picCompare.Left - rlCompareVertical.Width;
@@ -657,6 +661,8 @@ namespace IxveZo.PhotoSideBySide
 
 					hsbCompare.Left = 0;
 					hsbCompare.Width = hsbCompare.Width + rlCompareVertical.Width;
+
+					CompareImageArgs.SetScrollbars();
 				}
 			}
 		}
@@ -709,13 +715,15 @@ namespace IxveZo.PhotoSideBySide
 		private void rlMainHorizontal_HooverValue(object sender, Lyquidity.UtilityLibrary.Controls.RulerControl.HooverValueEventArgs e)
 		{
 			// The ruler reports the value under the cursor in its current unit. It is stored here
-			// for the position read-out.
-			MainImageArgs.RulerHorizontalHooverValue = e.Value;
+			// for the position read-out, once a photo is open.
+			if (MainImageArgs != null)
+				MainImageArgs.RulerHorizontalHooverValue = e.Value;
 		}
 
 		private void rlMainVertical_HooverValue(object sender, Lyquidity.UtilityLibrary.Controls.RulerControl.HooverValueEventArgs e)
 		{
-			MainImageArgs.RulerVerticalHooverValue = e.Value;
+			if (MainImageArgs != null)
+				MainImageArgs.RulerVerticalHooverValue = e.Value;
 		}
 
 		private void rlCompareHorizontal_HooverValue(object sender, Lyquidity.UtilityLibrary.Controls.RulerControl.HooverValueEventArgs e)

@@ -361,13 +361,14 @@ namespace IxveZo.PhotoSideBySide
                     int zoomModeRight = imgargs.ZoomModeRight;
                     int zoomModeTop = imgargs.ZoomModeTop;
                     int zoomModeBottom = imgargs.ZoomModeBottom;
-                    // This normalises a rectangle dragged right to left so its width is not
-                    // negative. Top and bottom are swapped only together with left and right, so a
-                    // drag that goes up and to the right still gives a negative height.
+                    // This normalises a rectangle dragged right to left or bottom to top so its
+                    // width and height are not negative.
                     if (imgargs.ZoomModeLeft > imgargs.ZoomModeRight) {
                         int swapX = zoomModeLeft;
                         zoomModeLeft = zoomModeRight;
                         zoomModeRight = swapX;
+                    }
+                    if (imgargs.ZoomModeTop > imgargs.ZoomModeBottom) {
                         int swapY = zoomModeTop;
                         zoomModeTop = zoomModeBottom;
                         zoomModeBottom = swapY;

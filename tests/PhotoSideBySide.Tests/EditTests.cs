@@ -128,6 +128,19 @@ namespace PhotoSideBySide.Tests
                 Assert.Equal(new Size(14, 6), img.Size);
                 Same(Red, Pixel(img, 0, 0));
                 Same(Red, Pixel(img, 13, 5));
+
+                // An area dragged past the photo's bottom edge is cut at that edge.
+                ia = form.MainImageArgs;
+                pic = ia.PictureBox;
+                TestSupport.Handler(form, "tiMainCropSelection_Click");
+                TestSupport.Handler(form, "picMain_MouseDown", pic, at(22, 12));
+                TestSupport.Handler(form, "picMain_MouseMove", pic, at(38, 30));
+                TestSupport.Handler(form, "picMain_MouseUp", pic, at(38, 30));
+                TestSupport.Handler(form, "picMain_MouseClick", pic, at(38, 30));
+                TestSupport.Handler(form, "picMain_MouseDown", pic, at(30, 15));
+                TestSupport.Handler(form, "picMain_MouseUp", pic, at(30, 15));
+                TestSupport.Handler(form, "picMain_MouseClick", pic, at(30, 15));
+                Assert.Equal(new Size(16, 8), form.MainImageArgs.bmp.Size);
             }
             finally { form.Close(); }
         }
@@ -308,6 +321,7 @@ namespace PhotoSideBySide.Tests
         {
             return TestSupport.WithDialogs(() => TestSupport.Handler(form, handler), f =>
             {
+                if (Find(f, c => c is ComboBox && c.Text == stem) == null) return DialogResult.OK;
                 // Mono's dialog makes thumbnails of the folder's photos on a thread that deadlocks with
                 // a close while it runs, so they are given time to finish, as they have for a user.
                 for (int i = 0; i < 50; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
@@ -330,6 +344,8 @@ namespace PhotoSideBySide.Tests
                 SaveAs(form, "tiCompareSaveAs_Click", "compare", Path.Combine(folder, "out.png"));
                 Same(Red, Saved(Path.Combine(folder, "out.png"), ImageFormat.Png, 5, 5));
                 Same(Red, Saved(Path.Combine(folder, "main.png"), ImageFormat.Png, 5, 5));
+                // A file that can't be written is told on either side, and the program goes on.
+                Assert.Contains(SaveAs(form, "tiCompareSaveAs_Click", "compare", "/proc/out.png"), t => t.Contains("Could not Save Image"));
             }
             finally { form.Close(); }
         }

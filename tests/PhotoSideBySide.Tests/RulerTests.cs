@@ -138,8 +138,15 @@ namespace PhotoSideBySide.Tests
                 bmp.Save(photo);
             }
             this.form = TestSupport.OpenMainWindow(photo);
+            Run("ZoomMain", 2f);
+            ScrollBar hsb = Field<HScrollBar>("hsbMain"), vsb = Field<VScrollBar>("vsbMain");
+            int[] bars = { hsb.Maximum, vsb.Maximum };
+            Run("tiViewRuler_Click", null, null);
+            Run("tiViewRuler_Click", null, null);
+            // Off again, the scroll bars cover what the whole picture box hides, as before.
+            Assert.Equal(bars, new[] { hsb.Maximum, vsb.Maximum });
             Run("ZoomMain", 1f);
-            for (int i = 0; i < 3; i++) Run("tiViewRuler_Click", null, null);
+            Run("tiViewRuler_Click", null, null);
 
             // On, off and on again: the photo is drawn at bitmap x Scale, the mark's edges where they are.
             ImageArgs ia = this.form.MainImageArgs;
@@ -172,6 +179,13 @@ namespace PhotoSideBySide.Tests
         [Fact]
         public void InfoLineShowsTheRulerValueUnderThePointer()
         {
+            // Before any photo is opened, the rulers can be on and report the pointer with nothing to tell.
+            this.form = TestSupport.OpenMainWindow();
+            Run("tiViewRuler_Click", null, null);
+            Run("rlMainHorizontal_HooverValue", this.form.rlMainHorizontal, new Lyquidity.UtilityLibrary.Controls.RulerControl.HooverValueEventArgs(3));
+            Run("rlMainVertical_HooverValue", this.form.rlMainVertical, new Lyquidity.UtilityLibrary.Controls.RulerControl.HooverValueEventArgs(3));
+            this.form.Close();
+
             Open("tiViewRulerPixels_Click", 2f);
             Scroll(100);
 

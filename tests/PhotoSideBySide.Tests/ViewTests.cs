@@ -300,6 +300,11 @@ namespace PhotoSideBySide.Tests
                 c = compare.Scale;
                 TestSupport.Handler(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(100, 100));
                 Assert.Equal(new[] { 1.2f, c + 0.1f }, new[] { main.Scale, compare.Scale }, new Close3());
+                // Right clicks stop zooming out before the scale would reach zero.
+                form.SmartZoom = false;
+                form.ZoomInZoomOut = true;
+                for (int i = 0; i < 15; i++) TestSupport.Handler(form, "picMain_MouseClick", Get<PictureBox>(form, "picMain"), Mouse(100, 100, MouseButtons.Right));
+                Assert.InRange(main.Scale, 0.05f, 0.15f);
             }
             finally { form.Close(); }
         }
@@ -319,24 +324,34 @@ namespace PhotoSideBySide.Tests
             finally { form.Close(); }
         }
 
-        [Fact]
-        public void ZoomRectangleMakesTheDraggedWidthFillThePane()
+        [Theory]
+        [InlineData(100, 200)]
+        [InlineData(200, 100)]
+        public void ZoomRectangleMakesTheDraggedWidthFillThePane(int x1, int x2)
         {
             frmImage form = Open(out string folder);
             try
             {
                 ImageArgs main = form.MainImageArgs;
                 float old = main.Scale;
+                int top = main.Top;
                 PictureBox pic = main.PictureBox;
                 TestSupport.Handler(form, "tiMainZoomSelection_Click", null, EventArgs.Empty);
                 Assert.Equal(Cursors.Cross, pic.Cursor);
-                TestSupport.Handler(form, "picMain_MouseDown", pic, Mouse(100, 50));
-                TestSupport.Handler(form, "picMain_MouseMove", pic, Mouse(200, 120));
-                Assert.Equal(new[] { 2, 200, 120 }, new[] { main.ZoomMode, main.ZoomModeRight, main.ZoomModeBottom });
-                TestSupport.Handler(form, "picMain_MouseUp", pic, Mouse(200, 120));
+                TestSupport.Handler(form, "picMain_MouseDown", pic, Mouse(x1, 50));
+                TestSupport.Handler(form, "picMain_MouseMove", pic, Mouse(x2, 120));
+                Assert.Equal(new[] { 2, x2, 120 }, new[] { main.ZoomMode, main.ZoomModeRight, main.ZoomModeBottom });
+                // The frame is drawn whichever way the pointer went: its top edge lies on the first click's row.
+                using (Bitmap shown = new Bitmap(pic.Width, pic.Height))
+                {
+                    pic.DrawToBitmap(shown, new Rectangle(0, 0, pic.Width, pic.Height));
+                    Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(150, 50).ToArgb());
+                }
+                TestSupport.Handler(form, "picMain_MouseUp", pic, Mouse(x2, 120));
                 Assert.Equal(old * pic.Width / 100f, main.Scale, 3);
                 Assert.Equal(0, main.ZoomMode);
                 Assert.InRange(main.Left, pic.Width - 1, pic.Width + 1);
+                Assert.Equal(Math.Max(0, -(int)(pic.Height / main.Scale) / 2 + (int)((top + 50) * main.Scale / old)), main.Top);
             }
             finally { form.Close(); }
         }
@@ -478,6 +493,17 @@ namespace PhotoSideBySide.Tests
                 Assert.StartsWith("tall.png", form.txtMainInfo.Text);
             }
             finally { form.Close(); }
+
+            // With a photo in the compare pane only, there is nothing to swap it with.
+            form = TestSupport.OpenMainWindow();
+            try
+            {
+                form.LoadPhoto(Path.Combine(folder, "tall.png"), false);
+                TestSupport.Handler(form, "btnSwitchImages_Click", null, EventArgs.Empty);
+                Assert.Null(form.MainImageArgs);
+                Assert.NotNull(form.CompareImageArgs);
+            }
+            finally { form.Close(); }
         }
 
         [Fact]
@@ -495,6 +521,23 @@ namespace PhotoSideBySide.Tests
                 Assert.Null(form.MainImageArgs);
                 Assert.False(Get<Panel>(form, "plMain").Visible);
                 Assert.Equal(IxveZo.PhotoSideBySide.Module.ApplicationTitle, form.Text);
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
+        public void ShowHideButtonHidesTheControlsAndShowsThemAgain()
+        {
+            frmImage form = Open(out string folder, false);
+            try
+            {
+                Panel controls = Get<Panel>(form, "plMainControls");
+                TestSupport.Handler(form, "btnMainShowHide_Click", null, EventArgs.Empty);
+                Assert.False(controls.Visible);
+                Assert.Equal(form.DisplayRectangle.Height, Get<Panel>(form, "plMain").Height);
+                TestSupport.Handler(form, "btnMainShowHide_Click", null, EventArgs.Empty);
+                Assert.True(controls.Visible);
+                Assert.Equal(form.DisplayRectangle.Height - controls.Height, Get<Panel>(form, "plMain").Height);
             }
             finally { form.Close(); }
         }
