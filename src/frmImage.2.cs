@@ -800,10 +800,10 @@ namespace IxveZo.PhotoSideBySide
             if (this.CompareImageArgs == null)
             {
                 string message = TranslateHelper.Translate("Drag and Drop the Photos Here");
-                // A new Font is made on every paint and is not disposed.
                 Font fnt = new Font(FontFamily.GenericSansSerif, 18);
                 SizeF s = e.Graphics.MeasureString(message, fnt);
                 e.Graphics.DrawString(message, fnt, Brushes.Black, new PointF(this.picCompare.Width / 2 - s.Width / 2, this.picCompare.Height / 2));
+                fnt.Dispose();
             }
             else
             {
@@ -881,14 +881,16 @@ namespace IxveZo.PhotoSideBySide
             // unless the pointer is really inside. Failures while checking are ignored.
             try
             {
-                Region r = new Region(picbox.Bounds);
-                if (r == null)
+                using (Region r = new Region(picbox.Bounds))
                 {
-                    return;
-                }
-                if (r.IsVisible(picbox.PointToClient(Cursor.Position)) == false)
-                {
-                    return;
+                    if (r == null)
+                    {
+                        return;
+                    }
+                    if (r.IsVisible(picbox.PointToClient(Cursor.Position)) == false)
+                    {
+                        return;
+                    }
                 }
             }
             catch
@@ -899,9 +901,7 @@ namespace IxveZo.PhotoSideBySide
             {
                 if (this.ZoomInZoomOut || this.SmartZoom)
                 {
-                    // The magnify cursor is loaded from the application folder each time the
-                    // pointer enters.
-                    picbox.Cursor = new Cursor(Application.StartupPath + @"\magnify.cur");
+                    picbox.Cursor = this.MagnifyCursor;
                 }
                 else if ((picbox == this.picMain && this.MainImageArgs != null && this.MainImageArgs.ZoomMode == 0) || picbox == this.picCompare && this.CompareImageArgs != null && this.CompareImageArgs.ZoomMode == 0)
                 {

@@ -218,10 +218,8 @@ namespace IxveZo.PhotoSideBySide
                 // Only the bitmap of this image is cloned and saved, so the compare image drawn
                 // next to it is never part of the saved file. The format is chosen from the file
                 // extension.
-                Image img = (Image)MainImageArgs.bmp.Clone();//do not save with the other image next to it
-
-                img.Save(MainImageArgs.Filepath, Module.String2ImageFormat(MainImageArgs.Filepath));
-                img.Dispose();
+                using (Image img = (Image)MainImageArgs.bmp.Clone())//do not save with the other image next to it
+                    img.Save(MainImageArgs.Filepath, Module.String2ImageFormat(MainImageArgs.Filepath));
                 // A forced collection releases GDI+ memory and file handles held by image objects
                 // that have not been disposed yet.
                 GC.Collect();
@@ -241,7 +239,7 @@ namespace IxveZo.PhotoSideBySide
         private void tiMainSaveAs_Click(object sender, EventArgs e)
         {
             saveFileDialog1.Filter = Module.ImageFilterForSave;
-            saveFileDialog1.InitialDirectory = MainImageArgs.Filepath;
+            saveFileDialog1.InitialDirectory = Path.GetDirectoryName(MainImageArgs.Filepath);
             string ext = Path.GetExtension(MainImageArgs.Filepath).Replace(".", "");
             // FilterIndex counts from 1, so one is added to the index the lookup returns.
             saveFileDialog1.FilterIndex = Module.String2ImageFilterIndex(ext) + 1;
@@ -256,11 +254,9 @@ namespace IxveZo.PhotoSideBySide
             {
                 try
                 {
-                    Image img = (Image)MainImageArgs.bmp.Clone();//do not save with the other image next to it
+                    using (Image img = (Image)MainImageArgs.bmp.Clone())//do not save with the other image next to it
+                        img.Save(saveFileDialog1.FileName, Module.String2ImageFormat(saveFileDialog1.FileName));
 
-                    img.Save(saveFileDialog1.FileName, Module.String2ImageFormat(saveFileDialog1.FileName));
-
-                    img.Dispose();
                     GC.Collect();
                     GC.WaitForPendingFinalizers();
                 }
@@ -313,11 +309,9 @@ namespace IxveZo.PhotoSideBySide
         {
             try
             {
-                Image img = (Image)CompareImageArgs.bmp.Clone();
+                using (Image img = (Image)CompareImageArgs.bmp.Clone())
+                    img.Save(CompareImageArgs.Filepath, Module.String2ImageFormat(CompareImageArgs.Filepath));
 
-                img.Save(CompareImageArgs.Filepath, Module.String2ImageFormat(CompareImageArgs.Filepath));
-
-                img.Dispose();
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }
@@ -330,7 +324,7 @@ namespace IxveZo.PhotoSideBySide
         private void tiCompareSaveAs_Click(object sender, EventArgs e)
         {
             saveFileDialog1.Filter = Module.ImageFilterForSave;
-            saveFileDialog1.InitialDirectory = CompareImageArgs.Filepath;
+            saveFileDialog1.InitialDirectory = Path.GetDirectoryName(CompareImageArgs.Filepath);
             string ext = Path.GetExtension(CompareImageArgs.Filepath).Replace(".", "");
             saveFileDialog1.FilterIndex = Module.String2ImageFilterIndex(ext) + 1;
             saveFileDialog1.FileName = Path.GetFileNameWithoutExtension(CompareImageArgs.Filepath);
@@ -764,6 +758,9 @@ namespace IxveZo.PhotoSideBySide
             // The footer is placed in the bottom page margin, measured from the page edge rather
             // than the margin bounds.
             e.Graphics.DrawString(Module.ApplicationTitle + " - www.photo-vendor.example", fontSmall, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * fontSmall.Height, e.MarginBounds.Width, 2 * fontSmall.Height));
+            font.Dispose();
+            fontBold.Dispose();
+            fontSmall.Dispose();
 
             pageGraphics.Dispose();
             printer.Graphics.DrawImage(page, printer.PageBounds);
@@ -1116,7 +1113,7 @@ namespace IxveZo.PhotoSideBySide
                     Region rg = new Region(picMain.RectangleToScreen(picMain.ClientRectangle));
                     if (rg.IsVisible(Cursor.Position))//mouse is above picMain
                     {
-                        picMain.Cursor = new Cursor(Application.StartupPath + @"\magnify.cur");//selection cursor
+                        picMain.Cursor = this.MagnifyCursor;//selection cursor
                         ZoomInZoomOut = true;
                     }
                     rg.Dispose();
@@ -1124,7 +1121,7 @@ namespace IxveZo.PhotoSideBySide
                     Region rgComp = new Region(picCompare.RectangleToScreen(picCompare.ClientRectangle));
                     if (rgComp.IsVisible(Cursor.Position))//mouse is above picCompare
                     {
-                        picCompare.Cursor = new Cursor(Application.StartupPath + @"\magnify.cur");//selection cursor
+                        picCompare.Cursor = this.MagnifyCursor;//selection cursor
                         ZoomInZoomOut = true;
                     }
                     rgComp.Dispose();
@@ -1135,7 +1132,7 @@ namespace IxveZo.PhotoSideBySide
                     Region rg = new Region(picMain.RectangleToScreen(picMain.ClientRectangle));
                     if (rg.IsVisible(Cursor.Position))//mouse is above picMain
                     {
-                        picMain.Cursor = new Cursor(Application.StartupPath + @"\magnify.cur");//selection cursor
+                        picMain.Cursor = this.MagnifyCursor;//selection cursor
                         SmartZoom = true;
                     }
                     rg.Dispose();
@@ -1143,7 +1140,7 @@ namespace IxveZo.PhotoSideBySide
                     Region rgComp = new Region(picCompare.RectangleToScreen(picCompare.ClientRectangle));
                     if (rgComp.IsVisible(Cursor.Position))//mouse is above picCompare
                     {
-                        picCompare.Cursor = new Cursor(Application.StartupPath + @"\magnify.cur");//selection cursor
+                        picCompare.Cursor = this.MagnifyCursor;//selection cursor
                         SmartZoom = true;
                     }
                     rgComp.Dispose();

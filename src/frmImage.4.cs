@@ -323,6 +323,9 @@ namespace IxveZo.PhotoSideBySide
 
 			g.DrawImage(bmpSrc, new Rectangle(0, 0, bmpDest.Width, bmpDest.Height), 0, 0, bmpSrc.Width, bmpSrc.Height,
 								GraphicsUnit.Pixel, imgAttributes);
+			g.Dispose();
+			bmpSrc.Dispose();
+			imgAttributes.Dispose();
 
 			imgargs.bmp = bmpDest;
 			imgargs.PictureBox.Invalidate();
@@ -364,6 +367,9 @@ namespace IxveZo.PhotoSideBySide
 
 			g.DrawImage(bmpSrc, new Rectangle(0, 0, bmpDest.Width, bmpDest.Height), 0, 0, bmpSrc.Width, bmpSrc.Height,
 								GraphicsUnit.Pixel, imgAttributes);
+			g.Dispose();
+			bmpSrc.Dispose();
+			imgAttributes.Dispose();
 
 			imgargs.bmp = bmpDest;
 			imgargs.PictureBox.Invalidate();
@@ -936,6 +942,7 @@ namespace IxveZo.PhotoSideBySide
 			// size.
 			MainImageArgs.bmp = (Image)MainImageArgs.UndoBmp.Clone();
 			MainImageArgs.SetDimensions();
+			MainImageArgs.UndoBmp.Dispose();
 			MainImageArgs.UndoBmp = null;
 			tiMainUndo.Enabled = false;
 			picMain.Invalidate();
@@ -946,6 +953,7 @@ namespace IxveZo.PhotoSideBySide
 		{
 			CompareImageArgs.bmp = (Image)CompareImageArgs.UndoBmp.Clone();
 			CompareImageArgs.SetDimensions();
+			CompareImageArgs.UndoBmp.Dispose();
 			CompareImageArgs.UndoBmp = null;
 			tiCompareUndo.Enabled = false;
 			picCompare.Invalidate();

@@ -253,10 +253,8 @@ namespace IxveZo.PhotoSideBySide
                 ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
 
                 w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-                // Unlike the other zoom paths, this main-image step in the parallel zoom does not
-                // clamp Left and Top to zero, so both can end up negative.
-                ActiveImageArgs.Left = -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale);
-                ActiveImageArgs.Top = (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale);
+                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
+                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
                 ActiveImageArgs.SetScrollbars();
 
                 this.picMain.Invalidate();
@@ -594,6 +592,7 @@ namespace IxveZo.PhotoSideBySide
                 e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 e.Graphics.DrawString(TranslateHelper.Translate("Drag and Drop your Photos Here"), fnt,
                     Brushes.Black, new PointF(picMain.Width / 2 - sz.Width / 2, picMain.Height / 2));
+                fnt.Dispose();
                 return;
             }
 

@@ -41,6 +41,15 @@ namespace IxveZo.PhotoSideBySide
         private bool SaveFileOK;
         private bool PrintImagePageForBoth;
         private Pen pFocus = new Pen(Brushes.Black, 2f);
+        private Cursor magnifyCursor;
+
+        /// <summary>
+        /// The magnify cursor, loaded from the application folder the first time it is shown.
+        /// </summary>
+        private Cursor MagnifyCursor
+        {
+            get { return this.magnifyCursor ?? (this.magnifyCursor = new Cursor(Application.StartupPath + @"\magnify.cur")); }
+        }
         /// <summary>
         /// The hatch background is fully transparent, so only the light-blue grid lines cover the
         /// photo in the crop area.
@@ -332,6 +341,7 @@ namespace IxveZo.PhotoSideBySide
                 // around the photo's center.
                 myMatrix.Rotate(imgargs.Rotate);
                 g.Transform = myMatrix;
+                myMatrix.Dispose();
                 if (imgargs.Mirror) {
                     // The mirrored parallelogram swaps the two top corners, so upper-left maps to
                     // x = Width - Left and upper-right to x = -Left. GDI+ then draws the bitmap
@@ -355,7 +365,7 @@ namespace IxveZo.PhotoSideBySide
                 // The transform is reset before the overlays so the zoom rectangle, crop area,
                 // grid and measuring line stay in unrotated screen coordinates, matching the mouse
                 // positions they were taken from.
-                g.Transform = new Matrix();
+                g.ResetTransform();
                 if (imgargs.ZoomMode == 2) {
                     int zoomModeLeft = imgargs.ZoomModeLeft;
                     int zoomModeRight = imgargs.ZoomModeRight;
