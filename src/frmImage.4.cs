@@ -323,6 +323,9 @@ namespace IxveZo.PhotoSideBySide
 
 			g.DrawImage(bmpSrc, new Rectangle(0, 0, bmpDest.Width, bmpDest.Height), 0, 0, bmpSrc.Width, bmpSrc.Height,
 								GraphicsUnit.Pixel, imgAttributes);
+			g.Dispose();
+			bmpSrc.Dispose();
+			imgAttributes.Dispose();
 
 			imgargs.bmp = bmpDest;
 			imgargs.PictureBox.Invalidate();
@@ -364,6 +367,9 @@ namespace IxveZo.PhotoSideBySide
 
 			g.DrawImage(bmpSrc, new Rectangle(0, 0, bmpDest.Width, bmpDest.Height), 0, 0, bmpSrc.Width, bmpSrc.Height,
 								GraphicsUnit.Pixel, imgAttributes);
+			g.Dispose();
+			bmpSrc.Dispose();
+			imgAttributes.Dispose();
 
 			imgargs.bmp = bmpDest;
 			imgargs.PictureBox.Invalidate();
@@ -445,7 +451,7 @@ namespace IxveZo.PhotoSideBySide
 		private void btnSwitchImages_Click(object sender, EventArgs e)
 		{
 			// Swapping needs a visible second image; with only one image this does nothing.
-			if (CompareImageArgs == null || !CompareImageArgs.PictureBox.Visible)
+			if (MainImageArgs == null || CompareImageArgs == null || !CompareImageArgs.PictureBox.Visible)
 				return;
 
 			// Swapping the ImageArgs objects is not enough on its own. Each one still points at
@@ -778,6 +784,8 @@ namespace IxveZo.PhotoSideBySide
 					catch (NotValidImageTypeException)
 					{
 						Module.ShowMessage("Invalid Image File Type !");
+						if (show_main)
+							SetRulers(true);
 						return;
 					}
 
@@ -827,7 +835,7 @@ namespace IxveZo.PhotoSideBySide
 
 					if (ruler_scale_is_set)
 					{
-						ActiveImageArgs.SetRulerZoomFactor();
+						CompareImageArgs.SetRulerZoomFactor();
 
 						Instance.cmbZoomCompare_SelectedIndexChanged(CompareImageArgs.CmbZoom, null);
 					}
@@ -934,6 +942,7 @@ namespace IxveZo.PhotoSideBySide
 			// size.
 			MainImageArgs.bmp = (Image)MainImageArgs.UndoBmp.Clone();
 			MainImageArgs.SetDimensions();
+			MainImageArgs.UndoBmp.Dispose();
 			MainImageArgs.UndoBmp = null;
 			tiMainUndo.Enabled = false;
 			picMain.Invalidate();
@@ -944,6 +953,7 @@ namespace IxveZo.PhotoSideBySide
 		{
 			CompareImageArgs.bmp = (Image)CompareImageArgs.UndoBmp.Clone();
 			CompareImageArgs.SetDimensions();
+			CompareImageArgs.UndoBmp.Dispose();
 			CompareImageArgs.UndoBmp = null;
 			tiCompareUndo.Enabled = false;
 			picCompare.Invalidate();

@@ -41,6 +41,15 @@ namespace IxveZo.PhotoSideBySide
         private bool SaveFileOK;
         private bool PrintImagePageForBoth;
         private Pen pFocus = new Pen(Brushes.Black, 2f);
+        private Cursor magnifyCursor;
+
+        /// <summary>
+        /// The magnify cursor, loaded from the application folder the first time it is shown.
+        /// </summary>
+        private Cursor MagnifyCursor
+        {
+            get { return this.magnifyCursor ?? (this.magnifyCursor = new Cursor(Application.StartupPath + @"\magnify.cur")); }
+        }
         /// <summary>
         /// The hatch background is fully transparent, so only the light-blue grid lines cover the
         /// photo in the crop area.
@@ -332,6 +341,7 @@ namespace IxveZo.PhotoSideBySide
                 // around the photo's center.
                 myMatrix.Rotate(imgargs.Rotate);
                 g.Transform = myMatrix;
+                myMatrix.Dispose();
                 if (imgargs.Mirror) {
                     // The mirrored parallelogram swaps the two top corners, so upper-left maps to
                     // x = Width - Left and upper-right to x = -Left. GDI+ then draws the bitmap
@@ -355,19 +365,20 @@ namespace IxveZo.PhotoSideBySide
                 // The transform is reset before the overlays so the zoom rectangle, crop area,
                 // grid and measuring line stay in unrotated screen coordinates, matching the mouse
                 // positions they were taken from.
-                g.Transform = new Matrix();
+                g.ResetTransform();
                 if (imgargs.ZoomMode == 2) {
                     int zoomModeLeft = imgargs.ZoomModeLeft;
                     int zoomModeRight = imgargs.ZoomModeRight;
                     int zoomModeTop = imgargs.ZoomModeTop;
                     int zoomModeBottom = imgargs.ZoomModeBottom;
-                    // This normalises a rectangle dragged right to left so its width is not
-                    // negative. Top and bottom are swapped only together with left and right, so a
-                    // drag that goes up and to the right still gives a negative height.
+                    // This normalises a rectangle dragged right to left or bottom to top so its
+                    // width and height are not negative.
                     if (imgargs.ZoomModeLeft > imgargs.ZoomModeRight) {
                         int swapX = zoomModeLeft;
                         zoomModeLeft = zoomModeRight;
                         zoomModeRight = swapX;
+                    }
+                    if (imgargs.ZoomModeTop > imgargs.ZoomModeBottom) {
                         int swapY = zoomModeTop;
                         zoomModeTop = zoomModeBottom;
                         zoomModeBottom = swapY;
