@@ -29,11 +29,13 @@ namespace IxveZo.PhotoSideBySide
             if (e.Index < 0) return;
             if (this.Items[e.Index].ToString().StartsWith(TranslateHelper.Translate("Βλάβη : ")))
             {
-                e.Graphics.DrawString(this.Items[e.Index].ToString(), (new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Regular)), Brushes.Black, (float)(e.Bounds.Left + 30), e.Bounds.Top);
+                using (Font font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Regular))
+                    e.Graphics.DrawString(this.Items[e.Index].ToString(), font, Brushes.Black, (float)(e.Bounds.Left + 30), e.Bounds.Top);
             }
             else
             {
-                e.Graphics.DrawString(this.Items[e.Index].ToString(), (new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold)), Brushes.Black, e.Bounds.Left, e.Bounds.Top);
+                using (Font font = new Font(FontFamily.GenericSansSerif, 10, FontStyle.Bold))
+                    e.Graphics.DrawString(this.Items[e.Index].ToString(), font, Brushes.Black, e.Bounds.Left, e.Bounds.Top);
             }
             e.DrawFocusRectangle();
         }

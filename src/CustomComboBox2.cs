@@ -32,6 +32,8 @@ namespace IxveZo.PhotoSideBySide
 
             e.Graphics.DrawString(firstpart1, boldFont, Brushes.Black, e.Bounds.Left, e.Bounds.Top);
             e.Graphics.DrawString(secondpart, regularFont, Brushes.Black, e.Bounds.Left + stringSize.Width, e.Bounds.Top);
+            boldFont.Dispose();
+            regularFont.Dispose();
             e.DrawFocusRectangle();
         }
 

@@ -32,9 +32,11 @@ namespace IxveZo.PhotoSideBySide
                 Graphics g = e.Graphics;
                 int wit = this.Width;
                 int hei = this.Height;
-                LinearGradientBrush myLinearGradientBrush = new LinearGradientBrush(new Point(0, 0), new Point(wit, hei), Color.White, Color.FromArgb(190, 190, 190));
-                myLinearGradientBrush.GammaCorrection = true;
-                g.FillRectangle(myLinearGradientBrush, 0, 0, wit, hei);
+                using (LinearGradientBrush myLinearGradientBrush = new LinearGradientBrush(new Point(0, 0), new Point(wit, hei), Color.White, Color.FromArgb(190, 190, 190)))
+                {
+                    myLinearGradientBrush.GammaCorrection = true;
+                    g.FillRectangle(myLinearGradientBrush, 0, 0, wit, hei);
+                }
             }
             catch { base.OnPaintBackground(e); }
         }
@@ -101,7 +103,8 @@ namespace IxveZo.PhotoSideBySide
         }
         public void ResizeControls()
         {
-            tooltip = new ToolTip();
+            if (tooltip == null)
+                tooltip = new ToolTip();
 
             if (System.Threading.Thread.CurrentThread.CurrentUICulture.ToString() != "")
             {

@@ -41,6 +41,12 @@ namespace IxveZo.PhotoSideBySide
                 e.Graphics.DrawString(TranslateHelper.Translate(this.Caption), this.Font, Brushes.Gray, 0, 0);
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            oldFont = Font;
+            base.OnFontChanged(e);
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             if (this.Text == "")

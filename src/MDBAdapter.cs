@@ -129,13 +129,15 @@ namespace IxveZo.PhotoSideBySide
             {
                 command.CommandType = System.Data.CommandType.Text;
                 command.CommandText = query;
-                OleDbDataReader reader = command.ExecuteReader();
-                reader.Read();
-                // Expects at least one row. Only column 0 of the first row is read, and DBNull
-                // comes back as null.
-                if (reader.IsDBNull(0))
-                    return null;
-                return reader.GetValue(0);
+                using (OleDbDataReader reader = command.ExecuteReader())
+                {
+                    reader.Read();
+                    // Expects at least one row. Only column 0 of the first row is read, and DBNull
+                    // comes back as null.
+                    if (reader.IsDBNull(0))
+                        return null;
+                    return reader.GetValue(0);
+                }
             }
         }
 
@@ -151,15 +153,16 @@ namespace IxveZo.PhotoSideBySide
                 command.CommandType = System.Data.CommandType.Text;
                 command.CommandText = query;
 
-				OleDbDataReader reader = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
- 				
-				reader.Read();
+				using (OleDbDataReader reader = command.ExecuteReader(System.Data.CommandBehavior.CloseConnection))
+				{
+					reader.Read();
 
-				if (reader.IsDBNull(0)) {
-					return -1;
+					if (reader.IsDBNull(0)) {
+						return -1;
+					}
+					// The unboxing cast only succeeds when the column holds an Int32.
+					return (int)reader.GetValue(0);
 				}
-				// The unboxing cast only succeeds when the column holds an Int32.
-				return (int)reader.GetValue(0);
 
             }
         }

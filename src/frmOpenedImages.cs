@@ -12,10 +12,10 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         private static frmOpenedImages _Instance = null;
         /// <summary>
-        /// Lowercased paths of the thumbnails already added, so the same file in different casing
-        /// is added only once.
+        /// Lowercased paths of the thumbnails already added to this window, so the same file in
+        /// different casing is added only once.
         /// </summary>
-        private static List<string> ImageFilepaths = new List<string>();
+        private List<string> ImageFilepaths = new List<string>();
         private PictureBox LastSelectedImage;
         public static frmOpenedImages Instance
         {
@@ -247,11 +247,21 @@ namespace IxveZo.PhotoSideBySide
         }
 
         /// <summary>
-        /// Resets every store of recent paths, so the next activation has nothing to re-add.
+        /// Resets every store of recent paths, so the next activation has nothing to re-add. The
+        /// removed thumbnails are disposed with their images and tooltips.
         /// </summary>
         private void btnClear_Click(object sender, EventArgs e)
         {
+            Control[] thumbnails = new Control[this.fplImages.Controls.Count];
+            this.fplImages.Controls.CopyTo(thumbnails, 0);
             this.fplImages.Controls.Clear();
+            foreach (ucPicThumbnail ucImage in thumbnails)
+            {
+                ucImage.picbox.Image.Dispose();
+                ucImage.toolTip1.Dispose();
+                ucImage.Dispose();
+            }
+            LastSelectedImage = null;
             ImageFilepaths.Clear();
             Properties.Settings.Default.RecentImages = "";
             frmImage.OpenedImageFilepaths.Clear();

@@ -67,7 +67,7 @@ namespace System.Data.OleDb
     /// <summary>
     /// Reads the rows of an OleDbCommand.
     /// </summary>
-    public class OleDbDataReader
+    public class OleDbDataReader : IDisposable
     {
         private readonly SqliteDataReader inner;
 
@@ -76,6 +76,8 @@ namespace System.Data.OleDb
         public bool Read() { return this.inner.Read(); }
         public bool IsDBNull(int i) { return this.inner.IsDBNull(i); }
         public object GetValue(int i) { return this.inner.GetValue(i); }
+        public void Close() { this.inner.Close(); }
+        public void Dispose() { this.inner.Dispose(); }
     }
 
     /// <summary>

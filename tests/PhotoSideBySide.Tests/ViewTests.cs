@@ -204,6 +204,15 @@ namespace PhotoSideBySide.Tests
                 // The main photo is there, so the double-click sends the photo to the right pane.
                 TestSupport.Handler(opened, "pbox_DoubleClick", thumb.picbox, EventArgs.Empty);
                 Assert.Equal(extra, form.CompareImageArgs.Filepath);
+                // Closed with its X and opened again from the main window, the new window shows the photos too.
+                opened.Close();
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "lblOpenedImages_MouseEnter"));
+                opened = frmOpenedImages.Instance;
+                TestSupport.WithDialogs(() => TestSupport.Handler(opened, "frmOpenedImages_Activated", opened, EventArgs.Empty));
+                thumb = Get<FlowLayoutPanel>(opened, "fplImages").Controls.OfType<ucPicThumbnail>().Single(t => t.toolTip1.GetToolTip(t.txtInfo) == extra);
+                // Clear list lets go of the thumbnails.
+                TestSupport.Handler(opened, "btnClear_Click");
+                Assert.True(thumb.IsDisposed);
             }
             finally { opened.Close(); form.Close(); }
         }
