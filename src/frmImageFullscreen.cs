@@ -352,7 +352,7 @@ namespace IxveZo.PhotoSideBySide
                 int y_max = tmpHeight;
                 if (y_max > tmpPicHeight) y_max = tmpPicHeight;
 
-                Pen grayPen = new Pen(new SolidBrush(Color.FromArgb(125, Color.Black)));
+                Pen grayPen = new Pen(Color.FromArgb(125, Color.Black));
 
                 int gridLength = 25;
                 while (true)
@@ -379,6 +379,7 @@ namespace IxveZo.PhotoSideBySide
                         break;
                     j++;
                 }
+                grayPen.Dispose();
             }
         } //end DrawGrid
 
@@ -395,7 +396,8 @@ namespace IxveZo.PhotoSideBySide
 
         /// <summary>
         /// Sets up the bars from the current scaled size. A bar is enabled only while the image is
-        /// larger than the box, and its Maximum is the furthest offset that can be scrolled to.
+        /// larger than the box. The bar's own arrows, paging and thumb stop LargeChange - 1 short
+        /// of Maximum, so Maximum is the furthest offset plus that; the wheel stops there too.
         /// </summary>
         private void SetScrollbarsMain()
         {
@@ -435,6 +437,7 @@ namespace IxveZo.PhotoSideBySide
                 // any exception from the setters out of layout.
                 hsbMain.SmallChange = hsbMain.Maximum / 10;
                 hsbMain.LargeChange = hsbMain.Maximum / 10;
+                if (hsbMain.Enabled) hsbMain.Maximum += Math.Max(0, hsbMain.LargeChange - 1);
             }
             catch { }
 
@@ -442,6 +445,7 @@ namespace IxveZo.PhotoSideBySide
             {
                 vsbMain.SmallChange = vsbMain.Maximum / 10;
                 vsbMain.LargeChange = vsbMain.Maximum / 10;
+                if (vsbMain.Enabled) vsbMain.Maximum += Math.Max(0, vsbMain.LargeChange - 1);
             }
             catch { }
         } //end SetScrollbarsMain
@@ -480,6 +484,7 @@ namespace IxveZo.PhotoSideBySide
             {
                 hsbCompare.SmallChange = hsbCompare.Maximum / 10;
                 hsbCompare.LargeChange = hsbCompare.Maximum / 10;
+                if (hsbCompare.Enabled) hsbCompare.Maximum += Math.Max(0, hsbCompare.LargeChange - 1);
             }
             catch { }
 
@@ -487,6 +492,7 @@ namespace IxveZo.PhotoSideBySide
             {
                 vsbCompare.SmallChange = vsbCompare.Maximum / 10;
                 vsbCompare.LargeChange = vsbCompare.Maximum / 10;
+                if (vsbCompare.Enabled) vsbCompare.Maximum += Math.Max(0, vsbCompare.LargeChange - 1);
             }
             catch { }
         } //end SetScrollbarsCompare
@@ -651,9 +657,9 @@ namespace IxveZo.PhotoSideBySide
                 // picbox.Bounds is in form client coordinates while Cursor.Position is in screen
                 // coordinates. Because this form is placed at 0,0 and has no border, the two line
                 // up.
-                Region region = new Region(picbox.Bounds);
-                if (!region.IsVisible(System.Windows.Forms.Cursor.Position))
-                    return;
+                using (Region region = new Region(picbox.Bounds))
+                    if (!region.IsVisible(System.Windows.Forms.Cursor.Position))
+                        return;
             }
             catch { }
 
@@ -685,31 +691,32 @@ namespace IxveZo.PhotoSideBySide
 
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
-            if (m.Msg == WM_MOUSEHWHEEL)
+            // A wheel message that comes in before the mouse has entered either box, while
+            // ActiveImageArgs is still null, is left to the base WndProc.
+            if (m.Msg == WM_MOUSEHWHEEL && this.ActiveImageArgs != null)
             {
                 HScrollBar hsb = this.hsbMain;
                 VScrollBar vsb = this.vsbMain;
-                // Throws NullReferenceException if a wheel message comes in before the mouse has
-                // entered either box, while ActiveImageArgs is still null.
-                if (!this.ActiveImageArgs.IsMainImgArgs)
+                if (this.ActiveImageArgs != this.MainImageArgs)
                 {
                     hsb = this.hsbCompare;
                     vsb = this.vsbCompare;
                 }
+                HScrollBar hsbOther = hsb == this.hsbMain ? this.hsbCompare : this.hsbMain;
 
                 // The wheel delta is the signed high word of WParam. The cast to Int16 keeps
                 // negative deltas negative.
                 int delta = (Int16)Utils.HIWORD(m.WParam);
                 this.WheelHPos += delta;
                 // A positive horizontal delta scrolls right. Each whole notch moves one
-                // SmallChange, clamped to Maximum.
+                // SmallChange, clamped to the furthest offset, Maximum - LargeChange + 1.
                 while (this.WheelHPos >= WHEEL_DELTA)
                 {
                     // Scroll right
                     if (hsb.Enabled)
                     {
-                        int hValue = Math.Min(hsb.Maximum, hsb.Value + hsb.SmallChange);
-                        if (this.ActiveImageArgs.IsMainImgArgs)
+                        int hValue = Math.Min(hsb.Maximum - hsb.LargeChange + 1, hsb.Value + hsb.SmallChange);
+                        if (this.ActiveImageArgs == this.MainImageArgs)
                         {
                             // The offset and the bar are written together so that painting and a
                             // later Scroll event agree. OldHScrollValue carries the position back
@@ -728,10 +735,9 @@ namespace IxveZo.PhotoSideBySide
                         }
                     }
 
-                    // With Shift held the other image moves too. ActiveImageArgs is swapped for
-                    // now and restored afterwards, but the step still uses hsb, the active image's
-                    // bar.
-                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift)
+                    // With Shift held the other image, when there is one, moves too by a step of
+                    // its own bar. ActiveImageArgs is swapped for now and restored afterwards.
+                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift && this.CompareImageArgs != null)
                     {
                         ImageArgs tmpArgs = this.ActiveImageArgs;
                         if (this.ActiveImageArgs.IsMainImgArgs)
@@ -739,20 +745,20 @@ namespace IxveZo.PhotoSideBySide
                         else
                             this.ActiveImageArgs = this.MainImageArgs;
 
-                        if (hsb.Enabled)
+                        if (hsbOther.Enabled)
                         {
-                            int hValue = Math.Min(hsb.Maximum, hsb.Value + hsb.SmallChange);
+                            int hValue = Math.Min(hsbOther.Maximum - hsbOther.LargeChange + 1, hsbOther.Value + hsbOther.SmallChange);
                             if (this.ActiveImageArgs.IsMainImgArgs)
                             {
                                 this.MainLeft = hValue;
-                                hsb.Value = hValue;
+                                hsbOther.Value = hValue;
                                 picImage.Invalidate();
                                 this.MainImageArgs.OldHScrollValue = hValue;
                             }
                             else
                             {
                                 this.CompareLeft = hValue;
-                                hsb.Value = hValue;
+                                hsbOther.Value = hValue;
                                 picCompare.Invalidate();
                                 this.CompareImageArgs.OldHScrollValue = hValue;
                             }
@@ -770,7 +776,7 @@ namespace IxveZo.PhotoSideBySide
                     if (hsb.Enabled)
                     {
                         int hValue = Math.Max(hsb.Minimum, hsb.Value - hsb.SmallChange);
-                        if (this.ActiveImageArgs.IsMainImgArgs)
+                        if (this.ActiveImageArgs == this.MainImageArgs)
                         {
                             this.MainLeft = hValue;
                             hsb.Value = hValue;
@@ -785,7 +791,7 @@ namespace IxveZo.PhotoSideBySide
                             this.CompareImageArgs.OldHScrollValue = hValue;
                         }
                     }
-                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift)
+                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift && this.CompareImageArgs != null)
                     {
                         ImageArgs tmpArgs = this.ActiveImageArgs;
                         if (this.ActiveImageArgs.IsMainImgArgs)
@@ -793,20 +799,20 @@ namespace IxveZo.PhotoSideBySide
                         else
                             this.ActiveImageArgs = this.MainImageArgs;
 
-                        if (hsb.Enabled)
+                        if (hsbOther.Enabled)
                         {
-                            int hValue = Math.Max(hsb.Minimum, hsb.Value - hsb.SmallChange);
+                            int hValue = Math.Max(hsbOther.Minimum, hsbOther.Value - hsbOther.SmallChange);
                             if (this.ActiveImageArgs.IsMainImgArgs)
                             {
                                 this.MainLeft = hValue;
-                                hsb.Value = hValue;
+                                hsbOther.Value = hValue;
                                 picImage.Invalidate();
                                 this.MainImageArgs.OldHScrollValue = hValue;
                             }
                             else
                             {
                                 this.CompareLeft = hValue;
-                                hsb.Value = hValue;
+                                hsbOther.Value = hValue;
                                 picCompare.Invalidate();
                                 this.CompareImageArgs.OldHScrollValue = hValue;
                             }
@@ -819,15 +825,16 @@ namespace IxveZo.PhotoSideBySide
                 }
 
             }
-            else if (m.Msg == WM_MOUSEWHEEL)
+            else if (m.Msg == WM_MOUSEWHEEL && this.ActiveImageArgs != null)
             {
                 HScrollBar hsb = this.hsbMain;
                 VScrollBar vsb = this.vsbMain;
-                if (!this.ActiveImageArgs.IsMainImgArgs)
+                if (this.ActiveImageArgs != this.MainImageArgs)
                 {
                     hsb = this.hsbCompare;
                     vsb = this.vsbCompare;
                 }
+                VScrollBar vsbOther = vsb == this.vsbMain ? this.vsbCompare : this.vsbMain;
                 int delta = (Int16)Utils.HIWORD(m.WParam);
                 this.WheelPos += delta;
                 // A negative vertical delta scrolls down, following the usual Windows wheel
@@ -838,8 +845,8 @@ namespace IxveZo.PhotoSideBySide
                     // Scroll down
                     if (vsb.Enabled)
                     {
-                        int vValue = Math.Min(vsb.Maximum, vsb.Value + vsb.SmallChange);
-                        if (this.ActiveImageArgs.IsMainImgArgs)
+                        int vValue = Math.Min(vsb.Maximum - vsb.LargeChange + 1, vsb.Value + vsb.SmallChange);
+                        if (this.ActiveImageArgs == this.MainImageArgs)
                         {
                             this.MainTop = vValue;
                             vsb.Value = vValue;
@@ -855,7 +862,7 @@ namespace IxveZo.PhotoSideBySide
                         }
                     }
 
-                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift)
+                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift && this.CompareImageArgs != null)
                     {
                         ImageArgs tmpArgs = this.ActiveImageArgs;
                         if (this.ActiveImageArgs.IsMainImgArgs)
@@ -863,20 +870,20 @@ namespace IxveZo.PhotoSideBySide
                         else
                             this.ActiveImageArgs = this.MainImageArgs;
 
-                        if (vsb.Enabled)
+                        if (vsbOther.Enabled)
                         {
-                            int vValue = Math.Min(vsb.Maximum, vsb.Value + vsb.SmallChange);
+                            int vValue = Math.Min(vsbOther.Maximum - vsbOther.LargeChange + 1, vsbOther.Value + vsbOther.SmallChange);
                             if (this.ActiveImageArgs.IsMainImgArgs)
                             {
                                 this.MainTop = vValue;
-                                vsb.Value = vValue;
+                                vsbOther.Value = vValue;
                                 picImage.Invalidate();
                                 this.MainImageArgs.OldVScrollValue = vValue;
                             }
                             else
                             {
                                 this.CompareTop = vValue;
-                                vsb.Value = vValue;
+                                vsbOther.Value = vValue;
                                 picCompare.Invalidate();
                                 this.CompareImageArgs.OldVScrollValue = vValue;
                             }
@@ -894,7 +901,7 @@ namespace IxveZo.PhotoSideBySide
                     if (vsb.Enabled)
                     {
                         int vValue = Math.Max(vsb.Minimum, vsb.Value - vsb.SmallChange);
-                        if (this.ActiveImageArgs.IsMainImgArgs)
+                        if (this.ActiveImageArgs == this.MainImageArgs)
                         {
                             this.MainTop = vValue;
                             vsb.Value = vValue;
@@ -911,7 +918,7 @@ namespace IxveZo.PhotoSideBySide
 
                     }
 
-                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift)
+                    if ((Control.ModifierKeys & System.Windows.Forms.Keys.Shift) == Keys.Shift && this.CompareImageArgs != null)
                     {
                         ImageArgs tmpArgs = this.ActiveImageArgs;
                         if (this.ActiveImageArgs.IsMainImgArgs)
@@ -919,20 +926,20 @@ namespace IxveZo.PhotoSideBySide
                         else
                             this.ActiveImageArgs = this.MainImageArgs;
 
-                        if (vsb.Enabled)
+                        if (vsbOther.Enabled)
                         {
-                            int vValue = Math.Max(vsb.Minimum, vsb.Value - vsb.SmallChange);
+                            int vValue = Math.Max(vsbOther.Minimum, vsbOther.Value - vsbOther.SmallChange);
                             if (this.ActiveImageArgs.IsMainImgArgs)
                             {
                                 this.MainTop = vValue;
-                                vsb.Value = vValue;
+                                vsbOther.Value = vValue;
                                 picImage.Invalidate();
                                 this.MainImageArgs.OldVScrollValue = vValue;
                             }
                             else
                             {
                                 this.CompareTop = vValue;
-                                vsb.Value = vValue;
+                                vsbOther.Value = vValue;
                                 picCompare.Invalidate();
                                 this.CompareImageArgs.OldVScrollValue = vValue;
                             }

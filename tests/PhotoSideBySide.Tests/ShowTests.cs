@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using IxveZo.PhotoSideBySide;
 using Xunit;
@@ -82,14 +83,69 @@ namespace PhotoSideBySide.Tests
                 form.tbMain.Value = 800;
                 TestSupport.Handler(form, "tbMain_Scroll", form.tbMain);
                 form.MainImageArgs.Left = 2400;
-                int left = 0, hidden = -1;
+                int left = 0, hidden = -1, end = 0;
                 TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainSingleFullscreen_Click"), f =>
                 {
                     left = ((frmImageFullscreen)f).MainLeft;
                     hidden = 2400 - f.Controls.Find("picImage", true)[0].Width;
+                    // The user takes the bar home and then to its end, which shows the photo's right edge again.
+                    Control hsb = f.Controls.Find("hsbMain", true)[0];
+                    foreach (Keys key in new[] { Keys.Home, Keys.End })
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(hsb, new object[] { new KeyEventArgs(key) });
+                    end = ((frmImageFullscreen)f).MainLeft;
                     return DialogResult.Cancel;
                 });
-                Assert.Equal(hidden, left);
+                Assert.Equal(new[] { hidden, hidden }, new[] { left, end });
+            }
+            finally { form.Close(); }
+        }
+
+        // One notch of the wheel down on the full screen, Shift held or not (Mono's X11 keyboard state);
+        // gives each photo's offset and bar value, and the main bar's step.
+        static int[] WheelDown(Form f, bool shift)
+        {
+            object keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] keys = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
+            keys[(int)Keys.ShiftKey] = (byte)(shift ? 0x80 : 0);
+            try { typeof(frmImageFullscreen).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { Message.Create(f.Handle, 0x20A, (IntPtr)(-120 << 16), IntPtr.Zero) }); }
+            finally { keys[(int)Keys.ShiftKey] = 0; }
+            frmImageFullscreen full = (frmImageFullscreen)f;
+            Func<string, ScrollBar> bar = name => (ScrollBar)f.Controls.Find(name, true)[0];
+            return new[] { full.MainTop, bar("vsbMain").Value, full.CompareTop, bar("vsbCompare").Value, bar("vsbMain").SmallChange };
+        }
+
+        [Fact]
+        public void FullScreenWheelScrollsThePhotoUnderThePointerAndShiftBoth()
+        {
+            string dir = TestSupport.NewFolder();
+            frmImage form = TestSupport.OpenMainWindow(TestSupport.Photo(dir, "a.png", 300, 200, Color.Red), TestSupport.Photo(dir, "b.png", 300, 200, Color.Blue));
+            try
+            {
+                form.tbMain.Value = form.tbCompare.Value = 800;
+                TestSupport.Handler(form, "tbMain_Scroll", form.tbMain);
+                TestSupport.Handler(form, "tbCompare_Scroll", form.tbCompare);
+                int[] early = null, both = null, single = null, compare = null;
+                Func<Form, int[]> enterAndShiftWheel = f =>
+                {
+                    TestSupport.Handler(f, "picImage_MouseEnter_1", f.Controls.Find("picImage", true)[0]);
+                    return WheelDown(f, true);
+                };
+                // The pointer rests in the screen's corner, on no photo, as the full screen opens.
+                Cursor.Position = new Point(Screen.PrimaryScreen.Bounds.Right - 1, Screen.PrimaryScreen.Bounds.Bottom - 1);
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "btnFullScreen_Click"), f =>
+                {
+                    early = WheelDown(f, false);
+                    both = enterAndShiftWheel(f);
+                    return DialogResult.Cancel;
+                });
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainSingleFullscreen_Click"), f => { single = enterAndShiftWheel(f); return DialogResult.Cancel; });
+                TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiCompareSingleFullscreen_Click"), f => { compare = enterAndShiftWheel(f); return DialogResult.Cancel; });
+                int step = both[4];
+                Assert.True(step > 0);
+                Assert.Equal(new[] { 0, 0, 0, 0 }, early.Take(4));
+                Assert.Equal(new[] { step, step, step, step }, both.Take(4));
+                Assert.Equal(new[] { single[4], single[4] }, single.Take(2));
+                Assert.Equal(new[] { compare[4], compare[4] }, compare.Take(2));
             }
             finally { form.Close(); }
         }
