@@ -115,8 +115,8 @@ namespace IxveZo.PhotoSideBySide
         /// <summary>
         /// The incoming photo always fades in. The counter flips direction each fade, so it never
         /// has to be reset. With step 10, frames 0, 10, ..., 100 are drawn. The tick that reaches
-        /// 110 clamps the counter and holds for a second. It then makes the shown photo the
-        /// outgoing one and moves to the next photo.
+        /// 110 holds the shown photo for a second; the tick after it clamps the counter, makes the
+        /// shown photo the outgoing one and moves to the next photo.
         /// </summary>
         private void timAnimate_Tick(object sender, EventArgs e)
         {
@@ -149,7 +149,14 @@ namespace IxveZo.PhotoSideBySide
             }
             else
             {
-                System.Threading.Thread.Sleep(1000);
+                // The finished photo is held for a second by one long tick, not by blocking the
+                // window; the tick after it moves on to the next photo.
+                if (this.timAnimate.Interval != 1000)
+                {
+                    this.timAnimate.Interval = 1000;
+                    return;
+                }
+                this.timAnimate.Interval = 100;
                 this.OldImageObject = this.CurrentImageObject;
                 if (Increase && CurrentOpacity > 100)
                 {
@@ -303,6 +310,7 @@ namespace IxveZo.PhotoSideBySide
         private void btnRewind_Click(object sender, EventArgs e)
         {
             this.timAnimate.Enabled = false;
+            this.timAnimate.Interval = 100;
             this.OldImageObject = (Image)this.alImages[0];
             if (this.alImages.Count > 1)
             {
