@@ -115,14 +115,13 @@ namespace PhotoSideBySide.Tests
                 ImageArgs ia = form.CompareImageArgs;
                 Func<int, int, MouseEventArgs> at = (bx, by) => new MouseEventArgs(MouseButtons.Left, 1,
                     (int)Math.Ceiling(bx * ia.Scale) - ia.Left, (int)Math.Ceiling(by * ia.Scale) - ia.Top, 0);
-                PictureBox pic = ia.PictureBox;
-                TestSupport.Handler(form, "picCompare_MouseDown", pic, at(2, 2));
-                TestSupport.Handler(form, "picCompare_MouseMove", pic, at(16, 8));
-                TestSupport.Handler(form, "picCompare_MouseUp", pic, at(16, 8));
-                TestSupport.Handler(form, "picCompare_MouseClick", pic, at(16, 8));
-                TestSupport.Handler(form, "picCompare_MouseDown", pic, at(9, 5));
-                TestSupport.Handler(form, "picCompare_MouseUp", pic, at(9, 5));
-                TestSupport.Handler(form, "picCompare_MouseClick", pic, at(9, 5));
+                Action<string, MouseEventArgs, MouseEventArgs, MouseEventArgs> crop = (pane, from, to, inside) =>
+                {
+                    foreach (var step in new[] { Tuple.Create("MouseDown", from), Tuple.Create("MouseMove", to), Tuple.Create("MouseUp", to), Tuple.Create("MouseClick", to),
+                        Tuple.Create("MouseDown", inside), Tuple.Create("MouseUp", inside), Tuple.Create("MouseClick", inside) })
+                        TestSupport.Handler(form, pane + "_" + step.Item1, ia.PictureBox, step.Item2);
+                };
+                crop("picCompare", at(2, 2), at(16, 8), at(9, 5));
 
                 Image img = form.CompareImageArgs.bmp;
                 Assert.Equal(new Size(14, 6), img.Size);
@@ -131,15 +130,8 @@ namespace PhotoSideBySide.Tests
 
                 // An area dragged past the photo's bottom edge is cut at that edge.
                 ia = form.MainImageArgs;
-                pic = ia.PictureBox;
                 TestSupport.Handler(form, "tiMainCropSelection_Click");
-                TestSupport.Handler(form, "picMain_MouseDown", pic, at(22, 12));
-                TestSupport.Handler(form, "picMain_MouseMove", pic, at(38, 30));
-                TestSupport.Handler(form, "picMain_MouseUp", pic, at(38, 30));
-                TestSupport.Handler(form, "picMain_MouseClick", pic, at(38, 30));
-                TestSupport.Handler(form, "picMain_MouseDown", pic, at(30, 15));
-                TestSupport.Handler(form, "picMain_MouseUp", pic, at(30, 15));
-                TestSupport.Handler(form, "picMain_MouseClick", pic, at(30, 15));
+                crop("picMain", at(22, 12), at(38, 30), at(30, 15));
                 Assert.Equal(new Size(16, 8), form.MainImageArgs.bmp.Size);
             }
             finally { form.Close(); }
