@@ -160,6 +160,9 @@ namespace PhotoSideBySide.Tests
 
             Quiet(() => form.LoadPhoto(a, true));
             Assert.False(form.MainImageArgs.RulerScaleWasSet);
+            // Mono's dialog deadlocks when closed while it makes thumbnails of the photos in the folder it
+            // opens, which is the last one any dialog showed: this one opens in an empty folder.
+            ((FileDialog)typeof(frmImage).GetField("openFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).InitialDirectory = TestSupport.NewFolder();
             List<string> seen = TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiImportActualSizeScaleMain_Click", form.tiImportActualSizeScaleMain), f =>
             {
                 // Mono's file dialog: type the name of the other photo and press Open.
