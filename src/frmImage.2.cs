@@ -301,7 +301,7 @@ namespace IxveZo.PhotoSideBySide
         {
             try
             {
-                InHandlelZoom = true;
+                InHandleZoom = true;
                 if (this.ActiveImageArgs == null)
                 {
                     return;
@@ -320,7 +320,7 @@ namespace IxveZo.PhotoSideBySide
                     this.ActiveImageArgs.ZoomModeRight = e.X;
                     this.ActiveImageArgs.ZoomModeBottom = e.Y;
                     // If the second click lies left of or above the first, the edges are swapped so
-                    // that ww below is positive and the top is the upper edge.
+                    // that regionWidth below is positive and the top is the upper edge.
                     if (e.X < this.ActiveImageArgs.ZoomModeLeft)
                     {
                         int tmpLeft = this.ActiveImageArgs.ZoomModeLeft;
@@ -335,14 +335,14 @@ namespace IxveZo.PhotoSideBySide
                         this.ActiveImageArgs.ZoomModeTop = e.Y;
                         this.ActiveImageArgs.ZoomModeBottom = tmpTop;
                     }
-                    // If both clicks share an X, ww is 0 and the float division makes Scale
+                    // If both clicks share an X, regionWidth is 0 and the float division makes Scale
                     // infinite.
-                    int ww = this.ActiveImageArgs.ZoomModeRight - this.ActiveImageArgs.ZoomModeLeft;
+                    int regionWidth = this.ActiveImageArgs.ZoomModeRight - this.ActiveImageArgs.ZoomModeLeft;
                     float oldScale = this.ActiveImageArgs.Scale;
 
                     // The new scale makes the chosen width fill the picture box. For example, a
                     // 1000 px box, a 250 px region and an old scale of 1.0 give a scale of 4.0.
-                    this.ActiveImageArgs.Scale = oldScale * (float)((float)ActiveImageArgs.PictureBox.Width / (float)ww);
+                    this.ActiveImageArgs.Scale = oldScale * ((float)ActiveImageArgs.PictureBox.Width / regionWidth);
 
                     this.ActiveImageArgs.fWidth = this.ActiveImageArgs.Width * this.ActiveImageArgs.Scale / oldScale;
                     this.ActiveImageArgs.fHeight = this.ActiveImageArgs.Height * this.ActiveImageArgs.Scale / oldScale;
@@ -412,11 +412,11 @@ namespace IxveZo.PhotoSideBySide
 
                     if (e.Button == MouseButtons.Left)
                     {
-                        this.ActiveImageArgs.Scale = (float)(this.ActiveImageArgs.Scale + ScaleStep);
+                        this.ActiveImageArgs.Scale = this.ActiveImageArgs.Scale + ScaleStep;
                     }
                     else if (e.Button == MouseButtons.Right && this.ActiveImageArgs.Scale - ScaleStep > 0)
                     {
-                        this.ActiveImageArgs.Scale = (float)(this.ActiveImageArgs.Scale - ScaleStep);
+                        this.ActiveImageArgs.Scale = this.ActiveImageArgs.Scale - ScaleStep;
                     }
                     else
                     {
@@ -425,11 +425,11 @@ namespace IxveZo.PhotoSideBySide
 
                     // The clicked point, in scrolled coordinates, is mapped into the new scale.
                     // The view is then centred on it, clamped at 0.
-                    int xSunSize = (int)((e.X + this.ActiveImageArgs.HScrollBar.Value) * this.ActiveImageArgs.Scale / oldScale);
-                    int ySunSize = (int)((e.Y + this.ActiveImageArgs.VScrollBar.Value) * this.ActiveImageArgs.Scale / oldScale);
+                    int scaledClickX = (int)((e.X + this.ActiveImageArgs.HScrollBar.Value) * this.ActiveImageArgs.Scale / oldScale);
+                    int scaledClickY = (int)((e.Y + this.ActiveImageArgs.VScrollBar.Value) * this.ActiveImageArgs.Scale / oldScale);
                     
-                    this.ActiveImageArgs.Left = Math.Max(0, xSunSize - this.ActiveImageArgs.PictureBox.Width / 2);
-                    this.ActiveImageArgs.Top = Math.Max(0, ySunSize - this.ActiveImageArgs.PictureBox.Height / 2);
+                    this.ActiveImageArgs.Left = Math.Max(0, scaledClickX - this.ActiveImageArgs.PictureBox.Width / 2);
+                    this.ActiveImageArgs.Top = Math.Max(0, scaledClickY - this.ActiveImageArgs.PictureBox.Height / 2);
 
                     // While the overlay window is open, the overlay's scale, offset and position
                     // are scaled by the same ratio as the main photo so they stay lined up. Its
@@ -438,14 +438,14 @@ namespace IxveZo.PhotoSideBySide
                     if (this.ActiveImageArgs == this.MainImageArgs && frmOverlayProperties.Instance != null)
                     {
                         this.ActiveImageArgs.OverlayScale = this.ActiveImageArgs.OverlayScale * (ActiveImageArgs.Scale / oldScale);
-                        int xx1 = (int)(ActiveImageArgs.OverlayOffsetX * ActiveImageArgs.Scale / oldScale);
-                        int yy1 = (int)(ActiveImageArgs.OverlayOffsetY * ActiveImageArgs.Scale / oldScale);
-                        int xx2 = (int)(ActiveImageArgs.OverlayX * ActiveImageArgs.Scale / oldScale);
-                        int yy2 = (int)(ActiveImageArgs.OverlayY * ActiveImageArgs.Scale / oldScale);
-                        ActiveImageArgs.OverlayOffsetX = xx1;
-                        ActiveImageArgs.OverlayOffsetY = yy1;
-                        ActiveImageArgs.OverlayX = xx2;
-                        ActiveImageArgs.OverlayY = yy2;
+                        int scaledOffsetX = (int)(ActiveImageArgs.OverlayOffsetX * ActiveImageArgs.Scale / oldScale);
+                        int scaledOffsetY = (int)(ActiveImageArgs.OverlayOffsetY * ActiveImageArgs.Scale / oldScale);
+                        int scaledX = (int)(ActiveImageArgs.OverlayX * ActiveImageArgs.Scale / oldScale);
+                        int scaledY = (int)(ActiveImageArgs.OverlayY * ActiveImageArgs.Scale / oldScale);
+                        ActiveImageArgs.OverlayOffsetX = scaledOffsetX;
+                        ActiveImageArgs.OverlayOffsetY = scaledOffsetY;
+                        ActiveImageArgs.OverlayX = scaledX;
+                        ActiveImageArgs.OverlayY = scaledY;
                         ActiveImageArgs.OverlayWidth = (int)(CompareImageArgs.bmp.Width * ActiveImageArgs.OverlayScale);
                         ActiveImageArgs.OverlayHeight = (int)(CompareImageArgs.bmp.Height * ActiveImageArgs.OverlayScale);
                     }
@@ -522,7 +522,7 @@ namespace IxveZo.PhotoSideBySide
             }
             finally
             {
-                InHandlelZoom = false;
+                InHandleZoom = false;
             }
         }
 
@@ -630,7 +630,7 @@ namespace IxveZo.PhotoSideBySide
         {
             // A step that would bring the scale to zero or below is ignored, so the scale stays
             // positive.
-            float scale = (float)(this.ActiveImageArgs.Scale - ScaleStep);
+            float scale = this.ActiveImageArgs.Scale - ScaleStep;
             if (scale > 0)
             {
                 this.ActiveImageArgs.Scale = scale;
@@ -659,7 +659,7 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         private void ZoomInCenter(ImageArgs imgargs)
         {
-            float scale = (float)(imgargs.Scale + ScaleStep);
+            float scale = imgargs.Scale + ScaleStep;
             if (scale > 0)
             {
                 imgargs.Scale = scale;
@@ -680,7 +680,7 @@ namespace IxveZo.PhotoSideBySide
 
         private void ZoomOutCenter(ImageArgs imgargs)
         {
-            float scale = (float)(imgargs.Scale - ScaleStep);
+            float scale = imgargs.Scale - ScaleStep;
             if (scale > 0)
             {
                 imgargs.Scale = scale;
@@ -738,16 +738,16 @@ namespace IxveZo.PhotoSideBySide
         /// </summary>
         private void btnFitScreenMain_Click(object sender, System.EventArgs e)
         {
-            float s1 = (float)((float)this.ActiveImageArgs.PictureBox.Width / (float)this.ActiveImageArgs.bmp.Width);
-            float s2 = (float)((float)this.ActiveImageArgs.PictureBox.Height / (float)this.ActiveImageArgs.bmp.Height);
+            float widthRatio = (float)this.ActiveImageArgs.PictureBox.Width / this.ActiveImageArgs.bmp.Width;
+            float heightRatio = (float)this.ActiveImageArgs.PictureBox.Height / this.ActiveImageArgs.bmp.Height;
             float scale = 0;
-            if (s1 < s2)
+            if (widthRatio < heightRatio)
             {
-                scale = s1;
+                scale = widthRatio;
             }
             else
             {
-                scale = s2;
+                scale = heightRatio;
             }
             this.ActiveImageArgs.Left = 0;
             this.ActiveImageArgs.Top = 0;

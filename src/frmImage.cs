@@ -17,7 +17,7 @@ namespace IxveZo.PhotoSideBySide
         private bool OpenFullScreen;
         public bool ZoomInZoomOut;
         public bool SmartZoom;
-        public bool InHandlelZoom;
+        public bool InHandleZoom;
         public bool IsPlasio;
         private int MoleTool;
         public ImageArgs MainImageArgs;
@@ -352,7 +352,7 @@ namespace IxveZo.PhotoSideBySide
                         new Point(0 - imgargs.Left, 0 - imgargs.Top),
                         new Point(imgargs.Width - imgargs.Left, imgargs.Height - imgargs.Top)
                     };
-                    g.DrawImage((Image)imgargs.bmp, destPoints);
+                    g.DrawImage(imgargs.bmp, destPoints);
                 }
                 else {
                     destPoints = new Point[] {
@@ -360,7 +360,7 @@ namespace IxveZo.PhotoSideBySide
                         new Point(imgargs.Width - imgargs.Left, 0 - imgargs.Top),
                         new Point(0 - imgargs.Left, imgargs.Height - imgargs.Top)
                     };
-                    g.DrawImage((Image)imgargs.bmp, destPoints);
+                    g.DrawImage(imgargs.bmp, destPoints);
                 }
                 // The transform is reset before the overlays so the zoom rectangle, crop area,
                 // grid and measuring line stay in unrotated screen coordinates, matching the mouse
@@ -397,7 +397,7 @@ namespace IxveZo.PhotoSideBySide
                 if (frmOverlayProperties.Instance != null && frmOverlayProperties.Instance.Visible) {
                     // The transparency slider is read as a percentage. For example, a value of 40
                     // gives alpha 0.4, which scales only the alpha channel in row 3 of the matrix.
-                    float alpha = (float)frmOverlayProperties.Instance.tbTransparency.Value / 100f;
+                    float alpha = frmOverlayProperties.Instance.tbTransparency.Value / 100f;
                     float[][] newColorMatrix;
                     if (!frmOverlayProperties.Instance.chkGrayscale.Checked) {
                         newColorMatrix = new float[][] {
@@ -480,22 +480,22 @@ namespace IxveZo.PhotoSideBySide
                             }
                         };
                     }
-                    ColorMatrix newColorMatrix2 = new ColorMatrix(newColorMatrix);
+                    ColorMatrix overlayMatrix = new ColorMatrix(newColorMatrix);
                     ImageAttributes imageAttributes = new ImageAttributes();
-                    imageAttributes.SetColorMatrix(newColorMatrix2, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
+                    imageAttributes.SetColorMatrix(overlayMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
                     // Three destination points give the upper-left, upper-right and lower-left
                     // corners. Each one is the overlay offset minus the overlay position minus the
                     // main scroll offset, and the overlay width and height are added to the second
                     // and third points. For example, OffsetX 100, OverlayX 20 and Left 30 put the
                     // left edge at x = 50.
-                    Point[] destPoints2 = new Point[] {
+                    Point[] overlayPoints = new Point[] {
                         new Point(this.MainImageArgs.OverlayOffsetX - this.MainImageArgs.Left - this.MainImageArgs.OverlayX, this.MainImageArgs.OverlayOffsetY - this.MainImageArgs.OverlayY - this.MainImageArgs.Top),
                         new Point(this.MainImageArgs.OverlayWidth + this.MainImageArgs.OverlayOffsetX - this.MainImageArgs.OverlayX - this.MainImageArgs.Left, this.MainImageArgs.OverlayOffsetY - this.MainImageArgs.OverlayY - this.MainImageArgs.Top),
                         new Point(this.MainImageArgs.OverlayOffsetX - this.MainImageArgs.OverlayX - this.MainImageArgs.Left, this.MainImageArgs.OverlayHeight + this.MainImageArgs.OverlayOffsetY - this.MainImageArgs.OverlayY - this.MainImageArgs.Top)
                     };
                     // The source rectangle is the whole compare bitmap, so the full picture is
                     // squeezed into OverlayWidth by OverlayHeight.
-                    g.DrawImage((Image)this.CompareImageArgs.bmp, destPoints2, new Rectangle(0, 0, this.CompareImageArgs.bmp.Width, this.CompareImageArgs.bmp.Height), GraphicsUnit.Pixel, imageAttributes);
+                    g.DrawImage(this.CompareImageArgs.bmp, overlayPoints, new Rectangle(0, 0, this.CompareImageArgs.bmp.Width, this.CompareImageArgs.bmp.Height), GraphicsUnit.Pixel, imageAttributes);
                     imageAttributes.Dispose();
                     g.ScaleTransform(1f, 1f);
                 }
@@ -519,8 +519,8 @@ namespace IxveZo.PhotoSideBySide
                     // fixed to the photo while panning. For example, with Left 30 and Scale 2,
                     // offsetX is 15, and the first line (gridSize 25) lands at (25 - 15) * 2 = 20
                     // on screen.
-                    float offsetX = (float)imgargs.Left / imgargs.Scale;
-                    float offsetY = (float)imgargs.Top / imgargs.Scale;
+                    float offsetX = imgargs.Left / imgargs.Scale;
+                    float offsetY = imgargs.Top / imgargs.Scale;
                     // The lines are clipped to whichever is smaller, the scaled image or the
                     // picture box, so they stop at the edge of the photo when it is smaller than
                     // the panel.
@@ -542,7 +542,7 @@ namespace IxveZo.PhotoSideBySide
                     // Scale of zero or less would keep lineX from ever growing, so the loop would
                     // not end.
                     while (true) {
-                        int lineX = (int)(((float)(columnIndex * gridSize) - offsetX) * imgargs.Scale);
+                        int lineX = (int)((columnIndex * gridSize - offsetX) * imgargs.Scale);
                         if (lineX >= 0 && lineX <= maxX) {
                             g.DrawLine(pen, new Point(lineX, 0), new Point(lineX, maxY));
                         }
@@ -552,7 +552,7 @@ namespace IxveZo.PhotoSideBySide
                         columnIndex++;
                     }
                     while (true) {
-                        int lineY = (int)(((float)(rowIndex * gridSize) - offsetY) * imgargs.Scale);
+                        int lineY = (int)((rowIndex * gridSize - offsetY) * imgargs.Scale);
                         if (lineY >= 0 && lineY <= maxY) {
                             g.DrawLine(pen, new Point(0, lineY), new Point(maxX, lineY));
                         }
@@ -587,55 +587,53 @@ namespace IxveZo.PhotoSideBySide
             // translation row. Values are in the 0..1 range. For example, with contrast 1.2 and
             // brightness 0.1, a channel of 0.5 becomes 0.5 * 1.2 + 0.1 = 0.7, and gamma is applied
             // afterwards.
-            float offset = brightness;
-            float[][] array = new float[5][];
-            array[0] = new float[5];
-            array[0][0] = contrast;
-            array[0][1] = 0f;
-            array[0][2] = 0f;
-            array[0][3] = 0f;
-            array[0][4] = 0f;
-            array[1] = new float[] {
+            float[][] colorMatrix = new float[5][];
+            colorMatrix[0] = new float[5];
+            colorMatrix[0][0] = contrast;
+            colorMatrix[0][1] = 0f;
+            colorMatrix[0][2] = 0f;
+            colorMatrix[0][3] = 0f;
+            colorMatrix[0][4] = 0f;
+            colorMatrix[1] = new float[] {
                 0f,
                 contrast,
                 0f,
                 0f,
                 0f
             };
-            array[2] = new float[] {
+            colorMatrix[2] = new float[] {
                 0f,
                 0f,
                 contrast,
                 0f,
                 0f
             };
-            array[3] = new float[] {
+            colorMatrix[3] = new float[] {
                 0f,
                 0f,
                 0f,
                 1f,
                 0f
             };
-            array[4] = new float[] {
-                offset,
-                offset,
-                offset,
+            colorMatrix[4] = new float[] {
+                brightness,
+                brightness,
+                brightness,
                 0f,
                 1f
             };
-            float[][] newColorMatrix3 = array;
-            ImageAttributes imageAttributes2 = new ImageAttributes();
-            imageAttributes2.SetGamma(gamma, ColorAdjustType.Bitmap);
+            ImageAttributes gammaAttributes = new ImageAttributes();
+            gammaAttributes.SetGamma(gamma, ColorAdjustType.Bitmap);
             destPoints = new Point[] {
                 new Point(0, 0),
                 new Point(imgargs.PictureBox.Image.Width, 0),
                 new Point(0, imgargs.PictureBox.Image.Height)
             };
             // The matrix is applied by ApplyColorMatrix, which holds the channels to 0..255.
-            using (Bitmap adjusted = frmImageBrightnessContrast.ApplyColorMatrix(imgargs.PictureBox.Image, newColorMatrix3)) {
-                g.DrawImage(adjusted, destPoints, new Rectangle(0, 0, adjusted.Width, adjusted.Height), GraphicsUnit.Pixel, imageAttributes2);
+            using (Bitmap adjusted = frmImageBrightnessContrast.ApplyColorMatrix(imgargs.PictureBox.Image, colorMatrix)) {
+                g.DrawImage(adjusted, destPoints, new Rectangle(0, 0, adjusted.Width, adjusted.Height), GraphicsUnit.Pixel, gammaAttributes);
             }
-            imageAttributes2.Dispose();
+            gammaAttributes.Dispose();
         }
 
         private void btnRotMainLeft_Click(object sender, EventArgs e)
@@ -686,14 +684,14 @@ namespace IxveZo.PhotoSideBySide
         private void btnMainFullscreen_Click(object sender, EventArgs e)
         {
             if (this.CompareImageArgs == null) {
-                frmImageFullscreen frmImageFullscreen = new frmImageFullscreen((Bitmap)this.ActiveImageArgs.bmp, this.MainImageArgs);
-                frmImageFullscreen.ShowDialog();
-                frmImageFullscreen.Dispose();
+                frmImageFullscreen fullscreenSingle = new frmImageFullscreen((Bitmap)this.ActiveImageArgs.bmp, this.MainImageArgs);
+                fullscreenSingle.ShowDialog();
+                fullscreenSingle.Dispose();
                 return;
             }
-            frmImageFullscreen frmImageFullscreen2 = new frmImageFullscreen((Bitmap)this.MainImageArgs.bmp, (Bitmap)this.CompareImageArgs.bmp, this.MainImageArgs, this.CompareImageArgs);
-            frmImageFullscreen2.ShowDialog();
-            frmImageFullscreen2.Dispose();
+            frmImageFullscreen fullscreenBoth = new frmImageFullscreen((Bitmap)this.MainImageArgs.bmp, (Bitmap)this.CompareImageArgs.bmp, this.MainImageArgs, this.CompareImageArgs);
+            fullscreenBoth.ShowDialog();
+            fullscreenBoth.Dispose();
         }
 
         /// <summary>
