@@ -728,22 +728,22 @@ namespace IxveZo.PhotoSideBySide
             e.Graphics.DrawString(SettingsHelper.PersonalDetails, font, Brushes.Black, new Point((int)LeftMargin, (int)TopMargin + font.Height));
 
             //calculate rectantle for image
-            float rat1 = (float)((float)e.MarginBounds.Width / (float)imgargs.bmp.Width);
+            float widthRatio = (float)e.MarginBounds.Width / imgargs.bmp.Width;
             // Nine font heights are taken from the page height: the date and personal details at
             // the top, the image starting five lines down, and four lines reserved for comments at
             // the bottom. Worked example: with 1000 units of margin height and a 16-unit font,
             // 1000 - 144 = 856 units remain for the image.
-            float rat2 = (float)((float)(e.MarginBounds.Height - 9 * font.Height) / (float)imgargs.bmp.Height);
+            float heightRatio = (float)(e.MarginBounds.Height - 9 * font.Height) / imgargs.bmp.Height;
 
             float ratio;
             // The smaller of the two ratios is used so that the image fits both the margin width
             // and the reduced height while keeping its aspect ratio. Worked example: a 2000x1000
-            // bitmap on an 800x856 area gives rat1 = 0.4 and rat2 = 0.856, so it prints at
-            // 800x400.
-            if (rat1 < rat2)
-                ratio = rat1;
+            // bitmap on an 800x856 area gives widthRatio = 0.4 and heightRatio = 0.856, so it
+            // prints at 800x400.
+            if (widthRatio < heightRatio)
+                ratio = widthRatio;
             else
-                ratio = rat2;
+                ratio = heightRatio;
             // Truncating to int can make the printed size one unit smaller than the exact scaled
             // value.
             int Width = (int)(imgargs.bmp.Width * ratio);

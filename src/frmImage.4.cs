@@ -26,41 +26,41 @@ namespace IxveZo.PhotoSideBySide
 					// Only the view under the pointer gets its cursor reset. The screen-space
 					// region is tested against Cursor.Position and then disposed, because Region
 					// wraps a GDI handle.
-					Region r1 = new Region(this.picMain.RectangleToScreen(this.picMain.ClientRectangle));
-					if (r1.IsVisible(Cursor.Position))
+					Region mainRegion = new Region(this.picMain.RectangleToScreen(this.picMain.ClientRectangle));
+					if (mainRegion.IsVisible(Cursor.Position))
 					{
 						picMain.Cursor = null;
 						this.ZoomInZoomOut = false;
 					}
-					r1.Dispose();
+					mainRegion.Dispose();
 
-					Region r2 = new Region(this.picCompare.RectangleToScreen(this.picCompare.ClientRectangle));
-					if (r2.IsVisible(Cursor.Position))
+					Region compareRegion = new Region(this.picCompare.RectangleToScreen(this.picCompare.ClientRectangle));
+					if (compareRegion.IsVisible(Cursor.Position))
 					{
 						picCompare.Cursor = null;
 						this.ZoomInZoomOut = false;
 					}
-					r2.Dispose();
+					compareRegion.Dispose();
 				}
 
 				// Shift works like Ctrl above, but turns off SmartZoom instead of ZoomInZoomOut.
 				if (e.KeyCode == Keys.ShiftKey)
 				{
-					Region r1 = new Region(this.picMain.RectangleToScreen(this.picMain.ClientRectangle));
-					if (r1.IsVisible(Cursor.Position))
+					Region mainRegion = new Region(this.picMain.RectangleToScreen(this.picMain.ClientRectangle));
+					if (mainRegion.IsVisible(Cursor.Position))
 					{
 						picMain.Cursor = null;
 						this.SmartZoom = false;
 					}
-					r1.Dispose();
+					mainRegion.Dispose();
 
-					Region r2 = new Region(this.picCompare.RectangleToScreen(this.picCompare.ClientRectangle));
-					if (r2.IsVisible(Cursor.Position))
+					Region compareRegion = new Region(this.picCompare.RectangleToScreen(this.picCompare.ClientRectangle));
+					if (compareRegion.IsVisible(Cursor.Position))
 					{
 						picCompare.Cursor = null;
 						this.SmartZoom = false;
 					}
-					r2.Dispose();
+					compareRegion.Dispose();
 				}
 			}
 		}
@@ -244,9 +244,9 @@ namespace IxveZo.PhotoSideBySide
 				}
 			}
 
-			string Directory = System.IO.Path.GetDirectoryName(MainImageArgs.Filepath);
+			string folder = System.IO.Path.GetDirectoryName(MainImageArgs.Filepath);
 
-			string title = TranslateHelper.Translate("Slideshow") + " - " + Directory;
+			string title = TranslateHelper.Translate("Slideshow") + " - " + folder;
 
 			frmPlayImage frmPlayImage1 = new frmPlayImage(FileArr, TimeInfoArr, title);
 			frmPlayImage1.ShowDialog();
@@ -774,7 +774,7 @@ namespace IxveZo.PhotoSideBySide
 						show_main = true;
 					}
 
-					ImageArgs aa = this.ActiveImageArgs;
+					ImageArgs previousActiveImageArgs = this.ActiveImageArgs;
 
 					try
 					{
@@ -822,7 +822,7 @@ namespace IxveZo.PhotoSideBySide
 						ActiveImageArgs.SetScrollbars();
 						ActiveImageArgs.PictureBox.Invalidate();
 
-						ActiveImageArgs = aa;
+						ActiveImageArgs = previousActiveImageArgs;
 						MainImageArgs.SetScrollbars();
 						picMain.Invalidate();
 					}
