@@ -27,47 +27,47 @@ namespace IxveZo.PhotoSideBySide
 
 				if (args.Length > 0)
 				{
-					string s1 = String.Empty;
-					string s2 = String.Empty;
+					string firstPath = String.Empty;
+					string secondPath = String.Empty;
 
 					// Only the first two non-empty arguments are opened, but every argument is
-					// still added to the recent list, lower-cased so one path in different casing
-					// is stored once.
+					// still added to the recent list, which stores one path in different casing
+					// once.
 					for (int x = 0; x < args.Length; x++)
 					{
-						if (s1 == String.Empty)
+						if (firstPath == String.Empty)
 						{
-							s1 = args[x];
+							firstPath = args[x];
 						}
-						else if (s2 == String.Empty)
+						else if (secondPath == String.Empty)
 						{
-							s2 = args[x];
+							secondPath = args[x];
 						}
 						frmOpenedImages.AddImageToRecent(args[x]);
 					}
 
 					// With nothing to open, the message still goes to the base handler before
 					// returning, just as at the end of the method.
-					if (s1 == String.Empty && s2 == String.Empty)
+					if (firstPath == String.Empty && secondPath == String.Empty)
 					{
 						base.WndProc(ref m);
 						return;
 					}
 
 					//How many images should be opened?
-					if (s1 != String.Empty && s2 != String.Empty)
+					if (firstPath != String.Empty && secondPath != String.Empty)
 					{
-						LoadPhoto(s1, true);
-						LoadPhoto(s2, false);
+						LoadPhoto(firstPath, true);
+						LoadPhoto(secondPath, false);
 					}
-					else if (s1 != String.Empty && s2 == String.Empty)
+					else if (firstPath != String.Empty && secondPath == String.Empty)
 					{
 						// With no main photo yet, a single path opens as the main photo and the
 						// compare panel is hidden so the main panel takes the form width less 20
 						// pixels. Otherwise it goes to the compare side.
 						if (MainImageArgs == null)
 						{
-							LoadPhoto(s1, true);
+							LoadPhoto(firstPath, true);
 							plCompare.Visible = false;
 							plMain.Width = this.Width - 20;
 
@@ -75,14 +75,14 @@ namespace IxveZo.PhotoSideBySide
 						}
 						else
 						{
-							LoadPhoto(s1, false);
+							LoadPhoto(firstPath, false);
 						}
 					}
-					else if (s2 != String.Empty && s1 == String.Empty)
+					else if (secondPath != String.Empty && firstPath == String.Empty)
 					{
 						if (MainImageArgs == null)
 						{
-							LoadPhoto(s2, true);
+							LoadPhoto(secondPath, true);
 							plCompare.Visible = false;
 							plMain.Width = this.Width - 20;
 
@@ -90,7 +90,7 @@ namespace IxveZo.PhotoSideBySide
 						}
 						else
 						{
-							LoadPhoto(s2, false);
+							LoadPhoto(secondPath, false);
 						}
 					}
 				}
@@ -392,7 +392,7 @@ namespace IxveZo.PhotoSideBySide
 		private void picMain_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// The flag is true only when the sender is the main picture box.
-			this.picMouseDown(sender == (object)picMain, e);
+			this.picMouseDown(sender == picMain, e);
 		}
 
 		public void picMouseDown(bool isMain, System.Windows.Forms.MouseEventArgs e)
@@ -484,7 +484,7 @@ namespace IxveZo.PhotoSideBySide
 		{
 			// Because the sender here is picCompare, the comparison gives false and the compare
 			// photo is used.
-			this.picMouseDown(sender == (object)picMain, e);
+			this.picMouseDown(sender == picMain, e);
 		}
         #endregion
 

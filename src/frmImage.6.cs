@@ -187,22 +187,21 @@ namespace IxveZo.PhotoSideBySide
             float oldscale = ActiveImageArgs.Scale;
             // A trackbar value is a percentage, so 150 becomes a scale of 1.5.
             float new_percentage = (sender as TrackBar).Value;
-            float div_base = 100.0f;
-            float new_scale = new_percentage / div_base;
+            float new_scale = new_percentage / 100.0f;
             ActiveImageArgs.Scale = new_scale;
 
             // fWidth and fHeight are rescaled by the ratio of new to old scale, so going from 0.5
             // to 1.0 turns a width of 400 into 800. An old scale of zero would divide by zero
             // here.
-            ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * (float)ActiveImageArgs.Scale / oldscale;
-            ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
+            ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldscale;
+            ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldscale;
 
-            int w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+            int w2 = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
             // The left edge is clamped at zero and shifted back by half the visible width measured
             // in image units. With a box 600 wide at scale 2.0, w2 is 300 and the view moves back
             // 150.
-            ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
-            ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
+            ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldscale));
+            ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldscale));
             ActiveImageArgs.SetScrollbars();
 
             this.picMain.Invalidate();
@@ -222,16 +221,15 @@ namespace IxveZo.PhotoSideBySide
             float oldscale = ActiveImageArgs.Scale;
 
             float new_percentage = (sender as TrackBar).Value;
-            float div_base = 100.0f;
-            float new_scale = new_percentage / div_base;
+            float new_scale = new_percentage / 100.0f;
             ActiveImageArgs.Scale = new_scale;
 
-            ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * (float)ActiveImageArgs.Scale / oldscale;
-            ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
+            ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldscale;
+            ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldscale;
 
-            int w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-            ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
-            ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
+            int w2 = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+            ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldscale));
+            ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldscale));
             ActiveImageArgs.SetScrollbars();
 
             this.picCompare.Invalidate();
@@ -249,12 +247,12 @@ namespace IxveZo.PhotoSideBySide
                 oldscale = ActiveImageArgs.Scale;
                 ActiveImageArgs.Scale = new_scale;
 
-                ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * (float)ActiveImageArgs.Scale / oldscale;
-                ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
+                ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldscale;
+                ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldscale;
 
-                w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
-                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
+                w2 = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldscale));
+                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldscale));
                 ActiveImageArgs.SetScrollbars();
 
                 this.picMain.Invalidate();
@@ -340,10 +338,9 @@ namespace IxveZo.PhotoSideBySide
                 {
                     // A numeric entry such as "75%" becomes a scale of 0.75. Text that is not a
                     // number makes int.Parse throw, and the finally block still clears the flag.
-                    float tmp = (int)int.Parse(this.cmbZoomCompare.SelectedItem.ToString().Replace("%", ""));
-                    float div_base = 100.0f;
+                    float percent = int.Parse(this.cmbZoomCompare.SelectedItem.ToString().Replace("%", ""));
 
-                    fs = tmp / div_base;
+                    fs = percent / 100.0f;
                 }
 
                 ZoomCompare(fs);
@@ -367,12 +364,12 @@ namespace IxveZo.PhotoSideBySide
                 float oldscale = ActiveImageArgs.Scale;
                 ActiveImageArgs.Scale = fs;
 
-                ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * (float)ActiveImageArgs.Scale / oldscale;
-                ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
+                ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldscale;
+                ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldscale;
 
-                int w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
-                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
+                int w2 = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldscale));
+                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldscale));
                 ActiveImageArgs.SetScrollbars();
 
                 this.picCompare.Invalidate();
@@ -386,12 +383,12 @@ namespace IxveZo.PhotoSideBySide
                     oldscale = ActiveImageArgs.Scale;
                     ActiveImageArgs.Scale = fs;
 
-                    ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * (float)ActiveImageArgs.Scale / oldscale;
-                    ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
+                    ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldscale;
+                    ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldscale;
 
-                    w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-                    ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
-                    ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
+                    w2 = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+                    ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldscale));
+                    ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldscale));
                     ActiveImageArgs.SetScrollbars();
 
                     this.picMain.Invalidate();
@@ -416,12 +413,12 @@ namespace IxveZo.PhotoSideBySide
                 float oldscale = ActiveImageArgs.Scale;
                 ActiveImageArgs.Scale = fs;
 
-                ActiveImageArgs.fWidth = (float)ActiveImageArgs.fWidth * (float)ActiveImageArgs.Scale / oldscale;
-                ActiveImageArgs.fHeight = (float)ActiveImageArgs.fHeight * (float)ActiveImageArgs.Scale / oldscale;
+                ActiveImageArgs.fWidth = ActiveImageArgs.fWidth * ActiveImageArgs.Scale / oldscale;
+                ActiveImageArgs.fHeight = ActiveImageArgs.fHeight * ActiveImageArgs.Scale / oldscale;
 
-                int w2 = (int)((float)ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
-                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * (float)ActiveImageArgs.Scale / oldscale));
-                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * (float)ActiveImageArgs.Scale / oldscale));
+                int w2 = (int)(ActiveImageArgs.PictureBox.Width / ActiveImageArgs.Scale);
+                ActiveImageArgs.Left = Math.Max(0, -w2 / 2 + (int)(((float)ActiveImageArgs.Left + ActiveImageArgs.ZoomModeLeft) * ActiveImageArgs.Scale / oldscale));
+                ActiveImageArgs.Top = Math.Max(0, (int)(((float)ActiveImageArgs.Top + ActiveImageArgs.ZoomModeTop) * ActiveImageArgs.Scale / oldscale));
                 ActiveImageArgs.SetScrollbars();
 
 
@@ -462,10 +459,9 @@ namespace IxveZo.PhotoSideBySide
                 else
                 {
                     // This reads Text, while the compare handler reads SelectedItem.
-                    float tmp = (int)int.Parse(this.cmbZoomMain.Text.ToString().Replace("%", ""));
-                    float div_base = 100.0f;
+                    float percent = int.Parse(this.cmbZoomMain.Text.ToString().Replace("%", ""));
 
-                    fs = tmp / div_base;
+                    fs = percent / 100.0f;
                 }
                 this.ZoomMain(fs);
             }
@@ -479,7 +475,7 @@ namespace IxveZo.PhotoSideBySide
         {
             // Key code 13 is Enter. Marking it handled keeps the key from going on to the combo
             // box.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 string s = this.cmbZoomMain.Text.Replace("%", "");
@@ -488,10 +484,9 @@ namespace IxveZo.PhotoSideBySide
                 {
                     // After Enter, the typed value is cut to a whole percent, so "12.7" gives
                     // 0.12. If parsing fails, the last scale is used.
-                    float tmp = (int)Module.StringToDecimal(s);
-                    float div_base = 100.0f;
+                    float percent = (int)Module.StringToDecimal(s);
 
-                    fs = tmp / div_base;
+                    fs = percent / 100.0f;
                 }
                 catch
                 {
@@ -504,17 +499,16 @@ namespace IxveZo.PhotoSideBySide
 
         private void cmbZoomCompare_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
                 string s = this.cmbZoomCompare.Text.Replace("%", "");
                 float fs;
                 try
                 {
-                    float tmp = (int)Module.StringToDecimal(s);
-                    float div_base = 100.0f;
+                    float percent = (int)Module.StringToDecimal(s);
 
-                    fs = tmp / div_base;
+                    fs = percent / 100.0f;
                 }
                 catch
                 {
@@ -726,9 +720,9 @@ namespace IxveZo.PhotoSideBySide
                 HandleZoom(sender, e);
             }
 
-            // main_w tells the scale dialog and the measurement which image the points were taken
+            // isMain tells the scale dialog and the measurement which image the points were taken
             // on.
-            bool main_w = true;
+            bool isMain = true;
             // The first click stores a point and returns. The second click completes the pair.
             if (SettingActualSizeScale)
             {
@@ -744,7 +738,7 @@ namespace IxveZo.PhotoSideBySide
                 ZoomInZoomOut = false;
                 SmartZoom = false;
 
-                frmActualSizeScale frm = new frmActualSizeScale(pActualSize1, pActualSize2, main_w);
+                frmActualSizeScale frm = new frmActualSizeScale(pActualSize1, pActualSize2, isMain);
                 frm.Show(this);
                 // Shown non-modally, but this loop waits until the dialog is hidden before the
                 // rest of the handler runs.
@@ -774,7 +768,7 @@ namespace IxveZo.PhotoSideBySide
                 }
 
                 pActualSize2 = new Point(e.X, e.Y);
-                frmActualSizeScale.MeasureDistance(main_w, pActualSize1, pActualSize2);
+                frmActualSizeScale.MeasureDistance(isMain, pActualSize1, pActualSize2);
                 SettingMeasureDistance = false;
                 this.picMain.Cursor = null;
                 this.picCompare.Cursor = null;
@@ -798,7 +792,7 @@ namespace IxveZo.PhotoSideBySide
                 HandleZoom(sender, e);
             }
 
-            bool main_w = false;
+            bool isMain = false;
             if (SettingActualSizeScale)
             {
                 if (pActualSize1.IsEmpty)
@@ -812,7 +806,7 @@ namespace IxveZo.PhotoSideBySide
                 ZoomInZoomOut = false;
                 SmartZoom = false;
 
-                frmActualSizeScale frm = new frmActualSizeScale(pActualSize1, pActualSize2, main_w);
+                frmActualSizeScale frm = new frmActualSizeScale(pActualSize1, pActualSize2, isMain);
                 frm.Show(this);
                 while (frm.Visible)
                 {
@@ -838,7 +832,7 @@ namespace IxveZo.PhotoSideBySide
                     return;
                 }
                 pActualSize2 = new Point(e.X, e.Y);
-                frmActualSizeScale.MeasureDistance(main_w, pActualSize1, pActualSize2);
+                frmActualSizeScale.MeasureDistance(isMain, pActualSize1, pActualSize2);
                 SettingMeasureDistance = false;
                 this.picMain.Cursor = null;
                 this.picCompare.Cursor = null;

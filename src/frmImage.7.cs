@@ -54,15 +54,11 @@ namespace IxveZo.PhotoSideBySide
 					// nothing is applied.
 					if (path != "")
 					{
-						string filename = Path.GetFileName(fileName);
 						DataTable dt = MDBAdapter.GetDataTableQuery("select * from [piccomments] where RelativePath='" + MDBAdapter.FixQuotes(path) + "'");
-						FileInfo fi = new FileInfo(fileName);
-						DateTime dt1 = fi.LastWriteTime;
 						// Only the first matching row is read; with no row the scale stays unset
 						// and neither view changes.
 						if (dt.Rows.Count > 0)
 						{
-							string comments = dt.Rows[0]["comments"].ToString();
 							rulerscale = Convert.ToDecimal(dt.Rows[0]["rulerscale"]);
 							rulerwasset = true;
 							if (isMain)
