@@ -109,7 +109,6 @@ namespace IxveZo.PhotoSideBySide
       
       float brightness = (float)(1 + nudBrightness.Value / 100);
       float contrast = (float)(1 + nudContrast.Value / 100);
-      float gamma = (float)1.0;
       float imgBrightness = brightness - 1;
       // RGB is scaled by contrast, then the last row adds the brightness offset on the 0..1 scale;
       // alpha is untouched.
@@ -119,7 +118,7 @@ namespace IxveZo.PhotoSideBySide
       new float[]{0,0,0,1,0},
       new float[]{imgBrightness,imgBrightness,imgBrightness,0,1}};
       // Gamma stays 1.0, so the matrix alone gives the result.
-      Bitmap bmpOrig = ApplyColorMatrix(old_imgargs.bmp, matrix);
+      Bitmap bmpAdjusted = ApplyColorMatrix(old_imgargs.bmp, matrix);
       
       frmImage.Instance.ActiveImageArgs = old_imgargs;
       if (IsMainImgArgs)
@@ -130,7 +129,7 @@ namespace IxveZo.PhotoSideBySide
       // Runs before bmp is swapped for the adjusted bitmap.
       old_imgargs.SetUndo();
 
-      old_imgargs.bmp = bmpOrig;
+      old_imgargs.bmp = bmpAdjusted;
       frmImage.Instance.MainImageArgs.InSetBrightnessContrastGamma = false;
       // CompareImageArgs can be null.
       if (frmImage.Instance.CompareImageArgs != null)

@@ -323,8 +323,8 @@ namespace IxveZo.PhotoSideBySide
 
             if (frmImage.Instance.GridStyle == 1)
             {
-                int x = (int)(tmpWidth / 2);
-                int y = (int)(tmpHeight / 2);
+                int x = tmpWidth / 2;
+                int y = tmpHeight / 2;
 
                 // The centre lines are drawn only while the image centre lies between the scroll
                 // offset and offset plus width.
@@ -547,8 +547,8 @@ namespace IxveZo.PhotoSideBySide
             MainHeight = (int)(bmpImage.Height * ScaleMain);
 
             // Centres the clicked point; the MainLeft setter clamps the result to the valid range.
-            this.MainLeft = x_zoomed - (int)(picImage.Width / 2);
-            this.MainTop = y_zoomed - (int)(picImage.Height / 2);
+            this.MainLeft = x_zoomed - picImage.Width / 2;
+            this.MainTop = y_zoomed - picImage.Height / 2;
 
             // The bars must be reset after the size changes, because their Maximum depends on
             // MainWidth and MainHeight.
@@ -696,11 +696,9 @@ namespace IxveZo.PhotoSideBySide
             if (m.Msg == WM_MOUSEHWHEEL && this.ActiveImageArgs != null)
             {
                 HScrollBar hsb = this.hsbMain;
-                VScrollBar vsb = this.vsbMain;
                 if (this.ActiveImageArgs != this.MainImageArgs)
                 {
                     hsb = this.hsbCompare;
-                    vsb = this.vsbCompare;
                 }
                 HScrollBar hsbOther = hsb == this.hsbMain ? this.hsbCompare : this.hsbMain;
 
@@ -827,11 +825,9 @@ namespace IxveZo.PhotoSideBySide
             }
             else if (m.Msg == WM_MOUSEWHEEL && this.ActiveImageArgs != null)
             {
-                HScrollBar hsb = this.hsbMain;
                 VScrollBar vsb = this.vsbMain;
                 if (this.ActiveImageArgs != this.MainImageArgs)
                 {
-                    hsb = this.hsbCompare;
                     vsb = this.vsbCompare;
                 }
                 VScrollBar vsbOther = vsb == this.vsbMain ? this.vsbCompare : this.vsbMain;

@@ -117,7 +117,6 @@ namespace IxveZo.PhotoSideBySide
 
         void pbox_MouseLeave(object sender, EventArgs e)
         {
-            PictureBox pbox = (PictureBox)sender;
         }
 
         /// <summary>

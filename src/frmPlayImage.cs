@@ -23,11 +23,11 @@ namespace IxveZo.PhotoSideBySide
         private int CurrentOpacity = 0;
         private int OpacityStep = 10;
         private int OldOpacity = 100;
-        private float Scale = 1f;
+        private float ImageScale = 1f;
         private Image CurrentImageObject;
         private Image OldImageObject;
-        private int Width;
-        private int Height;
+        private int ImageWidth;
+        private int ImageHeight;
         private bool Increase = true;
         /// <summary>
         /// True while picAnimation_Paint runs. The timer waits on it so images are not swapped
@@ -80,15 +80,15 @@ namespace IxveZo.PhotoSideBySide
                         throw new NotValidImageTypeException();
                     }
                 }
-                float Scalex = (float)picAnimation.Width / (float)tmpimage.Width;
-                float Scaley = (float)picAnimation.Height / (float)tmpimage.Height;
-                if (Scalex < Scaley) Scale = Scalex; else Scale = Scaley;
-                Width = (int)(tmpimage.Width * Scale);
-                Height = (int)(tmpimage.Height * Scale);
-                Bitmap bmp = new Bitmap(Width, Height);
+                float Scalex = (float)picAnimation.Width / tmpimage.Width;
+                float Scaley = (float)picAnimation.Height / tmpimage.Height;
+                if (Scalex < Scaley) ImageScale = Scalex; else ImageScale = Scaley;
+                ImageWidth = (int)(tmpimage.Width * ImageScale);
+                ImageHeight = (int)(tmpimage.Height * ImageScale);
+                Bitmap bmp = new Bitmap(ImageWidth, ImageHeight);
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    g.DrawImage(tmpimage, new Rectangle(0, 0, Width, Height), new Rectangle(0, 0, tmpimage.Width, tmpimage.Height), GraphicsUnit.Pixel);
+                    g.DrawImage(tmpimage, new Rectangle(0, 0, ImageWidth, ImageHeight), new Rectangle(0, 0, tmpimage.Width, tmpimage.Height), GraphicsUnit.Pixel);
                 }
                 this.alImages.Add(bmp);
                 tmpimage.Dispose();
@@ -205,11 +205,11 @@ namespace IxveZo.PhotoSideBySide
             {
                 // While counting up, the outgoing alpha is 1 - c/100. While counting down it is
                 // c/100. The incoming photo always gets the complement.
-                opacity = (float)(1 - ((float)this.CurrentOpacity / 100));
+                opacity = 1 - ((float)this.CurrentOpacity / 100);
             }
             else
             {
-                opacity = (float)((float)this.CurrentOpacity / 100);
+                opacity = (float)this.CurrentOpacity / 100;
             }
 
             // Scales only the alpha channel by opacity and leaves the colours unchanged.
@@ -231,17 +231,17 @@ namespace IxveZo.PhotoSideBySide
             e.Graphics.DrawImage(this.OldImageObject, ptsd, new Rectangle(0, 0, this.OldImageObject.Width, this.OldImageObject.Height), GraphicsUnit.Pixel, imageAttributes);
             imageAttributes.Dispose();
 
-            this.Width = this.CurrentImageObject.Width;
-            this.Height = this.CurrentImageObject.Height;
+            this.ImageWidth = this.CurrentImageObject.Width;
+            this.ImageHeight = this.CurrentImageObject.Height;
 
             float opacity2 = 0;
             if (Increase)
             {
-                opacity2 = (float)((float)this.CurrentOpacity / 100);
+                opacity2 = (float)this.CurrentOpacity / 100;
             }
             else
             {
-                opacity2 = (float)(1 - ((float)this.CurrentOpacity / 100));
+                opacity2 = 1 - ((float)this.CurrentOpacity / 100);
             }
 
             float[][] colorMatrixElements2 = { new float[] {1f,  0f,  0f,  0f, 0f},
@@ -256,7 +256,7 @@ namespace IxveZo.PhotoSideBySide
             imageAttributes2.SetColorMatrix(newColorMatrix2, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
 
             //upper-left, upper-right and lower-left corners of the destination
-            Point[] ptsd2 = { new Point(0, 0), new Point(Width, 0), new Point(0, Height) };
+            Point[] ptsd2 = { new Point(0, 0), new Point(ImageWidth, 0), new Point(0, ImageHeight) };
 
             //draw the image
             e.Graphics.DrawImage(this.CurrentImageObject, ptsd2, new Rectangle(0, 0, this.CurrentImageObject.Width, this.CurrentImageObject.Height), GraphicsUnit.Pixel, imageAttributes2);
