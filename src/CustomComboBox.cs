@@ -30,7 +30,7 @@ namespace IxveZo.PhotoSideBySide
             if (this.Items[e.Index].ToString().StartsWith(TranslateHelper.Translate("Βλάβη : ")))
             {
                 using (Font font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Regular))
-                    e.Graphics.DrawString(this.Items[e.Index].ToString(), font, Brushes.Black, (float)(e.Bounds.Left + 30), e.Bounds.Top);
+                    e.Graphics.DrawString(this.Items[e.Index].ToString(), font, Brushes.Black, e.Bounds.Left + 30, e.Bounds.Top);
             }
             else
             {

@@ -22,15 +22,15 @@ namespace IxveZo.PhotoSideBySide
         {
             e.DrawBackground();
             if (e.Index < 0) return;
-            string firstpart = this.Items[e.Index].ToString();
-            int posdash = firstpart.IndexOf("-");
-            string firstpart1 = firstpart.Substring(0, posdash);
-            string secondpart = firstpart.Substring(posdash, firstpart.Length - posdash);
+            string itemText = this.Items[e.Index].ToString();
+            int posdash = itemText.IndexOf("-");
+            string firstpart = itemText.Substring(0, posdash);
+            string secondpart = itemText.Substring(posdash, itemText.Length - posdash);
             Font boldFont = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Bold);
-            SizeF stringSize = e.Graphics.MeasureString(firstpart1, boldFont);
+            SizeF stringSize = e.Graphics.MeasureString(firstpart, boldFont);
             Font regularFont = new Font(FontFamily.GenericSansSerif, 8, FontStyle.Regular);
 
-            e.Graphics.DrawString(firstpart1, boldFont, Brushes.Black, e.Bounds.Left, e.Bounds.Top);
+            e.Graphics.DrawString(firstpart, boldFont, Brushes.Black, e.Bounds.Left, e.Bounds.Top);
             e.Graphics.DrawString(secondpart, regularFont, Brushes.Black, e.Bounds.Left + stringSize.Width, e.Bounds.Top);
             boldFont.Dispose();
             regularFont.Dispose();

@@ -120,9 +120,7 @@ namespace IxveZo.PhotoSideBySide
                     if (co is CheckBox || co is Label || co is RadioButton)
                     {
                         int coleft = co.Left;
-                        int coright = co.Right;
                         int cotop = co.Top;
-                        int cobottom = co.Bottom;
                         int cocheight = co.Height;
                         for (int j = 0; j < this.Controls.Count; j++)
                         {
@@ -186,9 +184,7 @@ namespace IxveZo.PhotoSideBySide
                 if (c is CheckBox || c is Label || c is RadioButton)
                 {
                     int cleft = c.Left;
-                    int cright = c.Right;
                     int ctop = c.Top;
-                    int cbottom = c.Bottom;
                     int tmpcheight = c.Height;
                     for (int j = 0; j < co.Controls.Count; j++)
                     {

@@ -19,8 +19,8 @@ namespace IxveZo.PhotoSideBySide
             DirectoryInfo dInfo = new DirectoryInfo(direc);
             DirectorySecurity dSecurity = dInfo.GetAccessControl();
 
-            SecurityIdentifier currentUserIdentity = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
-            dSecurity.AddAccessRule(new FileSystemAccessRule(currentUserIdentity, FileSystemRights.FullControl, AccessControlType.Allow));
+            SecurityIdentifier everyoneIdentity = new SecurityIdentifier(WellKnownSidType.WorldSid, null);
+            dSecurity.AddAccessRule(new FileSystemAccessRule(everyoneIdentity, FileSystemRights.FullControl, AccessControlType.Allow));
             dInfo.SetAccessControl(dSecurity);
         }
     }
