@@ -716,7 +716,6 @@ namespace IxveZo.PhotoSideBySide
             float TopMargin = e.MarginBounds.Top;//distance from top printing borders
 
             Font font = new Font(FontFamily.GenericSansSerif, 10.0f);
-            Font fontBold = new Font(FontFamily.GenericSansSerif, 10.0f, FontStyle.Bold);
 
             String strDate = DateTime.Now.ToShortDateString();
             // The date's width is measured so that it can be right-aligned against the right
@@ -746,11 +745,11 @@ namespace IxveZo.PhotoSideBySide
                 ratio = heightRatio;
             // Truncating to int can make the printed size one unit smaller than the exact scaled
             // value.
-            int Width = (int)(imgargs.bmp.Width * ratio);
-            int Height = (int)(imgargs.bmp.Height * ratio);
+            int printWidth = (int)(imgargs.bmp.Width * ratio);
+            int printHeight = (int)(imgargs.bmp.Height * ratio);
 
             //draw image
-            e.Graphics.DrawImage(imgargs.bmp, new Rectangle((int)LeftMargin, (int)(TopMargin + 5 * font.Height), Width, Height));
+            e.Graphics.DrawImage(imgargs.bmp, new Rectangle((int)LeftMargin, (int)(TopMargin + 5 * font.Height), printWidth, printHeight));
             // The comments are wrapped inside a rectangle four lines high at the bottom margin.
             // Longer text is clipped.
             e.Graphics.DrawString(TranslateHelper.Translate("Comments") + " : " + imgargs.Comments, font, Brushes.Black, new RectangleF(e.MarginBounds.Left, e.MarginBounds.Bottom - 4 * font.Height, e.MarginBounds.Width, 4 * font.Height));
@@ -759,7 +758,6 @@ namespace IxveZo.PhotoSideBySide
             // than the margin bounds.
             e.Graphics.DrawString(Module.ApplicationTitle + " - www.photo-vendor.example", fontSmall, Brushes.LightGray, new RectangleF(e.MarginBounds.Left, e.PageBounds.Bottom - 2 * fontSmall.Height, e.MarginBounds.Width, 2 * fontSmall.Height));
             font.Dispose();
-            fontBold.Dispose();
             fontSmall.Dispose();
 
             pageGraphics.Dispose();

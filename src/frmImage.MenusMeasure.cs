@@ -459,7 +459,7 @@ namespace IxveZo.PhotoSideBySide
                 else
                 {
                     // This reads Text, while the compare handler reads SelectedItem.
-                    float percent = int.Parse(this.cmbZoomMain.Text.ToString().Replace("%", ""));
+                    float percent = int.Parse(this.cmbZoomMain.Text.Replace("%", ""));
 
                     fs = percent / 100.0f;
                 }
