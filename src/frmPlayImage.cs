@@ -115,8 +115,9 @@ namespace IxveZo.PhotoSideBySide
         /// <summary>
         /// The incoming photo always fades in. The counter flips direction each fade, so it never
         /// has to be reset. With step 10, frames 0, 10, ..., 100 are drawn. The tick that reaches
-        /// 110 holds the shown photo for a second; the tick after it clamps the counter, makes the
-        /// shown photo the outgoing one and moves to the next photo.
+        /// 110 (or -10) steps the counter back to its end and holds the shown photo for a second;
+        /// the tick after it clamps the counter, makes the shown photo the outgoing one and moves
+        /// to the next photo.
         /// </summary>
         private void timAnimate_Tick(object sender, EventArgs e)
         {
@@ -150,10 +151,12 @@ namespace IxveZo.PhotoSideBySide
             else
             {
                 // The finished photo is held for a second by one long tick, not by blocking the
-                // window; the tick after it moves on to the next photo.
+                // window; the tick after it moves on to the next photo. Meanwhile the counter stands
+                // at its end value, so that a repaint draws the held photo.
                 if (this.timAnimate.Interval != 1000)
                 {
                     this.timAnimate.Interval = 1000;
+                    CurrentOpacity += Increase ? -OpacityStep : OpacityStep;
                     return;
                 }
                 this.timAnimate.Interval = 100;

@@ -36,14 +36,23 @@ namespace PhotoSideBySide.Tests
                 TestSupport.Photo(dir, "c.jpg", 80, 60, Color.Blue);
                 string title = null;
                 int count = 0;
+                Color held = Color.Empty, shown = Color.Empty;
                 TestSupport.WithDialogs(() => TestSupport.Handler(form, "tiMainPlayAnimation_Click"), f =>
                 {
                     title = f.Text;
                     count = ((System.Collections.ArrayList)f.GetType().GetField("alFilepaths", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f)).Count;
+                    // Paused, the show's own ticks bring it to the hold; a repaint then shows the held photo.
+                    TestSupport.Handler(f, "btnPause_Click");
+                    Timer timer = (Timer)f.GetType().GetField("timAnimate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    while (timer.Interval != 1000) TestSupport.Handler(f, "timAnimate_Tick");
+                    Bitmap photo = (Bitmap)f.GetType().GetField("CurrentImageObject", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    held = photo.GetPixel(10, photo.Height - 10);
+                    shown = Shown(f.Controls.Find("picAnimation", true)[0], 10, photo.Height - 10);
                     return DialogResult.Cancel;
                 });
                 Assert.Equal(3, count);
                 Assert.Contains(dir, title);
+                Assert.Equal(held.ToArgb(), shown.ToArgb());
             }
             finally { form.Close(); }
         }
