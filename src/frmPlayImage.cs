@@ -116,8 +116,8 @@ namespace IxveZo.PhotoSideBySide
         /// The incoming photo always fades in. The counter flips direction each fade, so it never
         /// has to be reset. With step 10, frames 0, 10, ..., 100 are drawn. The tick that reaches
         /// 110 (or -10) steps the counter back to its end and holds the shown photo for a second;
-        /// the tick after it clamps the counter, makes the shown photo the outgoing one and moves
-        /// to the next photo.
+        /// the tick after it passes the end again, clamps the counter, makes the shown photo the
+        /// outgoing one and moves to the next photo.
         /// </summary>
         private void timAnimate_Tick(object sender, EventArgs e)
         {
